@@ -1,0 +1,20 @@
+/*
+ * DataPrint is one row for printing: name, split classification code parts, tree string and three
+ * yearly sums.
+ */
+namespace ElPacket
+{
+    public class DataPrint
+    {
+        public string NAME;
+        public string CODE_RAZDEL;
+        public string CODE_PODRAZDEL;
+        public string CODE_STATIA;
+        public string CODE_VID;
+        public string CODE_KOSGU;
+        public decimal SUM_YEAR1;
+        public decimal SUM_YEAR2;
+        public decimal SUM_YEAR3;
+        public string TREE;
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElPacketAnswer
+{
+    public enum transfer
+    {
+        Courier,
+        SED,
+        MEDO
+    }
+}
