@@ -18,54 +18,8 @@ namespace ElPacket
     /// before reading any field and must treat a false result as meaning the fields may be only
     /// partly filled.
     /// </summary>
-    public static class Certificate
+    public static partial class Certificate
     {
-        public static string SBPCode;
-        public static string SBPSName;
-        public static string GRBSCode;
-        public static string GRBSName;
-        public static DateTime DateForm;
-        public static string FinYear;
-        public static string Number;
-        public static string DepCode;
-        public static string DepName;
-        public static string ChangeCode;
-        public static string ChangeName;
-        public static string ReasonText;
-        /// <summary>
-        /// Nullable because DATE_OSNOV_IZM may be blank; it stays null in that case, while DateForm
-        /// is always set.
-        /// </summary>
-        public static DateTime? ReasonDate;
-        public static string ReasonNumber;
-        public static string GPRGCode;
-        public static string GPRGSName;
-        public static string QuestionCode;
-        public static string QuestionName;
-        public static string InfCode;
-        public static string InfName;
-        public static string CtrlNumber;
-        public static string CtrlSum;
-        public static string RDCode;
-        public static string RDName;
-        public static string PRCode;
-        public static string PRName;
-        public static string CSCode;
-        public static string CSName;
-        public static string VRCode;
-        public static string VRName;
-        public static string ExecutorPost;
-        public static string ExecutorName;
-        public static string ExecutorPhone;
-
-        /// <summary>
-        /// DataPart1 gets expense rows keyed by KOSGUCode, and DataPart2 gets funding-source rows
-        /// keyed by RAZDELCode. DataPart3 is recreated empty by Clear and is never filled by
-        /// ReadPril14.
-        /// </summary>
-        public static List<Data> DataPart1;
-        public static List<Data> DataPart2;
-        public static List<Data> DataPart3;
 
         /// <summary>
         /// Returns true only if every header element and every row field was found and parsed.

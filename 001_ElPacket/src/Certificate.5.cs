@@ -18,10 +18,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using FastReport;
 using FastReport.Data;
-using FastReport.Dialog;
-using FastReport.Barcode;
-using FastReport.Table;
-using FastReport.Utils;
 
 namespace ElPacket
 {

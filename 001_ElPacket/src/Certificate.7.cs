@@ -1,5 +1,4 @@
 using FastReport;
-using FastReport.Export.RichText;
 using System;
 using System.Collections.Generic;
 using System.Linq;

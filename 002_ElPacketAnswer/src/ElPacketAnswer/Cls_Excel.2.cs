@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
-using FastReport;
 
 namespace ElPacketAnswer
 {

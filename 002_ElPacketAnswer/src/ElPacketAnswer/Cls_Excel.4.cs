@@ -2,8 +2,6 @@ using System;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using System.Drawing;
-using FastReport;
-using FastReport.Utils;
 
 namespace ElPacketAnswer
 {

@@ -240,7 +240,7 @@ namespace ElPacketAnswer
                 Microsoft.Office.Interop.Excel._Application objApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
                 Microsoft.Office.Interop.Excel._Workbook objBook = objApp.Workbooks.Add(System.Windows.Forms.Application.StartupPath + "\\RepPacket\\Pril1_2012.xls");
                 Microsoft.Office.Interop.Excel.Sheets objSheets = objBook.Worksheets;
-                Microsoft.Office.Interop.Excel._Worksheet objSheet = (Microsoft.Office.Interop.Excel._Worksheet)objSheets.get_Item(1);
+                Microsoft.Office.Interop.Excel.Worksheet objSheet = (Microsoft.Office.Interop.Excel.Worksheet)objSheets.get_Item(1);
                 Microsoft.Office.Interop.Excel.Range oRng = objSheet.get_Range("A1", "A1");
                 try
                 {

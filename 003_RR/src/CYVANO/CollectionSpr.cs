@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
 
+using RR;
 namespace CYVANO {
 
     public static class CollectionSpr {

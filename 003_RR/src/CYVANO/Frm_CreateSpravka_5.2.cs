@@ -4,7 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 
-namespace CYVANO
+using CYVANO;
+namespace RR
 {
     public partial class Frm_CreateSpravka_5 : Form
     {

@@ -6,7 +6,8 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Linq;
 
-namespace CYVANO
+using CYVANO;
+namespace RR
 {
     public partial class Frm_CreateSpravka_5 : Form
     {

@@ -10,6 +10,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
+using RR;
 namespace CYVANO
 {
     public class Frm_DopBK : Form

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Diagnostics;
 
+using RR;
 namespace CYVANO
 {
     public partial class Spr01LoadSpr : Form

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.IO;
 using System.Diagnostics;
 
+using CYVANO;
 namespace RR
 {
     public class FStart : Form

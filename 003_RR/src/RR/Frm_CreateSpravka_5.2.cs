@@ -1,5 +1,3 @@
-using FastReport;
-using FastReport.Barcode;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,6 +16,7 @@ using SO = System.IO;
 using System.Collections.Concurrent;
 
 
+using CYVANO;
 namespace RR 
 {
     public partial class Frm_CreateSpravka_5 : Form

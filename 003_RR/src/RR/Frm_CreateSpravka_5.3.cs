@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ExtForms;
 
+using CYVANO;
 namespace RR
 {
 

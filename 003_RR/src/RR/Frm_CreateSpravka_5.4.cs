@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Globalization;
 
+using CYVANO;
 namespace RR
 {
     public partial class Frm_CreateSpravka_5 :Form 

@@ -1,10 +1,4 @@
 using System.Windows.Forms;
-using Npgsql;
-using FastReport;
-using PackageUtils.MessageBoxUtils;
-using PackageUtils.ReportUtils;
-using System.Data.Entity;
-using InitReports;
 
 
 namespace RR

@@ -11,8 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibrary1;
-using FastReport.Utils;
 
 
 namespace RR

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 
+using CYVANO;
 namespace RR
 {
     public partial class Frm_CreateSpravka_9 : Form

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using GRS_Forms;
 using System.Data.OleDb;
 using System.IO;
 using System.Reflection;
