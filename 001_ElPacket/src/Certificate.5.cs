@@ -19,6 +19,7 @@ using System.Data.OleDb;
 using FastReport;
 using FastReport.Data;
 
+using ElPacketAnswer;
 namespace ElPacket
 {
     public static partial class Certificate

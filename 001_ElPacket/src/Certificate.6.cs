@@ -17,6 +17,7 @@ using System.Data;
 using System.Windows.Forms;
 
 
+using ElPacketAnswer;
 namespace ElPacket
 {
     public static partial class Certificate

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Data.OleDb;
 using System.Globalization;
 
+using ElPacketAnswer;
 namespace ElPacket
 {
     public static class Cls_Fun

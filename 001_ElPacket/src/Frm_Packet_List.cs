@@ -16,6 +16,7 @@ using System.IO;
 using WFA_TestLibDocPack;
 using System.Diagnostics;
 
+using ElPacketAnswer;
 namespace ElPacket
 {
     public partial class Frm_Packet_List : Form

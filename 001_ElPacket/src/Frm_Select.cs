@@ -14,6 +14,7 @@ using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.ComponentModel;
 
+using ElPacketAnswer;
 namespace ElPacket
 {
     class Frm_Select : Form

@@ -9,6 +9,7 @@ using System.Data;
 using Excel = Microsoft.Office.Interop.Excel;
 
 
+using ElPacket;
 namespace ElPacketAnswer
 {
     public static class Certificate

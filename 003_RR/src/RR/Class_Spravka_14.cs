@@ -824,7 +824,7 @@ namespace RR
             }
             dr.Close();
 
-            _res = Class_CRC16.CalcCRC16(s_sql);
+            _res = ElPacketAnswer.Cls_CRC16.CalcCRC16(s_sql);
             return _res;
         }
         #endregion

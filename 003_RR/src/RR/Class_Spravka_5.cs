@@ -636,7 +636,7 @@ namespace RR
             }
             rdr.Close();
 
-            rc = Class_CRC16.CalcCRC16(buf);
+            rc = ElPacketAnswer.Cls_CRC16.CalcCRC16(buf);
             return rc;
         }
 

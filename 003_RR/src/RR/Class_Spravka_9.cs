@@ -652,7 +652,7 @@ namespace RR
             }
             dr.Close();
 
-            iRet = Class_CRC16.CalcCRC16(ChkStr);
+            iRet = ElPacketAnswer.Cls_CRC16.CalcCRC16(ChkStr);
             return iRet;
         }
 

@@ -338,7 +338,7 @@ namespace RR {
                                        else
                                            f.WriteLine("<DATE_OSNOV_IZM>" + "</DATE_OSNOV_IZM>");
                                        f.WriteLine("<NUM_OSNOV_IZM>" + ReplaceToXML(CS.NUM_OSNOVANIE.ToString()).ToString() + "</NUM_OSNOV_IZM>");
-                                       f.WriteLine("<KONTR_SUM>" + Class_CRC16.CalcCRC16(CS.MakeKsSpravka().ToString()) + "</KONTR_SUM>");
+                                       f.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(CS.MakeKsSpravka().ToString()) + "</KONTR_SUM>");
 
                                        //Первый раздел
                                        if (CS.ListDataPart_I != null && CS.ListDataPart_I.Count > 0)

@@ -355,7 +355,7 @@ namespace RR
                                 sw.WriteLine("<OSNOV_IZM>" + ReplaceToXML(TMP_Spravka.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
                                 sw.WriteLine("<CODE_QUESTION CodeName=\"" + InfCode.infQuestion(TMP_Spravka.CODE_QUESTION.ToString()) + "\">" + TMP_Spravka.CODE_QUESTION.ToString() + "</CODE_QUESTION>");
                                 sw.WriteLine("<CODE_DOP_INF CodeName=\"" + InfCode.infDopInf(TMP_Spravka.CODE_DOP_INFO.ToString()) + "\">" + TMP_Spravka.CODE_DOP_INFO.ToString() + "</CODE_DOP_INF>");
-                                sw.WriteLine("<KONTR_SUM>" + Class_CRC16.CalcCRC16(TMP_Spravka.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
+                                sw.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(TMP_Spravka.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
 
                                 if (TMP_Spravka.ListDataBA != null && TMP_Spravka.ListDataBA.Count > 0)
                                 {

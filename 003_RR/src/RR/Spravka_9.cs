@@ -378,7 +378,7 @@ namespace RR
                             else
                                 sw.WriteLine("<DATE_OSNOV_IZM></DATE_OSNOV_IZM>");
                             sw.WriteLine("<NUM_OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.NUM_OSNOVANIE.ToString()).ToString() + "</NUM_OSNOV_IZM>");
-                            sw.WriteLine("<KONTR_SUM>" + Class_CRC16.CalcCRC16(spr.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
+                            sw.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(spr.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
 
 
                             if ((spr.ListDataBA != null) && (spr.ListDataBA.Count > 0))

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace ElPacketAnswer
+{
+    public class Frm_Muvik : Form
+    {
+        public static void ShowWait()
+        {
+        }
+    }
+}

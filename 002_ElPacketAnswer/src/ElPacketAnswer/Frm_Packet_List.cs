@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ElPacketAnswer
+{
+    public class Frm_Packet_List : Form
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace CYVANO
+{
+    public class Spr07AGlavaMain : Form
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace RR
+{
+    public class F04Nastr : Form
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace RR
+{
+    public class U01LoadKUtext : Form
+    {
+
+    }
+}
