@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace Tests
+{
+    /// <summary>
+    /// A new database made from the shipped schema, as the start script makes it.
+    /// </summary>
+    public static class Db
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+
+        public static string NewFile(string name = "dbSPR2014.mdb")
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "rrtests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, name);
+            using (var con = new SqliteConnection("Data Source=" + file))
+            {
+                con.Open();
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = File.ReadAllText(Path.Combine(Root, "003_RR", "dbSPR.sql"));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            return file;
+        }
+
+        public static string ConnectStr(string file)
+        {
+            return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source = " + file;
+        }
+
+        /// <summary>Runs SQL straight on the SQLite file and returns the first value.</summary>
+        public static object Scalar(string file, string sql)
+        {
+            using (var con = new SqliteConnection("Data Source=" + file))
+            {
+                con.Open();
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+    }
+}
