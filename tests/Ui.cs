@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Drives the windows that the code under test shows modally: a timer, which runs inside the
+    /// modal loop, finds the window and acts on it as a user would.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Texts of the message boxes closed since Reset.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        /// <summary>The answer given to a message box with more than an OK button.</summary>
+        public static DialogResult Answer = DialogResult.Yes;
+        static readonly List<Func<bool>> pending = new List<Func<bool>>();
+        static Timer timer;
+
+        public static void Reset()
+        {
+            Messages.Clear();
+            pending.Clear();
+            Answer = DialogResult.Yes;
+            if (timer == null)
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += Tick;
+                timer.Start();
+            }
+        }
+
+        /// <summary>Runs act once on the next visible window of type T.</summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            pending.Add(() =>
+            {
+                T f = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null) return false;
+                act(f);
+                return true;
+            });
+        }
+
+        static void Tick(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || f.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
+                Messages.Add(Field(f, "msgbox_text").ToString());
+                f.DialogResult = (MessageBoxButtons)Field(f, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
+                return;
+            }
+            if (pending.Count > 0 && pending[0]()) pending.RemoveAt(0);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>A control of a form by name, found through the form's fields.</summary>
+        public static T Get<T>(Form f, string name) where T : class
+        {
+            return f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(f) as T;
+        }
+
+        /// <summary>Calls an event handler of a form by name, as a click would.</summary>
+        public static void Click(Form f, string handler)
+        {
+            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(f, new object[] { f, EventArgs.Empty });
+        }
+    }
+}
