@@ -420,14 +420,14 @@ namespace RR
                 }
                 if (_Code_return == -1 )
                     {
-                        Lstr = " Select _Fio  From Spr_user ";
+                        Lstr = " Select Fio  From Spr_user ";
                         Lstr += "  Where ID_User = " + Convert.ToInt32(Lid_user_lock);
                         using (OleDbCommand cmd = new OleDbCommand(Lstr, LConn))
                         {
                             OleDbDataReader myData = cmd.ExecuteReader();
                             while (myData.Read())
                             {
-                                MessageBox.Show("Документ заблокирован пользователем - " + myData["_Fio"].ToString(),
+                                MessageBox.Show("Документ заблокирован пользователем - " + myData["Fio"].ToString(),
                                     "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             myData.Close();
