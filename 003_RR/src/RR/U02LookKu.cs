@@ -73,7 +73,7 @@ namespace RR
             Plv.GridLines = true;
             Plv.HideSelection = false;
             Plv.Dock = DockStyle.Fill;
-            foreach (String s in PNames) Plv.Columns.Add(s, s.Length > 12 ? 150 : 90);
+            foreach (String s in PNames) Plv.Columns.Add(s, s.Length > 20 ? 180 : s.Length > 12 ? 150 : 90);
         }
 
         private static GroupBox Group(String PText, ListView Plv)
