@@ -85,7 +85,7 @@ namespace RR
 
             if (dtAct_RR.Checked == true)
             {
-                if (dtAct_RR.Value < dtForm_RR.Value)
+                if (dtAct_RR.Value.Date < dtForm_RR.Value.Date)
                 {
                     MessageBox.Show("Дата ввода в действие не может быть меньше даты формирования!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -1,0 +1,217 @@
+extern alias rr;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using RR = rr::RR;
+
+namespace Tests
+{
+    /// <summary>Spending schedules and their registries (hidden menus of RR).</summary>
+    public class SpendingScheduleTests
+    {
+        static string Open()
+        {
+            Ui.Reset();
+            string file = Db.NewFile();
+            string cs = Db.ConnectStr(file);
+            RR.FStart.Gds._ConnectStr = cs;
+            RR.FStart.Gds._OleCon2007 = new rr::System.Data.OleDb.OleDbConnection(cs);
+            RR.FStart.Gds._OleCon2007.Open();
+            RR.FStart.Gds._STRFILTER = "  Where   RR_INFO.ID_Status > 0 and  RR_INFO.CODE_TYPE_RR > '00'  ";
+            RR.FStart.GGlava._Code_Glava = "091";
+            RR.FStart.GGlava._FName_Glava = "Глава";
+            RR.FStart.GUser._Id_user = 0;
+            RR.R01LookRu.GRRINFO = new RR.Cl_RRINFO();
+            Sql(file, "INSERT INTO SPR_POST VALUES (1, 'Начальник')",
+                "INSERT INTO SPR_USER VALUES (0, 'Иванов И.И.', '123', 1)",
+                "INSERT INTO SPR_TOFK (CODE_TOFK, S_NAME_TOFK, F_NAME_TOFK) VALUES ('7300', 'УФК', 'УФК по области')",
+                "INSERT INTO SPR_BP (CODE_BP, S_NAME_BP, F_NAME_BP, SIGN_DELETE) VALUES ('12345', 'БП', 'Получатель', 'W')",
+                "INSERT INTO SPR_ACCOUNT (ID_BP, ID_TOFK, NUM_ACCOUNT, DATE_LOAD, SIGN_DELETE) VALUES (1, 1, '01123450000', '2014-01-01 00:00:00', 'W')");
+            return file;
+        }
+
+        static void Sql(string file, params string[] sql)
+        {
+            foreach (string s in sql) Db.Scalar(file, s);
+        }
+
+        /// <summary>A draft schedule of BP 12345 with one BA row; its status is status.</summary>
+        static void AddRR(string file, int status, int idRRR, string ba)
+        {
+            Sql(file, "INSERT INTO RR_INFO (ID_BP, ID_RRR, ID_ACCOUNT, ID_TOFK, ID_STATUS, ID_SECRET, NUM_RR, CODE_TYPE_RR, NUM_ACCOUNT_BP, " +
+                "DATE_RR, DATE_ACTIV_RR, CODE_SPEC_DIRECTIVE, NAME_SPEC_DIRECTIVE, BA_ITOGO_YEAR1) VALUES (1, " + idRRR + ", 1, 1, " + status +
+                ", 0, '091/12345/001', '05', '01123450000', '2014-03-01 00:00:00', '2014-03-02 00:00:00', '05', 'доп', " + ba + ")",
+                "INSERT INTO RR_ROW_BA VALUES (1, '091', '0104', '1234567', '244', '226', " + ba + ", 0, 0, 'KBK', 'прим')");
+        }
+
+        static T Private<T>(object o, string name, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            return (T)m.Invoke(o, args);
+        }
+
+        static void SetField(object o, string name, object value)
+        {
+            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+        }
+
+        static string NewFile(string name, params string[] lines)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "rrtests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllLines(path, lines, Encoding.Default);
+            return path;
+        }
+
+        [Fact]
+        public void RegistryExportWritesTheScheduleWhereTheLoadReadsIt()
+        {
+            string file = Open();
+            Sql(file, "INSERT INTO RRR_INFO (NUM_RRR, ID_STATUS, ID_SECRET, DATE_RRR, DATE_ACTIV_RRR) VALUES ('1', 2, 0, '2014-03-05 00:00:00', '2014-03-06 00:00:00')");
+            AddRR(file, 2, 1, "10.5");
+            var o = new RR.ClOutTextRRR();
+            var secr = new System.Data.DataTable();
+            var rows = new System.Data.DataTable();
+            o.LoadTbPustoRRR(secr);
+            o.LoadRR(1, rows);
+            char day, month;
+            string s;
+            o.MyDay(out day);
+            o.MyMonth(out month);
+            o.ProcSecret("0", out s);
+            Assert.Equal("00", s);
+            Assert.Equal(DateTime.Now.Day < 10 ? (char)('0' + DateTime.Now.Day) : (char)('A' + DateTime.Now.Day - 10), day);
+            Assert.Equal(DateTime.Now.Month < 10 ? (char)('0' + DateTime.Now.Month) : (char)('A' + DateTime.Now.Month - 10), month);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("1", rows.Rows[0]["NUM_RRR"].ToString());
+
+            RR.RRR01LookRu.GRRINFO = new RR.Cl_RRINFO { _ID_RR = Convert.ToInt32(rows.Rows[0]["ID_RR"]) };
+            RR.RRR01LookRu.GRRINFO.Select_ID_RR_Info();
+            string path = NewFile("out.txt");
+            using (var w = new StreamWriter(path, true, Encoding.Default))
+            {
+                o._NUM_RRR = "1";
+                o._DATE_RRR = "05.03.2014";
+                o.OutFileAP(w);
+                o.OutFileAPRC(w);
+            }
+            string[] l = File.ReadAllLines(path, Encoding.Default);
+            Assert.Equal("AP|1|05.03.2014|", l[0]);
+            string[] rc = l[1].Split('|');
+            Assert.Equal(new[] { "APRC", "12345", "091/12345/001", "01.03.2014", "02.03.2014", "0" }, rc.Take(6));
+            Assert.Equal("01123450000", rc[8]);
+            Assert.Equal("доп", rc[11]);
+            Assert.Equal("05", rc[12]);
+            Assert.Equal("10.50", rc[14]);
+            Assert.Equal("APBASTR|09101041234567244226|KBK|10.50|0.00|0.00|прим|", l[2]);
+            Assert.Equal(3, l.Length);
+        }
+
+        [Fact]
+        public void FormationChecksTheSumsThenNumbersTheSchedule()
+        {
+            string file = Open();
+            AddRR(file, 1, 0, "-5");
+            RR.FStart.ReadMenuKU = RR.FStart.ReadMenuRR = RR.FStart.ReadMenuRRR = RR.FStart.ReadPuthBaza = new ToolStripMenuItem();
+            var list = new RR.R01LookRu(new ToolStripStatusLabel());
+            list.Show();
+            var f = new RR.R05Formir(Ui.Get<ListView>(list, "lvRR"));
+            f.Show();
+            Ui.Get<ComboBox>(f, "cbRuc").SelectedIndex = 0;
+            Ui.Click(f, "btnForm_Click");
+            Assert.Equal("Необходимо указать дату формирования!", Ui.Messages.Last());
+
+            Ui.Get<DateTimePicker>(f, "dtForm_RR").Checked = true;
+            Ui.Get<DateTimePicker>(f, "dtAct_RR").Checked = true;
+            Ui.Click(f, "btnForm_Click");
+            Assert.Contains("в разделе БА по БК 0104 1234567 244 226 сумма с начала года меньше нуля", Ui.Messages.Last());
+            Assert.Equal(1, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
+
+            Sql(file, "UPDATE RR_ROW_BA SET BA_YEAR1 = 7");
+            Ui.Click(f, "btnForm_Click");
+            Assert.True(f.IsDisposed);
+            Assert.Equal(2, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
+            Assert.Equal("091/12345/001", Db.Scalar(file, "SELECT NUM_RR FROM RR_INFO"));
+            Assert.Equal(7.0, Db.Scalar(file, "SELECT BA_ITOGO_YEAR1 FROM RR_INFO"));
+            Assert.Equal("Иванов И.И.", Db.Scalar(file, "SELECT FIO_CHIEF FROM RR_INFO"));
+            list.Close();
+        }
+
+        static RR.R06LoadRR LoadAP(string path)
+        {
+            var f = new RR.R06LoadRR();
+            f.Show();
+            SetField(f, "GSprav", new RR.ClSpravCED());
+            SetField(f, "_PathLoad", path);
+            Private<object>(f, "SpravControl", path);
+            Ui.Click(f, "btnLoad_Click");
+            return f;
+        }
+
+        [Fact]
+        public void LoadOfATreasuryFileAddsDraftSchedules()
+        {
+            string file = Open();
+            string[] body = {
+                "APRC|12345|77|01.03.2014|02.03.2014|0|||01123450000|||доп|01,05||10.00|0|0|20.00|0|0|",
+                "APBASTR|09101041234567244226|KBK|10.00|0|0|прим|",
+                "APLBOSTR|09101041234567244226||20.00|0|0||" };
+            var f = LoadAP(NewFile("0009101.AP1", new[] { "FROM|||1|00092|Чужая|" }.Concat(body).ToArray()));
+            Assert.Equal("Код Главы в текстовом файле не совпадает с кодом текущей Главы!", Ui.Messages.Last());
+            Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM RR_INFO"));
+            f.Close();
+
+            f = LoadAP(NewFile("0009101.AP1", new[] { "FK|TXAP090925|x||", "FROM|||1|00091|Глава|" }.Concat(body).ToArray()));
+            f.Close();
+            Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM RR_INFO WHERE ID_STATUS = 1 AND ID_BP = 1 AND ID_TOFK = 1 AND CODE_TYPE_RR = '05'"));
+            Assert.Equal(20.0, Db.Scalar(file, "SELECT LBO_ITOGO_YEAR1 FROM RR_INFO"));
+            Assert.Equal(new DateTime(2014, 3, 1), Db.Scalar(file, "SELECT DATE_RR FROM RR_INFO"));
+            Assert.Equal(10.0, Db.Scalar(file, "SELECT BA_YEAR1 FROM RR_ROW_BA WHERE CODE_RAZDEL = '0104' AND CODE_STATIA = '1234567' AND CODE_KOSGU = '226' AND CODE_PUPOSE = 'KBK'"));
+            Assert.Equal(20.0, Db.Scalar(file, "SELECT LBO_YEAR1 FROM RR_ROW_LBO WHERE ID_RR = 1"));
+        }
+
+        static string[] LoadSED(RR.Spr01LoadSprCED1 f, string name, params string[] lines)
+        {
+            SetField(f, "_PathLoad", NewFile(name, new[] { "FK|TX||" }.Concat(lines).ToArray()));
+            Ui.Click(f, "btnLoad_Click");
+            return Ui.Get<TextBox>(f, "TbError").Lines;
+        }
+
+        [Fact]
+        public void SedImportLoadsTofkBudgetRecipientsAndAccounts()
+        {
+            string file = Open();
+            var f = new RR.Spr01LoadSprCED1();
+            f.Show();
+            LoadSED(f, "0009101.TF1", "TF|7300|УФК новое|УФК по области|", "TF|7400|УФК 2|УФК по краю|");
+            Assert.Equal("УФК новое", Db.Scalar(file, "SELECT S_NAME_TOFK FROM SPR_TOFK WHERE CODE_TOFK = '7300'"));
+            Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_TOFK"));
+
+            // a full register: BP 12345 is missing from it and becomes inactive
+            string[] log = LoadSED(f, "0009101.BB1", "BB|54321|Новый|Новый получатель|W|01.02.2014|");
+            Assert.Contains("Записей в текстовом файле - 1.", log);
+            Assert.Equal("D", Db.Scalar(file, "SELECT SIGN_DELETE FROM SPR_BP WHERE CODE_BP = '12345'"));
+            Assert.Equal("W", Db.Scalar(file, "SELECT SIGN_DELETE FROM SPR_BP WHERE CODE_BP = '54321'"));
+            // changes only: 12345 is active again, 54321 untouched
+            LoadSED(f, "0009101.VE1", "VE|12345|БП|Получатель|W||");
+            Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_BP WHERE SIGN_DELETE = 'W'"));
+
+            log = LoadSED(f, "0009101.CH1", "CH|03543210000|54321|7400|W|01.02.2014|", "CH|01999990000|99999|7400|W||");
+            Assert.Contains("Л/с 01999990000: в справочнике нет БП с кодом 99999", log);
+            Assert.Contains("Справочник лицевых счетов не загружен.Есть ошибки! ", log);
+            Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_ACCOUNT"));
+
+            LoadSED(f, "0009101.CH1", "CH|03543210000|54321|7400|W|01.02.2014|", "CH|01123450000|12345|7400|D||");
+            Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_ACCOUNT WHERE ID_TOFK = 2"));
+            Assert.Equal(new DateTime(2014, 2, 1), Db.Scalar(file, "SELECT DATE_LOAD FROM SPR_ACCOUNT WHERE NUM_ACCOUNT = '03543210000'"));
+            Assert.Equal("D", Db.Scalar(file, "SELECT SIGN_DELETE FROM SPR_ACCOUNT WHERE NUM_ACCOUNT = '01123450000'"));
+            Assert.Equal("Обработка файла завершена!", Ui.Messages.Last());
+            f.Close();
+        }
+    }
+}
