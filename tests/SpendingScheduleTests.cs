@@ -122,7 +122,6 @@ namespace Tests
             list.Show();
             var f = new RR.R05Formir(Ui.Get<ListView>(list, "lvRR"));
             f.Show();
-            Ui.Get<ComboBox>(f, "cbRuc").SelectedIndex = 0;
             Ui.Click(f, "btnForm_Click");
             Assert.Equal("Необходимо указать дату формирования!", Ui.Messages.Last());
 
