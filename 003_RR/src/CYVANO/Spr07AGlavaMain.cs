@@ -1,8 +1,110 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
 
+using RR;
 namespace CYVANO
 {
+    /// <summary>
+    /// Основная запись (SPR_GLAVA_MAIN): глава, ТОФК ГРБС, ТОФК БП и лицевой счет.
+    /// После записи сведения о главе перечитываются (FStart.GGlava), заголовок главного окна их показывает.
+    /// </summary>
     public class Spr07AGlavaMain : Form
     {
+        private ComboBox cbGlava = new ComboBox();
+        private ComboBox cbTofkGrbs = new ComboBox();
+        private ComboBox cbTofkBp = new ComboBox();
+        private TextBox tbAccount = new TextBox();
+        private Button btnSave = new Button();
+        private Button btnClose = new Button();
+
+        public Spr07AGlavaMain()
+        {
+            Text = "Основная запись главы";
+            Width = 620;
+            Height = 220;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+
+            TableLayoutPanel tbl = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
+            tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130));
+            tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            AddRow(tbl, "Глава", cbGlava);
+            AddRow(tbl, "ТОФК ГРБС", cbTofkGrbs);
+            AddRow(tbl, "ТОФК БП", cbTofkBp);
+            AddRow(tbl, "Лицевой счет", tbAccount);
+            tbAccount.MaxLength = 20;
+
+            btnSave.Text = "Сохранить";
+            btnSave.Click += btnSave_Click;
+            btnClose.Text = "Отмена";
+            btnClose.DialogResult = DialogResult.Cancel;
+            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            pnl.Controls.Add(btnClose);
+            pnl.Controls.Add(btnSave);
+            Controls.Add(tbl);
+            Controls.Add(pnl);
+            AcceptButton = btnSave;
+            CancelButton = btnClose;
+
+            Fill(cbGlava, "SELECT CODE_GLAVA, CODE_GLAVA + ' ' + S_NAME_GLAVA AS NAME FROM KLK_GLAVA WHERE SIGN_DELETE = 'W' ORDER BY CODE_GLAVA", false);
+            Fill(cbTofkGrbs, "SELECT ID_TOFK, CODE_TOFK + ' ' + S_NAME_TOFK AS NAME FROM SPR_TOFK ORDER BY CODE_TOFK", true);
+            Fill(cbTofkBp, "SELECT ID_TOFK, CODE_TOFK + ' ' + S_NAME_TOFK AS NAME FROM SPR_TOFK ORDER BY CODE_TOFK", true);
+        }
+
+        private static void AddRow(TableLayoutPanel tbl, string PText, Control PCtrl)
+        {
+            PCtrl.Dock = DockStyle.Fill;
+            tbl.Controls.Add(new Label { Text = PText, AutoSize = true, Anchor = AnchorStyles.Left });
+            tbl.Controls.Add(PCtrl);
+        }
+
+        /// <summary>
+        /// Список "код - наименование"; у ТОФК первая строка "нет" с кодом 0
+        /// (SPR_TOFK заполняется только загрузкой через СЭД).
+        /// </summary>
+        private static void Fill(ComboBox cb, string PSql, bool PTofk)
+        {
+            DataTable dt = new DataTable();
+            using (OleDbDataAdapter da = new OleDbDataAdapter(PSql, FStart.Gds._OleCon2007))
+            {
+                da.Fill(dt);
+            }
+            if (PTofk)
+            {
+                DataRow row = dt.NewRow();
+                row[0] = 0; row[1] = "нет";
+                dt.Rows.InsertAt(row, 0);
+            }
+            cb.DropDownStyle = ComboBoxStyle.DropDownList;
+            cb.DisplayMember = "NAME";
+            cb.ValueMember = dt.Columns[0].ColumnName;
+            cb.DataSource = dt;
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (cbGlava.SelectedValue == null)
+            {
+                MessageBox.Show("Не выбрана глава!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            string sql = "INSERT INTO SPR_GLAVA_MAIN (DATE_LOAD, CODE_GLAVA, ID_TOFK_GRBS, ID_TOFK_BP_VAL, NUM_ACCOUNT_R) VALUES (?, ?, ?, ?, ?)";
+            using (OleDbCommand comm = new OleDbCommand(sql, FStart.Gds._OleCon2007))
+            {
+                comm.Parameters.Add("?", OleDbType.Date).Value = DateTime.Now;
+                comm.Parameters.AddWithValue("?", cbGlava.SelectedValue.ToString());
+                comm.Parameters.AddWithValue("?", Convert.ToInt32(cbTofkGrbs.SelectedValue));
+                comm.Parameters.AddWithValue("?", Convert.ToInt32(cbTofkBp.SelectedValue));
+                comm.Parameters.AddWithValue("?", tbAccount.Text.Trim());
+                comm.ExecuteNonQuery();
+            }
+            FStart.GGlava.ZagrGlava();
+            DialogResult = DialogResult.OK;
+        }
     }
 }

@@ -177,8 +177,10 @@ namespace RR
 				comm.Parameters.Add(new OleDbParameter("?b", OleDbType.VarChar));
 				comm.Parameters.Add(new OleDbParameter("?d", OleDbType.VarChar));
 
+				_KOL_RECORD = 0;
 				while (!SRead.EndOfStream)
 				{
+					_KOL_RECORD++;
 					sRec = SRead.ReadLine();
 	                if (sRec.IndexOf('|') == -1)
 	                {
@@ -221,8 +223,10 @@ namespace RR
 				comm.Parameters.Add(new OleDbParameter("?a", OleDbType.VarChar));
 				comm.Parameters.Add(new OleDbParameter("?b", OleDbType.VarChar));
 				comm.Parameters.Add(new OleDbParameter("?d", OleDbType.VarChar));
+				_KOL_RECORD = 0;
 				while (!SRead.EndOfStream)
 				{
+					_KOL_RECORD++;
 					sRec = SRead.ReadLine();
 					string[] items = sRec.Split(new char[] { '|' });
 	                if (sRec.IndexOf('|') == -1)
