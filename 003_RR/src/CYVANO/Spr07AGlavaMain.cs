@@ -23,13 +23,13 @@ namespace CYVANO
         {
             Text = "Основная запись главы";
             Width = 620;
-            Height = 220;
+            Height = 200;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
 
-            TableLayoutPanel tbl = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
+            TableLayoutPanel tbl = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(8) };
             tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130));
             tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             AddRow(tbl, "Глава", cbGlava);
@@ -63,7 +63,7 @@ namespace CYVANO
         }
 
         /// <summary>
-        /// Список "код - наименование"; у ТОФК первая строка "нет" с кодом 0
+        /// Список "код наименование" (значение - первый столбец); у ТОФК первая строка "нет" с кодом 0
         /// (SPR_TOFK заполняется только загрузкой через СЭД).
         /// </summary>
         private static void Fill(ComboBox cb, string PSql, bool PTofk)
