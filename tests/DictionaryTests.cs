@@ -11,24 +11,8 @@ using OleDbConnection = rr::System.Data.OleDb.OleDbConnection;
 namespace Tests
 {
     /// <summary>НСИ: загрузка справочников МФ РФ, основная запись, СБП, дополнительные сочетания БК.</summary>
-    public class DictionaryTests : IDisposable
+    public class DictionaryTests
     {
-        // The import starts rar.exe from the running program's folder (here the test host's), as its
-        // message asks; it is put there for the test and taken away afterwards.
-        readonly string rar = Path.Combine(Application.StartupPath, "rar.exe");
-        readonly bool putRar;
-
-        public DictionaryTests()
-        {
-            putRar = !File.Exists(rar);
-            if (putRar) File.Copy(Path.Combine(Db.Root, "bin", "rar.exe"), rar);
-        }
-
-        public void Dispose()
-        {
-            if (putRar) File.Delete(rar);
-        }
-
         /// <summary>A new database, prepared as FStart_Load prepares it, on FStart's connection.</summary>
         static string Open()
         {

@@ -39,7 +39,7 @@ namespace CYVANO
         private void btnOpen_Click(object sender, EventArgs e)
         {
           
-            if (!File.Exists(Application.StartupPath + @"/rar.exe"))
+            if (!File.Exists(Application.StartupPath + @"\rar.exe"))
             {
                 MessageBox.Show("Необходимо поместить в папку '" + Application.StartupPath + "' файл 'rar.exe'.", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -65,16 +65,16 @@ namespace CYVANO
                return;
             }
 
-            if (Directory.Exists(_CurPath+@"/TempSprav"))
+            if (Directory.Exists(_CurPath+@"\TempSprav"))
             {
-               Directory.SetCurrentDirectory(_CurPath+@"/TempSprav"); 
+               Directory.SetCurrentDirectory(_CurPath+@"\TempSprav"); 
                Directory.SetCurrentDirectory(Path.GetTempPath()); 
 
-               Directory.Delete(_CurPath+@"/TempSprav",true);
+               Directory.Delete(_CurPath+@"\TempSprav",true);
                 
             }
 
-            DirectoryInfo TempPath = Directory.CreateDirectory(_CurPath+@"/TempSprav");       
+            DirectoryInfo TempPath = Directory.CreateDirectory(_CurPath+@"\TempSprav");       
             if(TempPath.Exists==false)
             {
                 MessageBox.Show("Временная папка для обновления справочника МФ РФ не создана.\r\n" +
@@ -91,7 +91,7 @@ namespace CYVANO
             var OtKuda = new FileInfo(DrNameOtKuda);
             var FmyName=new DirectoryInfo(DrNameOtKuda);
 
-            FileInfo Kopia = OtKuda.CopyTo(_CurPath + @"/TempSprav/" + FmyName.Name, true);
+            FileInfo Kopia = OtKuda.CopyTo(_CurPath + @"\TempSprav\" + FmyName.Name, true);
 
             if (Kopia.Exists == false)
             {
@@ -100,11 +100,11 @@ namespace CYVANO
                 return;
             }
 
-            _PathLoad = _CurPath + @"/TempSprav";
+            _PathLoad = _CurPath + @"\TempSprav";
             
             string Val = FmyName.Name;
 
-            string msArskhiv = Application.StartupPath + "/rar.exe";
+            string msArskhiv = Application.StartupPath + "\\rar.exe";
             string msExC=" e -y \""+_PathLoad+"\\"+Val+"\" "+
                     "\""+_PathLoad+"\"";
 
