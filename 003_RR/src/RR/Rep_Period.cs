@@ -1,0 +1,100 @@
+using System;
+using System.Windows.Forms;
+
+namespace RR
+{
+    /// <summary>
+    /// Диалог отчетов по расходным расписаниям за период (Список РР, Сводный отчет по доп.
+    /// финансированию, Карточка учета ЛБО, Оборотная ведомость), как у Rep_BK и Rep_SVD: период дат
+    /// ввода в действие и статусы РР. «Просмотр» загружает шаблон отчета из Rep\, подключает его
+    /// к базе, ставит запрос отчета в первую таблицу шаблона и показывает отчет. Период входит в
+    /// запрос параметрами D1, D2 (CommandParameter шаблона, в порядке знаков ? запроса).
+    /// </summary>
+    public abstract class Rep_Period : Form
+    {
+        private static readonly string[] StatusNames = { "Черновик", "Сформировано", "Отправлено в ФК", "Подтверждено в ФК", "Аннулировано ФК" };
+        protected DateTimePicker dt1 = new DateTimePicker();
+        protected DateTimePicker dt2 = new DateTimePicker();
+        // check[i] - статус РР i + 1 (SPR_STATUS_RR)
+        protected CheckBox[] check = new CheckBox[5];
+        private TableLayoutPanel pnl = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
+        private string template;
+
+        protected Rep_Period(string caption, string template)
+        {
+            this.template = template;
+            Text = caption;
+            Width = 420;
+            Height = 360;
+            StartPosition = FormStartPosition.CenterScreen;
+            dt1.Value = new DateTime(DateTime.Now.Year, 1, 1);
+            dt2.Value = DateTime.Now.Date;
+            AddRow("Дата начала периода", dt1);
+            AddRow("Дата окончания периода", dt2);
+            for (int i = 0; i < 5; i++)
+            {
+                check[i] = new CheckBox { Text = StatusNames[i], AutoSize = true };
+                AddRow(i == 0 ? "Статусы РР" : "", check[i]);
+            }
+            check[3].Checked = true;
+            Button btnView = new Button { Text = "Просмотр" };
+            Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
+            btnView.Click += btnView_Click;
+            FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
+            bottom.Controls.Add(btnExit);
+            bottom.Controls.Add(btnView);
+            Controls.Add(pnl);
+            Controls.Add(bottom);
+            CancelButton = btnExit;
+        }
+
+        protected void AddRow(string label, Control c)
+        {
+            c.Width = 250;
+            pnl.Controls.Add(new Label { Text = label, AutoSize = true });
+            pnl.Controls.Add(c);
+        }
+
+        /// <summary>Запрос первой таблицы шаблона; status - выбранные статусы РР через запятую.</summary>
+        protected abstract string Query(string status);
+
+        /// <summary>Свои параметры отчета.</summary>
+        protected virtual void SetParameters(FastReport.Report rep)
+        {
+        }
+
+        private void btnView_Click(object sender, EventArgs e)
+        {
+            string status = "", names = "";
+            for (int i = 0; i < 5; i++)
+                if (check[i].Checked)
+                {
+                    status += (status == "" ? "" : ",") + (i + 1);
+                    names += (names == "" ? "" : ", ") + StatusNames[i];
+                }
+            if (status == "")
+            {
+                MessageBox.Show("Необходимо указать один или несколько статусов РР!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            if (dt1.Value.Date > dt2.Value.Date)
+            {
+                MessageBox.Show("Дата окончания периода не может быть меньше даты начала периода", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            using (FastReport.Report rep = new FastReport.Report())
+            {
+                rep.Load(Application.StartupPath + @"\Rep\" + template + ".frx");
+                rep.Dictionary.Connections[0].ConnectionString = FStart.Gds._ConnectStr;
+                rep.Dictionary.Connections[0].Tables[0].SelectCommand = Query(status);
+                rep.SetParameterValue("D1", dt1.Value.Date);
+                rep.SetParameterValue("D2", dt2.Value.Date);
+                rep.SetParameterValue("Date1", dt1.Value.ToString("dd.MM.yyyy"));
+                rep.SetParameterValue("Date2", dt2.Value.ToString("dd.MM.yyyy"));
+                rep.SetParameterValue("Name_Status", names);
+                SetParameters(rep);
+                rep.Show();
+            }
+        }
+    }
+}
