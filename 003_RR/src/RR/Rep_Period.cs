@@ -63,16 +63,24 @@ namespace RR
         {
         }
 
-        private void btnView_Click(object sender, EventArgs e)
+        // Выбранные статусы РР через запятую (для IN) и их названия
+        private string Status(out string names)
         {
-            string status = "", names = "";
+            string status = "";
+            names = "";
             for (int i = 0; i < 5; i++)
                 if (check[i].Checked)
                 {
                     status += (status == "" ? "" : ",") + (i + 1);
                     names += (names == "" ? "" : ", ") + StatusNames[i];
                 }
-            if (status == "")
+            return status;
+        }
+
+        protected void btnView_Click(object sender, EventArgs e)
+        {
+            string names;
+            if (Status(out names) == "")
             {
                 MessageBox.Show("Необходимо указать один или несколько статусов РР!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
@@ -85,16 +93,23 @@ namespace RR
             using (FastReport.Report rep = new FastReport.Report())
             {
                 rep.Load(Application.StartupPath + @"\Rep\" + template + ".frx");
-                rep.Dictionary.Connections[0].ConnectionString = FStart.Gds._ConnectStr;
-                rep.Dictionary.Connections[0].Tables[0].SelectCommand = Query(status);
-                rep.SetParameterValue("D1", dt1.Value.Date);
-                rep.SetParameterValue("D2", dt2.Value.Date);
-                rep.SetParameterValue("Date1", dt1.Value.ToString("dd.MM.yyyy"));
-                rep.SetParameterValue("Date2", dt2.Value.ToString("dd.MM.yyyy"));
-                rep.SetParameterValue("Name_Status", names);
-                SetParameters(rep);
+                Fill(rep);
                 rep.Show();
             }
+        }
+
+        /// <summary>Подключение загруженного шаблона к базе, запрос и параметры отчета.</summary>
+        protected void Fill(FastReport.Report rep)
+        {
+            string names;
+            rep.Dictionary.Connections[0].ConnectionString = FStart.Gds._ConnectStr;
+            rep.Dictionary.Connections[0].Tables[0].SelectCommand = Query(Status(out names));
+            rep.SetParameterValue("D1", dt1.Value.Date);
+            rep.SetParameterValue("D2", dt2.Value.Date);
+            rep.SetParameterValue("Date1", dt1.Value.ToString("dd.MM.yyyy"));
+            rep.SetParameterValue("Date2", dt2.Value.ToString("dd.MM.yyyy"));
+            rep.SetParameterValue("Name_Status", names);
+            SetParameters(rep);
         }
     }
 }
