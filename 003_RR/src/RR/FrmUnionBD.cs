@@ -35,7 +35,7 @@ namespace RR
             Height = 150;
             StartPosition = FormStartPosition.CenterScreen;
             Button btnPath = new Button { Text = "...", Width = 30 };
-            Button btnUnion = new Button { Text = "Объединить" };
+            Button btnUnion = new Button { Text = "Объединить", Width = 90 };
             Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
             btnPath.Click += btnPath_Click;
             btnUnion.Click += btnUnion_Click;

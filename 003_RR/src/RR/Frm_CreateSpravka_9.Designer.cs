@@ -75,28 +75,28 @@ namespace RR
         private void InitializeComponent()
         {
             this.groupHead = new GroupBox { Text = "Заголовок справки", Dock = DockStyle.Top, Height = 150 };
-            this.dtCreate = new DateTimePicker { Width = 130 };
+            this.dtCreate = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 100 };
             this.cmbYear = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
             this.cmbBox_Server = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };
             this.cmbBox_Server.Items.AddRange(new object[] { "Открытый", "Закрытый" });
             this.lblStatus = new Label { AutoSize = true };
             this.lblExecutor = new Label { AutoSize = true };
-            this.txtDep = new TextBox { ReadOnly = true, Width = 700 };
+            this.txtDep = new TextBox { ReadOnly = true, Width = 650 };
             this.btnDep = new Button { Text = "...", Width = 30 };
-            this.txtVidIzm = new TextBox { ReadOnly = true, Width = 700 };
+            this.txtVidIzm = new TextBox { ReadOnly = true, Width = 650 };
             this.btnVidIzm = new Button { Text = "...", Width = 30 };
-            this.txtOsn = new TextBox { Width = 500 };
-            this.dtOsn = new DateTimePicker { ShowCheckBox = true, Checked = false, Width = 150 };
+            this.txtOsn = new TextBox { Width = 450 };
+            this.dtOsn = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false, Width = 120 };
             this.txtNumOsn = new TextBox { Width = 100 };
             FlowLayoutPanel head = Flow(this.groupHead,
                 Caption("Дата"), this.dtCreate, Caption("Финансовый год"), this.cmbYear, Caption("Сервер"), this.cmbBox_Server,
                 Caption("Статус:"), this.lblStatus, Caption("Исполнитель:"), this.lblExecutor);
             head.SetFlowBreak(this.lblExecutor, true);
-            head.Controls.AddRange(new Control[] { Caption("Департамент", 160), this.txtDep, this.btnDep });
+            head.Controls.AddRange(new Control[] { Caption("Департамент", 230), this.txtDep, this.btnDep });
             head.SetFlowBreak(this.btnDep, true);
-            head.Controls.AddRange(new Control[] { Caption("Вид изменения", 160), this.txtVidIzm, this.btnVidIzm });
+            head.Controls.AddRange(new Control[] { Caption("Вид изменения", 230), this.txtVidIzm, this.btnVidIzm });
             head.SetFlowBreak(this.btnVidIzm, true);
-            head.Controls.AddRange(new Control[] { Caption("Основание для внесения изменений", 160), this.txtOsn, Caption("от"), this.dtOsn, Caption("№"), this.txtNumOsn });
+            head.Controls.AddRange(new Control[] { Caption("Основание для внесения изменений", 230), this.txtOsn, Caption("от"), this.dtOsn, Caption("№"), this.txtNumOsn });
 
             this.gbBA = new GroupBox { Text = "Изменение строк по расходам", Enabled = false };
             this.cmbBK_BA = BK(300);

@@ -12,8 +12,8 @@ namespace RR
     public class Spr05Chet : Form
     {
         private ListView lvChet = new ListView { View = View.Details, FullRowSelect = true, GridLines = true, Dock = DockStyle.Fill };
-        private ComboBox cmbBP = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
-        private ComboBox cmbTOFK = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 250 };
+        private ComboBox cmbBP = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 250 };
+        private ComboBox cmbTOFK = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
         private TextBox txtChet = new TextBox { MaxLength = 20, Width = 160 };
         // ID_BP и ID_TOFK строк cmbBP и cmbTOFK
         private List<int> idBP = new List<int>();
@@ -22,7 +22,7 @@ namespace RR
         public Spr05Chet()
         {
             Text = "Ввод справочника лицевых счетов";
-            Width = 900;
+            Width = 1100;
             Height = 500;
             StartPosition = FormStartPosition.CenterScreen;
             lvChet.Columns.Add("Лицевой счет", 150);
@@ -33,7 +33,7 @@ namespace RR
             Button btnAdd = new Button { Text = "Добавить" };
             Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
             btnAdd.Click += btnAdd_Click;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 64 };
+            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
             pnl.Controls.AddRange(new Control[] { new Label { Text = "Получатель", AutoSize = true }, cmbBP, new Label { Text = "ТОФК", AutoSize = true }, cmbTOFK,
                 new Label { Text = "Лицевой счет", AutoSize = true }, txtChet, btnAdd, btnExit });
             Controls.Add(lvChet);
