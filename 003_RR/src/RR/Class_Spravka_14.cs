@@ -1125,6 +1125,7 @@ namespace RR
             }
             
             // формируем отчет
+            if (_prt == 0) return;
             Report _rep = new Report();
             switch (_prt)
             {

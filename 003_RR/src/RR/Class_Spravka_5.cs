@@ -1229,6 +1229,7 @@ namespace RR
             }
             #endregion
             #region Make Print
+            if (pageId == 0) return;
             FastReport.Report report = new FastReport.Report();
 
             switch (pageId)

@@ -730,6 +730,7 @@ namespace RR
             // Fills the shared lists once here; the Appendix 9 and 14 handlers call FillListSpr
             // again before opening their forms.
             CollectionSpr.FillListSpr();
+            Realationship.Load();
         }
 
 
