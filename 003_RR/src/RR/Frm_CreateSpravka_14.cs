@@ -112,11 +112,11 @@ namespace RR
 
         /// <summary>
         /// Список строк части и под ним ввод строки: код, суммы трех лет, «Записать» (добавляет
-        /// строку или заменяет строку с тем же кодом), «Удалить», итоги.
+        /// строку или заменяет строку с тем же кодом), «Удалить», итоги. Кнопки действуют на часть открытой вкладки.
         /// </summary>
         private void MakePart(TabPage tp, int top, string codeName, ListView lv, ComboBox cmb, TextBox[] txt, Label itogo, Panel row)
         {
-            lv.SetBounds(10, top, 850, 185 - top);
+            lv.SetBounds(10, top, 850, 225 - top);
             lv.View = View.Details;
             lv.FullRowSelect = true;
             lv.MultiSelect = false;
@@ -127,7 +127,7 @@ namespace RR
             lv.Columns.Add("1-й год план. периода", 180);
             lv.Columns.Add("2-й год план. периода", 180);
             lv.SelectedIndexChanged += (s, e) => ShowRow(lv, cmb, txt);
-            row.SetBounds(0, 195, 870, 80);
+            row.SetBounds(0, 235, 870, 70);
             Lbl(row, codeName + ":", 10, 10, 70);
             cmb.SetBounds(80, 10, 200, 21);
             Lbl(row, "Суммы (тыс. руб.):", 290, 10, 110);
@@ -138,8 +138,8 @@ namespace RR
             }
             Button btnWrite = new Button { Text = "Записать", Left = 690, Top = 8, Width = 80, Height = 25 };
             Button btnDel = new Button { Text = "Удалить", Left = 780, Top = 8, Width = 80, Height = 25 };
-            btnWrite.Click += (s, e) => WriteRow(lv, cmb, txt);
-            btnDel.Click += (s, e) => { if (lv.SelectedItems.Count == 1) lv.SelectedItems[0].Remove(); CalcItogo(); };
+            btnWrite.Click += btnWrite_Click;
+            btnDel.Click += btnDel_Click;
             itogo.SetBounds(10, 45, 850, 20);
             row.Controls.AddRange(new Control[] { cmb, txt[0], txt[1], txt[2], btnWrite, btnDel, itogo });
             tp.Controls.AddRange(new Control[] { lv, row });
@@ -247,6 +247,18 @@ namespace RR
             if (lv.SelectedItems.Count != 1) return;
             Select(cmb, lv.SelectedItems[0].Text);
             for (int i = 0; i < 3; i++) txt[i].Text = ((decimal[])lv.SelectedItems[0].Tag)[i].ToString("0.0", CultureInfo.InvariantCulture);
+        }
+
+        private void btnWrite_Click(object sender, EventArgs e)
+        {
+            if (tabControl.SelectedIndex == 0) WriteRow(lvPart_I, cmbKOSGU, txtSum_I); else WriteRow(lvPart_II, cmbIST, txtSum_II);
+        }
+
+        private void btnDel_Click(object sender, EventArgs e)
+        {
+            ListView lv = tabControl.SelectedIndex == 0 ? lvPart_I : lvPart_II;
+            if (lv.SelectedItems.Count == 1) lv.SelectedItems[0].Remove();
+            CalcItogo();
         }
 
         private void WriteRow(ListView lv, ComboBox cmb, TextBox[] txt)

@@ -433,6 +433,7 @@ namespace RR
         {
             FillSprInform();
             CollectionSpr.FillListSpr();
+            if (!Spravka_5.CurrentSpravka.flgOnlyView) Spravka_5.CurrentSpravka.RecordLock(1);    // FillListSpr снимает блокировки пользователя
             setParametr();
         }
         #endregion
