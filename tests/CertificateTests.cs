@@ -289,6 +289,29 @@ namespace Tests
             list.Close();
         }
 
+        [Theory]
+        [InlineData(5, "REP_SPR_5_BA_LBO")]
+        [InlineData(14, "REP_SPR_14_Part_II")]
+        public void PrintPreviewShowsTheRowsTheirSumsAndTheControlNumber(int type, string template)
+        {
+            Open();
+            int id = Seed(type);
+            string shown = null;
+            Ui.When<Form>(_ =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().Last();
+                shown = f.Text + "\n" + f.Controls.OfType<TextBox>().First().Text;
+                f.Close();
+            });
+            var list = List(type);
+            Ui.Click(list, "btnPrint_Click");
+            int ks = type == 5 ? RR.Spravka_5.Read(id).MakeKsSpravka() : RR.Spravka_14.Read(id).MakeKsSpravka();
+            Assert.Contains(template, shown);
+            Assert.Contains("100.5", shown);
+            Assert.Contains("226", shown);
+            Assert.Contains(ks.ToString(), shown);
+        }
+
         static void OnEditor(int type, Action<Form> act)
         {
             if (type == 5) Ui.When<RR.Frm_CreateSpravka_5>(act); else Ui.When<RR.Frm_CreateSpravka_14>(act);
