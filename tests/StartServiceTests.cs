@@ -1,0 +1,197 @@
+extern alias rr;
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using rr::RR;
+using OleDbConnection = rr::System.Data.OleDb.OleDbConnection;
+
+namespace Tests
+{
+    /// <summary>
+    /// RR's start: the database file (LoadConnect, F02Connect, DSN\INIT.ini), the login, the checks
+    /// and upgrades of FStart_Load, a new database for a year, the local dictionaries, the type of
+    /// information.
+    /// </summary>
+    public class StartServiceTests : IDisposable
+    {
+        // The program's own path; without MONO_IOMAP it names a file beside the test host.
+        static readonly string Ini = Application.StartupPath + @"\DSN\INIT.ini";
+        const string NoPath = "Необходимо указать путь к файлу базы данных!";
+
+        public void Dispose() { File.Delete(Ini); }
+
+        static void Open(string file)
+        {
+            FStart.Gds._ConnectStr = Db.ConnectStr(file);
+            FStart.Gds._OleCon2007 = new OleDbConnection(FStart.Gds._ConnectStr);
+            FStart.Gds._OleCon2007.Open();
+        }
+
+        // A message box shown by an action runs after the driver's timer tick, which can then close it.
+        static void Later(Form f, Action act) { f.BeginInvoke(act); }
+
+        static void Choose(F02Connect f, string path)
+        {
+            Ui.Get<TextBox>(f, "txtPath").Text = path;
+            Ui.Click(f, "btnOk_Click");
+        }
+
+        static void LogIn(F01UserLogin f, string login, string password)
+        {
+            Ui.Get<TextBox>(f, "txtLogin").Text = login;
+            Ui.Get<TextBox>(f, "txtPassword").Text = password;
+            Ui.Click(f, "btnOk_Click");
+        }
+
+        [Fact]
+        public void StartOnANewDatabaseAsksForItAndForTheTypeOnce()
+        {
+            string file = Db.NewFile();
+            Ui.Reset();
+            FStart.Gds._Priz_Load_Connect = 0;
+            FStart.Gds._Code_return = 0;
+            FStart.Gds._ConnectStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source = ";
+            TypeServer.TYPE_SERVER = "";
+            // The test host's first argument is no database: the start refuses it and asks.
+            Ui.When<F02Connect>(f => Choose(f, file));
+            Ui.When<F01UserLogin>(f => LogIn(f, "admin", ""));
+            Ui.When<Frm_TypeServer>(f => { Ui.Get<RadioButton>(f, "rbClose").Checked = true; Ui.Click(f, "btnOk_Click"); });
+            FStart main = new FStart();
+            Ui.Click(main, "FStart_Load");
+
+            Assert.Equal(NoPath, Ui.Messages[0]);
+            Assert.Contains("режиме администратора базы данных", Ui.Messages[1]);
+            Assert.False(Ui.Get<ToolStripMenuItem>(main, "miSpravki").Enabled);
+            Assert.True(Ui.Get<ToolStripMenuItem>(main, "toolStripMenuItem3").Enabled);
+            Assert.Equal(file, File.ReadAllLines(Ini)[File.ReadAllLines(Ini).Length - 1]);
+            Assert.Equal("2", Db.Scalar(file, "SELECT TYPE_SERVER FROM TYPE_SERVER"));
+            Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPR_GLAVA_MAIN') WHERE name = 'CODE_SBP'"));
+            Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPRAVKA_5_INFO') WHERE name = 'ID_USER_LOCK'"));
+
+            // The next start (here through «Указать путь к файлу базы данных») finds everything made.
+            bool asked = false;
+            FStart.Gds._Priz_Load_Connect = 1;
+            Ui.When<F02Connect>(f => Choose(f, file));
+            Ui.When<F01UserLogin>(f => LogIn(f, "admin", ""));
+            Ui.When<Frm_TypeServer>(f => { asked = true; f.Close(); });
+            Ui.Click(main, "FStart_Load");
+            Assert.False(asked);
+            Assert.Equal("2", TypeServer.TYPE_SERVER);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void PathChoiceRefusesANonDatabaseAndCancelKeepsTheConnection()
+        {
+            string old = Db.NewFile(), file = Db.NewFile("other.mdb"), text = Path.Combine(Path.GetDirectoryName(file), "note.mdb");
+            File.WriteAllText(text, "not a database");
+            Ui.Reset();
+            FStart.Gds._ConnectStr = Db.ConnectStr(old);
+            FStart.Gds._Priz_Load_Connect = 1;
+            Ui.When<F02Connect>(f => Later(f, () => { Choose(f, text); Choose(f, file); }));
+            FStart.Gds.LoadConnect();
+            Assert.Equal(new[] { NoPath }, Ui.Messages.ToArray());
+            Assert.Equal(0, FStart.Gds._Code_return);
+            Assert.Equal(Db.ConnectStr(file), FStart.Gds._ConnectStr);
+            Assert.Equal(file, File.ReadAllLines(Ini)[0]);
+
+            Ui.When<F02Connect>(f => f.DialogResult = DialogResult.Cancel);
+            FStart.Gds.LoadConnect();
+            Assert.Equal(-1, FStart.Gds._Code_return);
+            Assert.Equal(Db.ConnectStr(file), FStart.Gds._ConnectStr);
+            FStart.Gds._Code_return = 0;
+            FStart.Gds._Priz_Load_Connect = 0;
+        }
+
+        [Fact]
+        public void NewDatabaseForAYearKeepsTheDictionariesAndEmptiesTheDocuments()
+        {
+            string file = Db.NewFile();
+            Open(file);
+            SprBD.Add_Table_SPRAVKA_14_INFO();
+            FStart.Gds._OleCon2007.Close();
+            foreach (string sql in new[] { "INSERT INTO SPR_POST VALUES (1, 'Бухгалтер')", "INSERT INTO KU_INFO (NUM_KU) VALUES ('1')", "INSERT INTO T_UNLOAD_SPRAVKA (SIGN_SPRAVKA) VALUES ('5')" })
+                Db.Scalar(file, sql);
+            File.WriteAllText(Ini, "old line\n" + file + "\n");
+            Ui.Reset();
+            using (F03BD f = new F03BD())
+            {
+                Ui.Get<ComboBox>(f, "cbGod").Text = "2015";
+                Ui.Click(f, "btnsave_Click");
+            }
+            string copy = Path.Combine(Path.GetDirectoryName(file), "dbSPR2015.mdb");
+            Assert.Equal(new[] { "База данных создана!" }, Ui.Messages.ToArray());
+            Assert.Equal(1L, Db.Scalar(copy, "SELECT COUNT(*) FROM SPR_POST"));
+            Assert.Equal(0L, Db.Scalar(copy, "SELECT (SELECT COUNT(*) FROM KU_INFO) + (SELECT COUNT(*) FROM T_UNLOAD_SPRAVKA)"));
+            Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM KU_INFO"));
+        }
+
+        [Fact]
+        public void AdministratorAddsAPositionAnEmployeeAndAUser()
+        {
+            Open(Db.NewFile());
+            Ui.Reset();
+            using (Spr01Dolg f = new Spr01Dolg())
+            {
+                Ui.Get<TextBox>(f, "txtName").Text = "Бухгалтер";
+                Ui.Click(f, "btnAdd_Click");
+            }
+            using (Spr02User f = new Spr02User())
+            {
+                Ui.Get<TextBox>(f, "txtFio").Text = "Иванов И.И.";
+                Ui.Get<TextBox>(f, "txtPhone").Text = "123-45-67";
+                Ui.Get<ComboBox>(f, "cmbPost").SelectedIndex = 0;
+                Ui.Click(f, "btnAdd_Click");
+            }
+            using (Spr03Login f = new Spr03Login())
+            {
+                Ui.Get<ComboBox>(f, "cmbUser").SelectedIndex = 1;
+                Ui.Get<TextBox>(f, "txtLogin").Text = "ivanov";
+                Ui.Get<TextBox>(f, "txtPassword").Text = "secret";
+                Ui.Click(f, "btnAdd_Click");
+                Assert.Equal(2, Ui.Get<ListView>(f, "lv").Items.Count);
+            }
+            ClUser u = new ClUser();
+            Assert.True(u.Login("ivanov", "secret"));
+            Assert.Equal(new object[] { 1, 1, "Иванов И.И.", "Бухгалтер", "123-45-67" }, new object[] { u._Id_user, u._Code_acces, u._Fio, u._Dolg, u._Num_Phone });
+            Assert.Empty(Ui.Messages);
+            FStart.Gds._OleCon2007.Close();
+        }
+
+        [Theory]
+        [InlineData("ivanov", "secret", null)]
+        [InlineData("ivanov", "wrong", "Неверное имя пользователя или пароль!")]
+        [InlineData(" ", "secret", "Не указано имя пользователя!")]
+        public void LoginChecksTheNameAndPassword(string login, string password, string refusal)
+        {
+            string file = Db.NewFile();
+            foreach (string sql in new[] { "INSERT INTO SPR_POST VALUES (3, 'Бухгалтер')", "INSERT INTO SPR_USER VALUES (5, 'Иванов И.И.', '1', 3)", "INSERT INTO SPR_LOGIN VALUES (5, 'ivanov', 'secret', 1)" })
+                Db.Scalar(file, sql);
+            Open(file);
+            Ui.Reset();
+            FStart.GUser = new ClUser();
+            Ui.When<F01UserLogin>(f => Later(f, () => { LogIn(f, login, password); if (f.DialogResult != DialogResult.OK) f.DialogResult = DialogResult.Cancel; }));
+            DialogResult r = new F01UserLogin().ShowDialog();
+            Assert.Equal(refusal == null ? new string[0] : new[] { refusal }, Ui.Messages.ToArray());
+            Assert.Equal(refusal == null ? DialogResult.OK : DialogResult.Cancel, r);
+            Assert.Equal(refusal == null ? "Иванов И.И." : "", FStart.GUser._Fio);
+            FStart.Gds._OleCon2007.Close();
+        }
+
+        [Fact]
+        public void TypeOfInformationIsChangedFromTheServiceMenu()
+        {
+            string file = Db.NewFile();
+            Open(file);
+            TypeServer.WriteTypeServer("2");
+            Ui.Reset();
+            bool closedShown = false;
+            Ui.When<Frm_TypeServer>(f => { closedShown = Ui.Get<RadioButton>(f, "rbClose").Checked; Ui.Get<RadioButton>(f, "rbOpen").Checked = true; Ui.Click(f, "btnOk_Click"); });
+            using (FStart main = new FStart()) Ui.Click(main, "типСервераToolStripMenuItem_Click");
+            Assert.True(closedShown);
+            Assert.Equal("1", Db.Scalar(file, "SELECT group_concat(TYPE_SERVER) FROM TYPE_SERVER"));
+            FStart.Gds._OleCon2007.Close();
+        }
+    }
+}
