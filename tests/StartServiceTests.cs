@@ -1,6 +1,7 @@
 extern alias rr;
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using rr::RR;
@@ -94,7 +95,7 @@ namespace Tests
             Assert.Equal(new[] { NoPath }, Ui.Messages.ToArray());
             Assert.Equal(0, FStart.Gds._Code_return);
             Assert.Equal(Db.ConnectStr(file), FStart.Gds._ConnectStr);
-            Assert.Equal(file, File.ReadAllLines(Ini)[0]);
+            Assert.Equal(file + Environment.NewLine, Encoding.Default.GetString(File.ReadAllBytes(Ini)));
 
             Ui.When<F02Connect>(f => f.DialogResult = DialogResult.Cancel);
             FStart.Gds.LoadConnect();

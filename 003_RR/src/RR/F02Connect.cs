@@ -58,7 +58,7 @@ namespace RR
             }
             FStart.Gds._ConnectStr = str;
             FStart.Gds._Code_return = 0;
-            File.WriteAllText(Application.StartupPath + @"\DSN\INIT.ini", path + Environment.NewLine, Encoding.Default);
+            File.WriteAllBytes(Application.StartupPath + @"\DSN\INIT.ini", Encoding.Default.GetBytes(path + Environment.NewLine));
             DialogResult = DialogResult.OK;
         }
     }

@@ -28,7 +28,10 @@ namespace RR
                 { "Дата загрузки", g._Date_Load + "" },
                 { "Тип информации", TypeServer.TYPE_SERVER == "1" ? "Открытый" : TypeServer.TYPE_SERVER == "2" ? "Закрытый" : "не указан" } };
             for (int i = 0; i < rows.GetLength(0); i++) lv.Items.Add(new ListViewItem(new string[] { rows[i, 0], rows[i, 1] }));
+            Button btnClose = new Button { Text = "Закрыть", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
             Controls.Add(lv);
+            Controls.Add(btnClose);
+            CancelButton = btnClose;
         }
     }
 }

@@ -27,7 +27,10 @@ namespace RR
                 { "Должность", u._Dolg.Trim() },
                 { "Телефон", u._Num_Phone.Trim() } };
             for (int i = 0; i < rows.GetLength(0); i++) lv.Items.Add(new ListViewItem(new string[] { rows[i, 0], rows[i, 1] }));
+            Button btnClose = new Button { Text = "Закрыть", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
             Controls.Add(lv);
+            Controls.Add(btnClose);
+            CancelButton = btnClose;
         }
     }
 }
