@@ -16,11 +16,15 @@ namespace Tests
     /// </summary>
     public class StartServiceTests : IDisposable
     {
-        // The program's own path; without MONO_IOMAP it names a file beside the test host.
+        // The program's own path, in bin/ beside the programs: kept as it was before each test.
         static readonly string Ini = Application.StartupPath + @"\DSN\INIT.ini";
         const string NoPath = "Необходимо указать путь к файлу базы данных!";
+        readonly byte[] ini = File.Exists(Ini) ? File.ReadAllBytes(Ini) : null;
 
-        public void Dispose() { File.Delete(Ini); }
+        public void Dispose()
+        {
+            if (ini == null) File.Delete(Ini); else File.WriteAllBytes(Ini, ini);
+        }
 
         static void Open(string file)
         {
