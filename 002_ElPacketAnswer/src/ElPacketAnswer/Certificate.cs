@@ -553,6 +553,18 @@ namespace ElPacketAnswer
         /// </summary>
         private static void Clear()
         {
+            SBPCode = "";
+            SBPSName = "";
+            GPRGCode = "";
+            GPRGSName = "";
+            RDCode = "";
+            RDName = "";
+            PRCode = "";
+            PRName = "";
+            CSCode = "";
+            CSName = "";
+            VRCode = "";
+            VRName = "";
             GRBSCode = "";
             GRBSName = "";
             DateForm = DateTime.Now;

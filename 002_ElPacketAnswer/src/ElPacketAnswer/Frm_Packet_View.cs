@@ -393,13 +393,9 @@ namespace ElPacketAnswer
                 return;
             }
 
-            // The number of files in the folder sets the bar's maximum, but the bar advances once
-            // per ListData entry.
-            string[] aFiles = Directory.GetFiles(PathDoc);
-
             prgBarTo.Value = 0;
             prgBarTo.Visible = true;
-            prgBarTo.Maximum = aFiles.Length;
+            prgBarTo.Maximum = _Packet.ListData.Count;
             
             foreach (PacketData p in _Packet.ListData)
             {
@@ -426,11 +422,11 @@ namespace ElPacketAnswer
             string s = "";
             // Each signature is a string array. Index 0 is the surname, the first letters of 1 and
             // 2 become initials, and 5 is the post. For example,
-            // {"Surname","Name","Patronymic",…,"Post"} gives "SurnameN.P." with no space. An empty
-            // index 1 or 2 is skipped.
+            // {"Surname","Name","Patronymic",…,"Post"} gives "Surname N.P.". An empty index 1 or 2
+            // is skipped.
             foreach (string[] ss in _Packet.Signatures)
             {
-                s = ss[0];
+                s = ss[0] + " ";
                 if (!String.IsNullOrEmpty(ss[1]))
                 {
                     s = s + ss[1].Trim().Substring(0, 1) + ".";
