@@ -107,6 +107,7 @@ namespace Tests
         static void Start()
         {
             Ui.Reset();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
             // xunit loads the assemblies from shadow copies: the native stand-in must lie beside the wrapper's copy.
             string so = Path.Combine(Path.GetDirectoryName(typeof(Lib).Assembly.Location), "libLibDocPack.dll.so");
             if (!File.Exists(so)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libLibDocPack.dll.so"), so);
