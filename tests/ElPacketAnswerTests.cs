@@ -16,10 +16,16 @@ namespace Tests
     /// ElPacketAnswer: the answer-packet list, the packet view, the certificate list and the Excel
     /// forms (Прил.1, 2, 4, 6), on answer packets made through the library wrapper.
     /// </summary>
-    public class ElPacketAnswerTests
+    public class ElPacketAnswerTests : IDisposable
     {
+        readonly string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+        }
+
         const string CertPack = "8C26C251D4D04670A3D1E30651BFAA2D";   // «Справки на изменение росписи»
-        const string Pril1Pack = "45E9699F42154D68B1A9758E012EDF71";
         const string CertDoc = "7F575D0678F240C4B82FB8FA2009314D";
 
         const string Cert = @"<?xml version=""1.0"" encoding=""WINDOWS-1251"" standalone=""yes""?>
