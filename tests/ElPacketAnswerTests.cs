@@ -33,9 +33,12 @@ namespace Tests
 <STATEMENT><CODE_SBP>123</CODE_SBP><CODE_GRBS>434</CODE_GRBS><DATE_FORM>2014-06-16</DATE_FORM><FIN_YEAR>2014</FIN_YEAR>
 <CODE_DEP>01</CODE_DEP><CODE_IZM>081</CODE_IZM><CODE_GP>01</CODE_GP><CODE_RD>04</CODE_RD><CODE_PRD>09</CODE_PRD>
 <CODE_CS>1234567</CODE_CS><CODE_VR>244</CODE_VR><CODE_NP>01</CODE_NP><OSNOV_IZM>Письмо</OSNOV_IZM>
-<DATE_OSNOV_IZM></DATE_OSNOV_IZM><NUM_OSNOV_IZM></NUM_OSNOV_IZM><KONTR_SUM>1</KONTR_SUM></STATEMENT>
+<DATE_OSNOV_IZM></DATE_OSNOV_IZM><NUM_OSNOV_IZM></NUM_OSNOV_IZM><KONTR_SUM>1</KONTR_SUM>
+<RAZDEL IDRAZDEL=""1""><STR IDSTR=""1""><CODE_KOSGU>226</CODE_KOSGU><SUM_GOD>1005</SUM_GOD><SUM_GOD1>0</SUM_GOD1><SUM_GOD2>0</SUM_GOD2></STR></RAZDEL></STATEMENT>
 <UVDM><CODE_GRBS CodeName=""Министерство"">434</CODE_GRBS><DATE_FORM>2014-06-16</DATE_FORM><FIN_YEAR>2014</FIN_YEAR><NUM_UVDM>7</NUM_UVDM>
-<CODE_DEP CodeName=""Департамент"">01</CODE_DEP><CODE_IZM CodeName=""Изменение"">081</CODE_IZM><OSNOV_IZM>Письмо</OSNOV_IZM><KONTR_SUM>1</KONTR_SUM></UVDM>
+<CODE_DEP CodeName=""Департамент"">01</CODE_DEP><CODE_IZM CodeName=""Изменение"">081</CODE_IZM><OSNOV_IZM>Письмо</OSNOV_IZM><KONTR_SUM>1</KONTR_SUM>
+<RAZDEL IDRAZDEL=""1""><STR IDSTR=""1""><CODE_RD>04</CODE_RD><CODE_PRD>09</CODE_PRD><CODE_CS>1234567</CODE_CS>
+<CODE_VR CodeName=""Закупка"">244</CODE_VR><SUM_GOD>1005</SUM_GOD><SUM_GOD1>0</SUM_GOD1><SUM_GOD2>0</SUM_GOD2></STR></RAZDEL></UVDM>
 <SPR><CODE_GRBS CodeName=""Министерство"">434</CODE_GRBS><DATE_FORM>2014-06-16</DATE_FORM><FIN_YEAR>2014</FIN_YEAR><NUM_SPR>12</NUM_SPR>
 <CODE_DEP CodeName=""Департамент"">01</CODE_DEP><CODE_IZM CodeName=""Изменение"">081</CODE_IZM><OSNOV_IZM>Письмо</OSNOV_IZM>
 <CODE_QUESTION CodeName=""Вопрос"">401</CODE_QUESTION><CODE_DOP_INF CodeName=""Да"">1</CODE_DOP_INF><KONTR_SUM>1</KONTR_SUM>
@@ -72,10 +75,7 @@ namespace Tests
 
         static string NewDir()
         {
-            string d = Path.Combine(Path.GetTempPath(), "eatests", Guid.NewGuid().ToString("N"));
-            // The code joins folders with '\'; without MONO_IOMAP "<d>\" is another folder: make it too.
-            Directory.CreateDirectory(d + "\\");
-            return Directory.CreateDirectory(d).FullName;
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "eatests", Guid.NewGuid().ToString("N"))).FullName;
         }
 
         static string Write(string file, string xml)
@@ -114,9 +114,6 @@ namespace Tests
         {
             Ui.Reset();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
-            // xunit loads the assemblies from shadow copies: the native stand-in must lie beside the wrapper's copy.
-            string so = Path.Combine(Path.GetDirectoryName(typeof(Lib).Assembly.Location), "libLibDocPack.dll.so");
-            if (!File.Exists(so)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libLibDocPack.dll.so"), so);
             if (A.cltData.FormPacks.Count == 0)
             {
                 A.cltData.FormDocs.Load();
@@ -163,19 +160,24 @@ namespace Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Controls.ContainsKey("grid")).ToList()) f.Close();
         }
 
-        /// <summary>Double-clicks row i. The FastReport preview that Print opens is closed as it shows.</summary>
+        static string preview;
+
+        /// <summary>Double-clicks row i. The FastReport preview that Print opens is read and closed as it shows.</summary>
         static void DoubleClick(Form f, DataGridView grid, int i)
         {
+            preview = null;
             grid.CurrentCell = grid.Rows[i].Cells[0];
             var closer = new Timer { Interval = 50 };
             closer.Tick += (s, e) =>
             {
-                foreach (Form p in Application.OpenForms.Cast<Form>().Where(p => p.Visible && p.Controls.Find("txtReport", true).Length > 0).ToList())
+                foreach (Form p in Application.OpenForms.Cast<Form>().Where(p => p.Visible && p.Controls.OfType<TextBox>().Any(t => t.Name == "txtReport")).ToList())
+                {
+                    preview = p.Text + "\n" + p.Controls.OfType<TextBox>().First().Text;
                     p.Close();
+                }
             };
             closer.Start();
             try { Invoke(f, "GridView_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i)); }
-            catch (TargetInvocationException e) when (e.InnerException is ArgumentOutOfRangeException) { } // the compile-only FastReport shim has no pages
             finally { closer.Dispose(); }
         }
 
@@ -247,6 +249,8 @@ namespace Tests
             DoubleClick(list, grid, 2);
             Assert.Equal("12", A.Certificate.Number);
             Assert.Equal(100.5m, A.Certificate.DataPart1[0].SUM_YEAR1);
+            Assert.Contains("REP_SPR_5_", preview);
+            Assert.Contains("Принято", preview);
             Assert.Empty(Ui.Messages);
             list.Close();
             sh::ElPacketAnswer.Cls_Access.OleDbConnect.Close();
