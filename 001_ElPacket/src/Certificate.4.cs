@@ -166,6 +166,7 @@ namespace ElPacket
         /// </summary>
         private static void Clear()
         {
+            SBPCode = SBPSName = GPRGCode = GPRGSName = RDCode = RDName = PRCode = PRName = CSCode = CSName = VRCode = VRName = "";
             GRBSCode = "";
             GRBSName = "";
             DateForm = DateTime.Now;

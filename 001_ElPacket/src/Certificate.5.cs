@@ -134,10 +134,10 @@ namespace ElPacket
                         mData.Add(mDataItem);
                     }
 
-                    // The subsection row is found by its two digits alone, and existing rows are
+                    // The subsection row is found by section and subsection, and existing rows are
                     // added to. Example: records "0409" with 100 and "0412" with 50 give "00" =
-                    // 150, "04" = 150, "09" = 100 and "12" = 50.
-                    tmp = mData.FindIndex(c => c.CODE_PODRAZDEL == DataBA.RAZDELCode.Substring(2, 2));
+                    // 150, "04" = 150, "0409" = 100 and "0412" = 50.
+                    tmp = mData.FindIndex(c => c.CODE_RAZDEL == DataBA.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataBA.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == "" && c.CODE_VID == "");
 
                     if (tmp != -1)
                     {
@@ -176,9 +176,8 @@ namespace ElPacket
                         mData.Add(mDataItem);
                     }
 
-                    // Article level is keyed by STATIACode. The new row carries the section and
-                    // subsection of the record that first created it, which fixes where it sorts.
-                    tmp = mData.FindIndex(c => c.CODE_STATIA == DataBA.STATIACode);
+                    // Article level is keyed by section, subsection and STATIACode.
+                    tmp = mData.FindIndex(c => c.CODE_RAZDEL == DataBA.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataBA.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == DataBA.STATIACode && c.CODE_VID == "");
 
                     if (tmp != -1)
                     {
@@ -215,9 +214,9 @@ namespace ElPacket
                         mData.Add(mDataItem);
                     }
 
-                    // Kind level is keyed by VIDCode and works the same way as the article level.
-                    // Its name comes from KLK_VID.
-                    tmp = mData.FindIndex(c => c.CODE_VID == DataBA.VIDCode);
+                    // Kind level is keyed by all four codes and works the same way as the article
+                    // level. Its name comes from KLK_VID.
+                    tmp = mData.FindIndex(c => c.CODE_RAZDEL == DataBA.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataBA.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == DataBA.STATIACode && c.CODE_VID == DataBA.VIDCode);
 
                     if (tmp != -1)
                     {
@@ -357,7 +356,7 @@ namespace ElPacket
                         mData2.Add(mDataItem);
                     }
 
-                    tmp = mData2.FindIndex(c => c.CODE_PODRAZDEL == DataLBO.RAZDELCode.Substring(2, 2));
+                    tmp = mData2.FindIndex(c => c.CODE_RAZDEL == DataLBO.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataLBO.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == "" && c.CODE_VID == "");
 
                     if (tmp != -1)
                     {
@@ -395,7 +394,7 @@ namespace ElPacket
                         mData2.Add(mDataItem);
                     }
 
-                    tmp = mData2.FindIndex(c => c.CODE_STATIA == DataLBO.STATIACode);
+                    tmp = mData2.FindIndex(c => c.CODE_RAZDEL == DataLBO.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataLBO.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == DataLBO.STATIACode && c.CODE_VID == "");
 
                     if (tmp != -1)
                     {
@@ -433,7 +432,7 @@ namespace ElPacket
                         mData2.Add(mDataItem);
                     }
 
-                    tmp = mData2.FindIndex(c => c.CODE_VID == DataLBO.VIDCode);
+                    tmp = mData2.FindIndex(c => c.CODE_RAZDEL == DataLBO.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataLBO.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == DataLBO.STATIACode && c.CODE_VID == DataLBO.VIDCode);
 
                     if (tmp != -1)
                     {
@@ -531,10 +530,9 @@ namespace ElPacket
                                     break;
                                 }
  
-                                // An ancestor is matched by KOSGU code alone. The first row in
-                                // mData2 with that code receives the sums, whatever its section,
-                                // article or kind.
-                                int tmp2 = mData2.FindIndex(c => c.CODE_KOSGU == KosguCode);
+                                // An ancestor is matched by the record's four codes and the KOSGU
+                                // code.
+                                int tmp2 = mData2.FindIndex(c => c.CODE_RAZDEL == DataLBO.RAZDELCode.Substring(0, 2) && c.CODE_PODRAZDEL == DataLBO.RAZDELCode.Substring(2, 2) && c.CODE_STATIA == DataLBO.STATIACode && c.CODE_VID == DataLBO.VIDCode && c.CODE_KOSGU == KosguCode);
                                 if (tmp2 != -1)
                                 {
                                     mData2[tmp2].SUM_YEAR1 += DataLBO.SUM_YEAR1;

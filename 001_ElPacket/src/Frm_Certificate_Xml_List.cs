@@ -36,11 +36,13 @@ namespace ElPacket
 
         /// <summary>
         /// DTDs are parsed, but with no resolver no external DTD or entity is fetched; the file
-        /// stream is closed once the document is loaded.
+        /// stream is closed once the document is loaded. Whitespace between elements is skipped,
+        /// as XDocument.Load(path) does, because the lists cast child nodes to XElement.
         /// </summary>
         private static XDocument LoadXml(string path)
         {
             XmlReaderSettings settings = new XmlReaderSettings();
+            settings.IgnoreWhitespace = true;
             settings.DtdProcessing = DtdProcessing.Parse;
             settings.XmlResolver = null;
             using (FileStream stream = File.OpenRead(path))
@@ -117,13 +119,11 @@ namespace ElPacket
             this.Cursor = Cursors.WaitCursor;
             if(_CodeType == "7F575D0678F240C4B82FB8FA2009314D")
             {
-                Certificate.Read((XElement)GridView.CurrentRow.Tag);
-                Certificate.Print();
+                if (Certificate.Read((XElement)GridView.CurrentRow.Tag)) Certificate.Print();
             }
             else if(_CodeType == "A9BFD5407A7F443F86B1715B07138AB4") // Для приложения 14
             {
-                Certificate.ReadPril14((XElement)GridView.CurrentRow.Tag);
-                Certificate.PrintPril14();
+                if (Certificate.ReadPril14((XElement)GridView.CurrentRow.Tag)) Certificate.PrintPril14();
             }
             this.Cursor = Cursors.Default;
         }

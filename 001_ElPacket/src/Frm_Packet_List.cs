@@ -252,7 +252,7 @@ namespace ElPacket
             catch (Exception er)
             {
                 this.Cursor = Cursors.Default;
-                MessageBox.Show("Во время выполнения работы произошла ошибка.\n" + er.InnerException, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("Во время выполнения работы произошла ошибка.\n" + er.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             this.Cursor = Cursors.Default;
         }
@@ -274,10 +274,10 @@ namespace ElPacket
             this.Cursor = Cursors.WaitCursor;
             string fleName = GridView.SelectedRows[0].Cells[0].Value.ToString() + "\\" + GridView.SelectedRows[0].Cells[1].Value.ToString();
             string guid = GridView.SelectedRows[0].Cells["cGUID"].Value.ToString();
-            // cCheckSign was filled with 1 or 0 by refreshData, and the column maps those to
-            // TrueValue "1" and FalseValue "0". So the string "1" here means the packet was loaded
-            // as signed.
-            string hcekSign = GridView.SelectedRows[0].Cells["cCheckSign"].Value.ToString();
+            // cCheckSign was filled with the packet's CheckSign by refreshData (a bool: Mono's
+            // check box cell shows only bool values), so "1" here means the packet was loaded as
+            // signed.
+            string hcekSign = (bool)GridView.SelectedRows[0].Cells["cCheckSign"].Value ? "1" : "0";
             try
             {
                 int iDocCon = -1;
@@ -328,6 +328,7 @@ namespace ElPacket
                                 ClassLibDockPack.DocConvertDocPackSetFromFile(iDocCon, -1, fleName);
                                 ClassLibDockPack.DocConvertSaveToFile(iDocCon, Cls_Settings.PathDocumentContainer + "\\" + convert_id + ".xml");
                                 ClassLibDockPack.DocConvertFree(iDocCon);
+                                File.Delete(fleSaveDialog.FileName);
                                 File.Move(Cls_Settings.PathDocumentContainer + "\\" + convert_id + ".xml", fleSaveDialog.FileName);
                                 MessageBox.Show("Конверт документов выгружен.", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
@@ -338,9 +339,8 @@ namespace ElPacket
                         SaveFileDialog fleSaveDialog = new SaveFileDialog();
                         fleSaveDialog.FileName = GridView.SelectedRows[0].Cells[1].Value.ToString();
                         DialogResult drOk = fleSaveDialog.ShowDialog();
-                        // The chosen file must not exist yet, because File.Copy without the
-                        // overwrite flag throws. The exception is caught below and reported.
-                        if (drOk == DialogResult.OK) File.Copy(fleName, fleSaveDialog.FileName);
+                        // The dialog has already asked before overwriting an existing file.
+                        if (drOk == DialogResult.OK) File.Copy(fleName, fleSaveDialog.FileName, true);
                     }
                 }
                 if (Cls_Settings.DocTransfer.Value != transfer.Courier)
@@ -388,11 +388,13 @@ namespace ElPacket
 
         /// <summary>
         /// Starts the reply-processing executable from the application folder. The database
-        /// connection string is passed in quotes as its single argument.
+        /// connection string is passed in quotes as its single argument. The path is joined by
+        /// Path.Combine: under Mono a backslash in it hides the folder from the started program,
+        /// which then does not find its libraries.
         /// </summary>
         private void btn_Answer_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\ElPacketAnswer.exe", "\"" + Cls_Access.OleDbConnect.ConnectionString + "\"");
+            Process.Start(Path.Combine(Application.StartupPath, "ElPacketAnswer.exe"), "\"" + Cls_Access.OleDbConnect.ConnectionString + "\"");
         }
 
         private void btn_Answer_Click_Old(object sender, EventArgs e)
@@ -579,7 +581,7 @@ namespace ElPacket
                     // the grid without notice.
                     GridView.Rows.Add(p.FilePath, p.FileName, p.DateCreate.ToString("dd.MM.yyyy"), p.DateCreate.ToString("HH:mm:ss"), p.Guid, p.Department,
                         dmlRel.Server == "1" ? "Открытая" : dmlRel.Server == "0" ? "Закрытая" : "Открытая",
-                        typated, p.FormatVersion, p.CheckSign ? 1 : 0);
+                        typated, p.FormatVersion, p.CheckSign);
                 }
                 catch { }
             }

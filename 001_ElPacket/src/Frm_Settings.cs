@@ -311,7 +311,6 @@ namespace ElPacket
             // txtBox_PathUnload
             // 
             this.txtBox_PathUnload.Location = new Point(6, 19);
-            this.txtBox_PathUnload.MaxLength = 32;
             this.txtBox_PathUnload.Name = "txtBox_PathUnload";
             this.txtBox_PathUnload.Size = new Size(480, 20);
             this.txtBox_PathUnload.TabIndex = 0;
