@@ -152,7 +152,7 @@ namespace ElPacket
             frm.ShowDialog();
             KLK kind = frm.Tag as KLK;
             if (kind == null) return;
-            foreach (DataGridViewRow r in GridView.SelectedRows)
+            foreach (DataGridViewRow r in GridView.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index))
             {
                 Doc d = (Doc)r.Tag;
                 cInfo info = Certificate.Control(d.Path, kind.Code);

@@ -1,0 +1,325 @@
+extern alias ep;
+extern alias sh;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ep::ElPacket;
+using WFA_TestLibDocPack;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// ElPacket's jobs on packets made from certificate files in the format RR unloads.
+    /// </summary>
+    public class ElPacketTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "elptests", Guid.NewGuid().ToString("N"));
+        readonly string xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        readonly string db = Db.NewFile();
+
+        public ElPacketTests()
+        {
+            Ui.Reset();
+            foreach (string d in new[] { "docs", "packets", "archive", "tmp", "out", "cfg/LibDocPack" })
+                Directory.CreateDirectory(Path.Combine(dir, d));
+            // The library settings file (signer, MF_OutDir) is $XDG_CONFIG_HOME/LibDocPack/LibDocPackSettings.xml.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "cfg"));
+            Cls_Settings.PathDocument = Path.Combine(dir, "docs");
+            Cls_Settings.PathPacket = Path.Combine(dir, "packets");
+            Cls_Settings.PathArchive = Path.Combine(dir, "archive");
+            Cls_Settings.PathDocumentContainer = Path.Combine(dir, "tmp");
+            Cls_Settings.PathUnload = Path.Combine(dir, "out");
+            Cls_Settings.PathDocumentAnswer = "";
+            Cls_Settings.DocGUID = "0123456789ABCDEF0123456789ABCDEF";
+            Cls_Settings.DocTransfer = transfer.Courier;
+            Cls_Settings.Signature = true;
+            if (cltData.FormDocs.Count == 0) { cltData.FormDocs.Load(); cltData.FormPacks.Load(); }
+            // What RR adds to the database at its start, before it starts ElPacket.
+            Db.Scalar(db, "CREATE TABLE RELATION_DEP (ID_ROW INTEGER PRIMARY KEY AUTOINCREMENT, CODE_GUID VARCHAR(50), CODE_DEP VARCHAR(50), TYPE_SERVER VARCHAR(1))");
+            Db.Scalar(db, "ALTER TABLE SPRAVKA_5_INFO ADD COLUMN GUID_PED VARCHAR(50)");
+            Db.Scalar(db, "ALTER TABLE SPRAVKA_5_INFO ADD COLUMN DATE_PED DATETIME");
+            Db.Scalar(db, "INSERT INTO SPRAVKA_5_INFO (NUM_SPRAVKA, ID_STATUS, CURRENT_YEAR, DATE_FORPRINT) VALUES (12, 1, 2014, '2014-06-16 00:00:00'), (13, 1, 2014, '2014-06-16 00:00:00')");
+            sh::ElPacketAnswer.Cls_Access.IsConnectToAccess(Db.ConnectStr(db));
+            sh::ElPacket.Cls_Fun.Relations.Clear();
+            Certificate("0920114061600105.xml", 12, "01", "081", "04", "09", "0920010");
+            Certificate("0920114061601105.xml", 13, "01", "101", "01", "13", "0920300");
+        }
+
+        public void Dispose()
+        {
+            sh::ElPacketAnswer.Cls_Access.OleDbConnect.Close();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+        }
+
+        /// <summary>An appendix-5 certificate file as RR's Spravka_5.MakeXML writes it.</summary>
+        void Certificate(string name, int num, string dep, string izm, string rd, string prd, string cs)
+        {
+            File.WriteAllText(Path.Combine(Cls_Settings.PathDocument, name),
+                "<?xml version=\"1.0\" encoding=\"WINDOWS-1251\" standalone=\"yes\"?>\n" +
+                "<PACKET_ED xmlns=\"urn:mfrf-ru:ed:v2.0\" FORMAT_VERSION=\"2012.01\" SOFTWARE_PRODUCT=\"*ГРС_СПРАВКИ\" SOFTWARE_PRODUCT_VERSION=\"1.0.0.0\">\n<SPR>\n" +
+                "<CODE_GRBS CodeName=\"Министерство\">092</CODE_GRBS>\n<DATE_FORM>2014-06-16</DATE_FORM>\n<FIN_YEAR>2014</FIN_YEAR>\n" +
+                "<NUM_SPR>" + num + "</NUM_SPR>\n<CODE_DEP CodeName=\"Департамент\">" + dep + "</CODE_DEP>\n" +
+                "<CODE_IZM CodeName=\"Вид\">" + izm + "</CODE_IZM>\n<OSNOV_IZM>Письмо</OSNOV_IZM>\n" +
+                "<CODE_QUESTION CodeName=\"Вопрос\">301</CODE_QUESTION>\n<CODE_DOP_INF CodeName=\"Информация\">2</CODE_DOP_INF>\n<KONTR_SUM>1</KONTR_SUM>\n" +
+                "<RAZDEL IDRAZDEL=\"1\">\n<STR IDSTR=\"1\">\n<CODE_RD>" + rd + "</CODE_RD>\n<CODE_PRD>" + prd + "</CODE_PRD>\n<CODE_CS>" + cs + "</CODE_CS>\n" +
+                "<CODE_VR CodeName=\"Закупка\">244</CODE_VR>\n<SUM_GOD>1005</SUM_GOD>\n<SUM_GOD1>0</SUM_GOD1>\n<SUM_GOD2>0</SUM_GOD2>\n</STR>\n</RAZDEL>\n</SPR>\n" +
+                "<EXECUTOR>\n<POST>Консультант</POST>\n<FIO>Иванов И.И.</FIO>\n<PHONE>1234567</PHONE>\n</EXECUTOR>\n</PACKET_ED>\n",
+                Encoding.GetEncoding(1251));
+        }
+
+        void LibrarySettings(string outDir)
+        {
+            File.WriteAllText(Path.Combine(dir, "cfg", "LibDocPack", "LibDocPackSettings.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><LibDocPackSettings><MF_LibMode/><MF_InDir/><MF_OutDir>" + outDir +
+                "</MF_OutDir><Signer Surname=\"Петров\" Name=\"Петр\" Patronymic=\"Петрович\" Post=\"Директор\"/></LibDocPackSettings>");
+        }
+
+        /// <summary>«Создание» with every file of the documents folder given the kind of an appendix-5 certificate.</summary>
+        Frm_Packet_View Choose()
+        {
+            var f = new Frm_Packet_View(new Packet()) { Text = "Создание" };
+            Ui.Click(f, "Frm_Packet_View_Load");
+            foreach (DataGridViewRow r in Ui.Get<DataGridView>(f, "GridView").Rows) r.Selected = true;
+            Ui.When<Form>(s => { s.Tag = cltData.FormDocs.First(k => k.Code == Cls_Settings.Doc2); s.Close(); });
+            Ui.Click(f, "btn_Kind_Click");
+            return f;
+        }
+
+        Packet Create()
+        {
+            Ui.Click(Choose(), "btn_Save_Click");
+            cltData.Packets.Load(Cls_Settings.PathPacket);
+            return cltData.Packets.Single();
+        }
+
+        /// <summary>The packet list as shown, its first row selected.</summary>
+        Frm_Packet_List List()
+        {
+            var l = new Frm_Packet_List();
+            Ui.Click(l, "Frm_Packet_List_Shown");
+            Select(l);
+            return l;
+        }
+
+        static void Select(Frm_Packet_List l)
+        {
+            var g = Ui.Get<DataGridView>(l, "GridView");
+            g.Rows[0].Selected = true;
+            g.CurrentCell = g.Rows[0].Cells["cFileName"];
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+        }
+
+        [Fact]
+        public void CreateMakesAPacketOfTheCertificatesAndRecordsIt()
+        {
+            Packet p = Create();
+            Assert.Contains("ПЭД сформирован.", Ui.Messages);
+            Assert.Equal(Cls_Settings.Type1, p.Type);
+            Assert.Equal("01", p.Department);
+            Assert.True(p.bNeedStateChange101);
+            Assert.Empty(Directory.GetFiles(Cls_Settings.PathDocument));
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(Cls_Settings.PathArchive, p.Guid)).Length);
+            Assert.Equal("01", sh::ElPacket.Cls_Fun.GetRelationDep(p.Guid));
+            Assert.Equal(new[] { "12", "13" }, sh::ElPacket.Cls_Fun.GetSpr(p.Guid).Select(s => s[1]));
+            Assert.Contains(sh::ElPacket.Cls_Fun.GetPEDs("SPRAVKA_5_INFO"), s => s[0] == p.Guid);
+            var row = Ui.Get<DataGridView>(List(), "GridView").Rows[0];
+            Assert.Equal(new object[] { "01", "Открытая", "Справки на изменение росписи" }, new[] { row.Cells["cDep"].Value, row.Cells["cServer"].Value, row.Cells["cType"].Value });
+        }
+
+        [Theory]
+        [InlineData("spravka.xml", "01", "Имя файла не соответствует требованиям")]
+        [InlineData("0920114061602105.xml", null, "Данный файл не является справкой")]
+        [InlineData("0920214061600105.xml", "02", "одного департамента")]
+        public void DocumentsThatFailTheChecksStayOutOfThePacket(string name, string dep, string message)
+        {
+            if (dep == null) File.WriteAllText(Path.Combine(Cls_Settings.PathDocument, name), "<?xml version=\"1.0\"?><LETTER><TEXT>Письмо</TEXT></LETTER>");
+            else Certificate(name, 14, dep, "081", "04", "09", "0920010");
+            Packet p = Create();
+            Assert.Contains(Ui.Messages, m => m.Contains(message));
+            Assert.Equal(new[] { name }, Directory.GetFiles(Cls_Settings.PathDocument).Select(Path.GetFileName));
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(Cls_Settings.PathArchive, p.Guid)).Length);
+        }
+
+        [Fact]
+        public void ChainsMissingFromObasAreShownBeforeThePacketIsMade()
+        {
+            Db.Scalar(db, "INSERT INTO KLK_PUB_BA (CODE_GLAVA, CODE_RAZDEL, CODE_STATIA, CODE_VID, SIGN_DELETE) VALUES ('092', '0409', '0920010', '244', 'W')");
+            var f = Choose();
+            object[] shown = null;
+            Ui.When<Frm_DifferentBK>(d => { shown = Ui.Get<DataGridView>(d, "GridViewTo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray(); d.Close(); });
+            Ui.Answer = DialogResult.No;
+            Ui.Click(f, "btn_Save_Click");
+            Assert.Equal(new object[] { "092   0113   0920300   244" }, shown);
+            Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
+        }
+
+        [Fact]
+        public void ViewShowsTheDocumentsAndOpensACertificate()
+        {
+            var v = new Frm_Packet_View(Create()) { Text = "Просмотр" };
+            Ui.Click(v, "Frm_Packet_View_Load");
+            var g = Ui.Get<DataGridView>(v, "GridView");
+            Assert.Equal(new object[] { "12", "13" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
+            object number = null;
+            // The list is filled once the window is shown: read it when it has rows, or after 5 s.
+            int ticks = 0;
+            Action<Frm_Certificate_Xml_List> read = null;
+            Ui.When(read = c =>
+            {
+                var rows = Ui.Get<DataGridView>(c, "GridView").Rows;
+                if (rows.Count == 0 && ticks++ < 100) { Ui.When(read); return; }
+                number = rows.Count == 1 ? rows[0].Cells[1].Value : rows.Count;
+                c.Close();
+            });
+            g.CurrentCell = g.Rows[0].Cells[0];
+            Ui.Click(v, "btn_View_Click");
+            Assert.Equal("12", number);
+        }
+
+        [Fact]
+        public void SignRecordsTheSigner()
+        {
+            Create();
+            LibrarySettings("");
+            Cls_Settings.DocTransfer = transfer.SED;
+            Ui.Click(List(), "btn_Signature_Click");
+            Assert.Contains("Документ подписан.", Ui.Messages);
+            cltData.Packets.Load(Cls_Settings.PathPacket);
+            Assert.True(cltData.Packets[0].CheckSign);
+            var v = new Frm_Packet_View(cltData.Packets[0]);
+            Ui.Click(v, "Frm_Packet_View_Load");
+            var s = Ui.Get<DataGridView>(v, "GridSign").Rows[0];
+            Assert.Equal(new object[] { "Директор", "Петров П.П." }, new[] { s.Cells[0].Value, s.Cells[1].Value });
+        }
+
+        [Fact]
+        public void SedRefusesAnUnsignedPacketAndSendsASignedOne()
+        {
+            Create();
+            string sent = Path.Combine(dir, "out");
+            LibrarySettings(sent);
+            Cls_Settings.DocTransfer = transfer.SED;
+            var l = List();
+            Ui.Click(l, "btn_Send_Click");
+            Assert.Contains("Для отправки документов через системы \"СЭД\" и \"МЭДО\" необходимо подписать документ цифровой подписью.", Ui.Messages);
+            Assert.Empty(Directory.GetFiles(sent));
+            Ui.Click(l, "btn_Signature_Click");
+            Select(l);
+            Ui.Click(l, "btn_Send_Click");
+            Assert.Contains("Документ отправлен.", Ui.Messages);
+            Assert.Single(Directory.GetFiles(sent));
+        }
+
+        [Fact]
+        public void CourierExportWritesTheSignedPacketInAnEnvelope()
+        {
+            Packet p = Create();
+            LibrarySettings("");
+            Cls_Settings.DocTransfer = transfer.SED;
+            var l = List();
+            Ui.Click(l, "btn_Signature_Click");
+            Cls_Settings.DocTransfer = transfer.Courier;
+            string file = Path.Combine(dir, "out", "envelope.xml");
+            File.WriteAllText(file, "older export");
+            // Mono's save dialog: the file name typed into its name box, then «Save».
+            Action<Form> save = null;
+            Ui.When(save = d =>
+            {
+                var all = Controls(d).ToList();
+                var name = all.OfType<ComboBox>().FirstOrDefault(c => c.Text == p.FileName);
+                if (name == null) { Ui.When(save); return; }
+                name.Text = file;
+                d.BeginInvoke(new Action(all.OfType<Button>().First(b => b.Text == "Save").PerformClick));
+            });
+            // OK answers the dialog's question whether to overwrite the file, and goes past the
+            // warning that a signed packet goes by courier (only No stops there).
+            Ui.Answer = DialogResult.OK;
+            Select(l);
+            Ui.Click(l, "btn_Send_Click");
+            Assert.Contains("Конверт документов выгружен.", Ui.Messages);
+            int id = ClassLibDockPack.DocPackLoadFromFile(file);
+            Assert.Equal(p.Guid, ClassLibDockPack.DocPackGetID(id));
+            Assert.Equal(1, ClassLibDockPack.DocPackSignsCount(id));
+            ClassLibDockPack.DocPackFree(id);
+        }
+
+        [Fact]
+        public void DismantleReturnsTheDocumentsAndDeleteKeepsThem()
+        {
+            Packet p = Create();
+            Ui.Click(List(), "btn_Rsf_Click");
+            Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
+            Assert.False(Directory.Exists(Path.Combine(Cls_Settings.PathArchive, p.Guid)));
+            Assert.Equal(new[] { "0920114061600105.xml", "0920114061601105.xml" }, Directory.GetFiles(Cls_Settings.PathDocument).Select(Path.GetFileName).OrderBy(n => n));
+
+            p = Create();
+            Ui.Click(List(), "btn_Delete_Click");
+            Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
+            Assert.Equal(2, Directory.GetFiles(Path.Combine(Cls_Settings.PathArchive, p.Guid)).Length);
+        }
+
+        [Theory]
+        [InlineData("0123456789ABCDEF0123456789ABCDE", false)]
+        [InlineData(" 0123456789ABCDEF0123456789ABCDEF ", true)]
+        public void SettingsAreSavedOnlyWithAGuidOf32Characters(string guid, bool saved)
+        {
+            string file = Path.Combine(Application.StartupPath, "Settings");
+            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
+            string unload = Path.Combine(dir, "out", "a folder name longer than 32 characters");
+            try
+            {
+                File.Delete(file);
+                Cls_Settings.CutSettingsFileToAppData();
+                var s = new Frm_Settings();
+                Ui.Click(s, "Frm_Settings_Shown");
+                Ui.Get<TextBox>(s, "txtBox_GUID").Text = guid;
+                Ui.Get<RadioButton>(s, "rBtn_SED").Checked = true;
+                Ui.Get<TextBox>(s, "txtBox_PathUnload").Text = unload;
+                Ui.Click(s, "btn_Save_Click");
+                Cls_Settings.DocGUID = "";
+                Cls_Settings.DocTransfer = null;
+                Cls_Settings.PathUnload = "";
+                Cls_Settings.Read();
+                Cls_Settings.ReadSettingsFile();
+                Assert.Equal(saved ? guid.Trim() : "", Cls_Settings.DocGUID);
+                Assert.Equal(saved ? transfer.SED : (transfer?)null, Cls_Settings.DocTransfer);
+                Assert.Equal(saved ? unload : "", Cls_Settings.PathUnload);
+                Assert.Equal(!saved, Ui.Messages.Contains("Адрес ГРБС (GUID) должен состоять из 32 символов."));
+            }
+            finally
+            {
+                if (kept == null) File.Delete(file);
+                else File.WriteAllText(file, kept);
+            }
+        }
+
+        [Fact]
+        public void AnswerStartsElPacketAnswerWithTheConnectionString()
+        {
+            Ui.Click(new Frm_Packet_List(), "btn_Answer_Click");
+            string[] args = null;
+            for (int i = 0; i < 100 && args == null; i++, System.Threading.Thread.Sleep(100))
+                foreach (string p in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+                {
+                    string[] a;
+                    try { a = File.ReadAllText(p + "/cmdline").Split('\0'); }
+                    catch (IOException) { continue; }
+                    if (a.Length > 2 && a[1].EndsWith("ElPacketAnswer.exe") && a[2] == Db.ConnectStr(db))
+                    {
+                        args = a;
+                        Process.GetProcessById(int.Parse(Path.GetFileName(p))).Kill();
+                    }
+                }
+            Assert.NotNull(args);
+            Assert.Equal(Path.Combine(Application.StartupPath, "ElPacketAnswer.exe"), args[1]);
+        }
+    }
+}
