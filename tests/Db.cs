@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Mono.Data.Sqlite;
 
 namespace Tests
@@ -31,6 +33,27 @@ namespace Tests
         public static string ConnectStr(string file)
         {
             return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source = " + file;
+        }
+
+        /// <summary>
+        /// The command line of a program that the code under test started with the given argument
+        /// (waited for up to 10 s, then stopped), or null.
+        /// </summary>
+        public static string[] Started(string exe, string arg)
+        {
+            for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
+                foreach (string p in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
+                {
+                    string[] a;
+                    try { a = File.ReadAllText(p + "/cmdline").Split('\0'); }
+                    catch (IOException) { continue; }
+                    if (a.Length > 2 && a[1].EndsWith(exe) && a[2] == arg)
+                    {
+                        Process.GetProcessById(int.Parse(Path.GetFileName(p))).Kill();
+                        return a;
+                    }
+                }
+            return null;
         }
 
         /// <summary>Runs SQL straight on the SQLite file and returns the first value.</summary>

@@ -305,19 +305,7 @@ namespace Tests
         public void AnswerStartsElPacketAnswerWithTheConnectionString()
         {
             Ui.Click(new Frm_Packet_List(), "btn_Answer_Click");
-            string[] args = null;
-            for (int i = 0; i < 100 && args == null; i++, System.Threading.Thread.Sleep(100))
-                foreach (string p in Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)))
-                {
-                    string[] a;
-                    try { a = File.ReadAllText(p + "/cmdline").Split('\0'); }
-                    catch (IOException) { continue; }
-                    if (a.Length > 2 && a[1].EndsWith("ElPacketAnswer.exe") && a[2] == Db.ConnectStr(db))
-                    {
-                        args = a;
-                        Process.GetProcessById(int.Parse(Path.GetFileName(p))).Kill();
-                    }
-                }
+            string[] args = Db.Started("ElPacketAnswer.exe", Db.ConnectStr(db));
             Assert.NotNull(args);
             Assert.Equal(Path.Combine(Application.StartupPath, "ElPacketAnswer.exe"), args[1]);
         }

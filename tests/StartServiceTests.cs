@@ -198,5 +198,15 @@ namespace Tests
             Assert.Equal("1", Db.Scalar(file, "SELECT group_concat(TYPE_SERVER) FROM TYPE_SERVER"));
             FStart.Gds._OleCon2007.Close();
         }
+
+        [Fact]
+        public void PacketMenuStartsElPacketWithTheConnectionString()
+        {
+            FStart.Gds._ConnectStr = Db.ConnectStr(Db.NewFile());
+            Ui.Click(new FStart(), "mn_PED_Click");
+            string[] args = Db.Started("ElPacket.exe", FStart.Gds._ConnectStr);
+            Assert.NotNull(args);
+            Assert.Equal(Path.Combine(Application.StartupPath, "ElPacket.exe"), args[1]);
+        }
     }
 }

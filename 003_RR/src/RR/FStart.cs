@@ -1167,7 +1167,7 @@ namespace RR
         /// </summary>
         private void mn_PED_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + @"\ElPacket.exe", String.Concat("\"", Gds._ConnectStr, "\""));
+            Process.Start(Path.Combine(Application.StartupPath, "ElPacket.exe"), String.Concat("\"", Gds._ConnectStr, "\""));
         }
 
         private void контактнаяИнформацияToolStripMenuItem_Click(object sender, EventArgs e)
