@@ -171,13 +171,13 @@ namespace Tests
             object number = null;
             // The list is filled once the window is shown: read it when it has rows, or after 5 s.
             int ticks = 0;
-            Action<Frm_Certificate_Xml_List> read = null;
-            Ui.When(read = c =>
+            Ui.When<Frm_Certificate_Xml_List>(c =>
             {
                 var rows = Ui.Get<DataGridView>(c, "GridView").Rows;
-                if (rows.Count == 0 && ticks++ < 100) { Ui.When(read); return; }
+                if (rows.Count == 0 && ticks++ < 100) return false;
                 number = rows.Count == 1 ? rows[0].Cells[1].Value : rows.Count;
                 c.Close();
+                return true;
             });
             g.CurrentCell = g.Rows[0].Cells[0];
             Ui.Click(v, "btn_View_Click");
@@ -230,14 +230,14 @@ namespace Tests
             string file = Path.Combine(dir, "out", "envelope.xml");
             File.WriteAllText(file, "older export");
             // Mono's save dialog: the file name typed into its name box, then «Save».
-            Action<Form> save = null;
-            Ui.When(save = d =>
+            Ui.When<Form>(d =>
             {
                 var all = Controls(d).ToList();
                 var name = all.OfType<ComboBox>().FirstOrDefault(c => c.Text == p.FileName);
-                if (name == null) { Ui.When(save); return; }
+                if (name == null) return false;
                 name.Text = file;
                 d.BeginInvoke(new Action(all.OfType<Button>().First(b => b.Text == "Save").PerformClick));
+                return true;
             });
             // OK answers the dialog's question whether to overwrite the file, and goes past the
             // warning that a signed packet goes by courier (only No stops there).

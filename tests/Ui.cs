@@ -35,15 +35,20 @@ namespace Tests
             }
         }
 
-        /// <summary>Runs act once on the next visible window of type T.</summary>
+        /// <summary>Runs act once on the next visible window of type T that was not open before.</summary>
         public static void When<T>(Action<T> act) where T : Form
         {
+            When<T>(f => { act(f); return true; });
+        }
+
+        /// <summary>As When, but done is tried on each tick until it returns true.</summary>
+        public static void When<T>(Func<T, bool> done) where T : Form
+        {
+            List<Form> before = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList();
             pending.Add(() =>
             {
-                T f = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(x => x.Visible);
-                if (f == null) return false;
-                act(f);
-                return true;
+                T f = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(x => x.Visible && !before.Contains(x));
+                return f != null && done(f);
             });
         }
 
