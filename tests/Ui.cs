@@ -20,18 +20,26 @@ namespace Tests
         /// <summary>The answer given to a message box with more than an OK button.</summary>
         public static DialogResult Answer = DialogResult.Yes;
         static readonly List<Func<bool>> pending = new List<Func<bool>>();
-        static Timer timer;
+        static Timer boxes, actions;
 
         public static void Reset()
         {
+            // Mono's file dialogs start in the last folder they used, else on the desktop, and stop
+            // with a message when that folder is gone.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             Messages.Clear();
             pending.Clear();
             Answer = DialogResult.Yes;
-            if (timer == null)
+            // Two timers: a message box that an action brings up (inside the actions' tick) is
+            // closed by the other one.
+            if (boxes == null)
             {
-                timer = new Timer { Interval = 50 };
-                timer.Tick += Tick;
-                timer.Start();
+                boxes = new Timer { Interval = 50 };
+                boxes.Tick += CloseBoxes;
+                boxes.Start();
+                actions = new Timer { Interval = 50 };
+                actions.Tick += (s, e) => { if (!Boxes().Any() && pending.Count > 0 && pending[0]()) pending.RemoveAt(0); };
+                actions.Start();
             }
         }
 
@@ -47,21 +55,24 @@ namespace Tests
             List<Form> before = Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList();
             pending.Add(() =>
             {
-                T f = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(x => x.Visible && !before.Contains(x));
+                T f = Application.OpenForms.Cast<Form>().OfType<T>().Except(Boxes().OfType<T>()).FirstOrDefault(x => x.Visible && !before.Contains(x));
                 return f != null && done(f);
             });
         }
 
-        static void Tick(object sender, EventArgs e)
+        static IEnumerable<Form> Boxes()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            return Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm").ToList();
+        }
+
+        static void CloseBoxes(object sender, EventArgs e)
+        {
+            foreach (Form f in Boxes())
             {
-                if (!f.Visible || f.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm") continue;
+                if (f.DialogResult != DialogResult.None) continue;
                 Messages.Add(Field(f, "msgbox_text").ToString());
                 f.DialogResult = (MessageBoxButtons)Field(f, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : Answer;
-                return;
             }
-            if (pending.Count > 0 && pending[0]()) pending.RemoveAt(0);
         }
 
         static object Field(object o, string name)
