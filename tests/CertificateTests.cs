@@ -333,11 +333,21 @@ namespace Tests
             SelectAll(list);
             OnEditor(type, f => { lockWhileEdited = Val(lockSql); f.BeginInvoke(new Action(f.Close)); });
             Ui.Click(list, "btnEdit_Click");
-            list.Close();
             Assert.False(canSave);
             Assert.Equal(0L, lockWhileViewed);
             Assert.Equal(1L, lockWhileEdited);
             Assert.Equal(0L, Val(lockSql));
+
+            // A second user is refused while the first one edits.
+            Exec("UPDATE SPRAVKA_" + type + "_INFO SET ID_USER_LOCK = 2");
+            bool opened = false;
+            OnEditor(type, f => { opened = true; f.BeginInvoke(new Action(f.Close)); });
+            SelectAll(list);
+            Ui.Click(list, "btnEdit_Click");
+            list.Close();
+            Assert.False(opened);
+            Assert.Contains("Документ заблокирован пользователем - Петров П.П.", Ui.Messages);
+            Assert.Equal(2L, Val(lockSql));
         }
 
         static RR.Frm_CreateSpravka_5 Editor5()
@@ -371,6 +381,7 @@ namespace Tests
             Assert.StartsWith("статьи 217 Бюджетного кодекса", Ui.Get<TextBox>(f, "txtOsn").Text);
             Assert.Equal("Не корректно введено Основание для внесения изменений!", Ui.Get<Label>(f, "labelSost").Text);
             Ui.Get<TextBox>(f, "txtPartChange").Text = "3";
+            Ui.Get<TextBox>(f, "txtNumOsn").Text = "15-07/123";
             Ui.Get<CheckBox>(f, "checkNewBK_BA").Checked = true;
             Choose(f, "cmbNewRdPr_BA", "0106");
             Choose(f, "cmbNewCS_BA", "0010000");
@@ -398,6 +409,7 @@ namespace Tests
             Assert.Contains("Данная справка сохранена!", Ui.Messages);
             Assert.Equal("2014|01|082|100.5|50.4", Val("SELECT CURRENT_YEAR || '|' || CODE_DEP || '|' || CODE_VIDIZM || '|' || BA_ITOGO_YEAR1 || '|' || LBO_ITOGO_YEAR1 FROM SPRAVKA_5_INFO"));
             Assert.StartsWith("пункт 3 статьи 217", (string)Val("SELECT OSNOVANIE FROM SPRAVKA_5_INFO"));
+            Assert.Equal("15-07/123", Val("SELECT NUM_OSNOVANIE FROM SPRAVKA_5_INFO"));
             Assert.Equal("0106 200  100.5|0106 244 226 50.4", Val("SELECT GROUP_CONCAT(CODE_RAZDEL || CODE_PODRAZDEL || ' ' || CODE_VID || ' ' || CODE_KOSGU || ' ' || SUM_YEAR1, '|') FROM (SELECT * FROM SPRAVKA_5_ROW_BA UNION ALL SELECT * FROM SPRAVKA_5_ROW_LBO)"));
         }
 

@@ -141,6 +141,33 @@ namespace Tests
             list.Close();
         }
 
+        [Fact]
+        public void SpecialInstructionsListTheCodesAndRefuseAForbiddenPair()
+        {
+            string file = Open();
+            AddRR(file, 1, 0, "10");
+            RR.FStart.ReadMenuKU = RR.FStart.ReadMenuRR = RR.FStart.ReadMenuRRR = RR.FStart.ReadPuthBaza = new ToolStripMenuItem();
+            var list = new RR.R01LookRu(new ToolStripStatusLabel());
+            list.Show();
+            Ui.Get<ListView>(list, "lvRR").Items[0].Selected = true;
+            string[] codes = null;
+            Ui.When<RR.R03SpecUkaz>(f =>
+            {
+                var lv = Ui.Get<ListView>(f, "LvUkaz");
+                codes = lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                foreach (ListViewItem i in lv.Items) i.Checked = i.Index == 0 || i.Index == 2;      // 01 and 03
+                Ui.Get<Button>(f, "button1").PerformClick();
+                lv.Items[2].Checked = false;
+                lv.Items[4].Checked = true;                                                        // 01 and 08
+                Ui.Get<Button>(f, "button1").PerformClick();
+            });
+            Ui.Get<Button>(list, "btnSpec").PerformClick();
+            list.Close();
+            Assert.Equal(new[] { "01", "02", "03", "05", "08" }, codes);
+            Assert.Equal(new[] { "Выбранное сочетание кодов специальных указаний - недопустимо!" }, Ui.Messages);
+            Assert.Equal("01,08|01", Db.Scalar(file, "SELECT CODE_SPEC_DIRECTIVE || '|' || CODE_TYPE_RR FROM RR_INFO"));
+        }
+
         static RR.R06LoadRR LoadAP(string path)
         {
             var f = new RR.R06LoadRR();

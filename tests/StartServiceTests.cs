@@ -74,8 +74,10 @@ namespace Tests
             Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPR_GLAVA_MAIN') WHERE name = 'CODE_SBP'"));
             Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPRAVKA_5_INFO') WHERE name = 'ID_USER_LOCK'"));
 
-            // The next start (here through «Указать путь к файлу базы данных») finds everything made.
+            // The next start (here through «Указать путь к файлу базы данных») finds everything made,
+            // and no budget code of the database before, which had a main record.
             bool asked = false;
+            FStart.GGlava._Code_SBP = "01";
             FStart.Gds._Priz_Load_Connect = 1;
             Ui.When<F02Connect>(f => Choose(f, file));
             Ui.When<F01UserLogin>(f => LogIn(f, "admin", ""));
@@ -83,6 +85,7 @@ namespace Tests
             Ui.Click(main, "FStart_Load");
             Assert.False(asked);
             Assert.Equal("2", TypeServer.TYPE_SERVER);
+            Assert.Equal("", FStart.GGlava._Code_SBP.Trim());
             main.Dispose();
         }
 

@@ -16,9 +16,11 @@ namespace System.Data.OleDb
         static readonly Regex DateText = new Regex(@"^\s*(\d{1,4})[./-](\d{1,2})[./-](\d{1,4})(?:[ T]+(\d{1,2}):(\d{2})(?::(\d{2}))?(?:\.\d+)?\s*([AP]M)?)?\s*$", I);
         static readonly Regex Stored = new Regex(@"^\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}$");
 
-        /// <summary>Jet SQL to SQLite; the n-th '?' becomes @p{n}. textColumns is asked only when a
-        /// '+' has no string literal beside it (then it joins strings if a neighbour is a text column).</summary>
-        internal static string Translate(string sql, out int markers, Func<HashSet<string>> textColumns)
+        /// <summary>Jet SQL to SQLite; the n-th '?' becomes @p{n}, and targets[n] is the column that it
+        /// is stored into or compared with (null when none). columns("TEXT") is asked only when a '+'
+        /// has no string literal beside it (then it joins strings if a neighbour is a text column),
+        /// columns("DATE") only when a string literal reads as a date.</summary>
+        internal static string Translate(string sql, out string[] targets, Func<string, HashSet<string>> columns)
         {
             // String literals are set aside so that no rule looks inside them: \x01n\x01 stands for literal n.
             var lits = new List<string>();
@@ -33,20 +35,12 @@ namespace System.Data.OleDb
             });
             int n = 0;
             s = Regex.Replace(s, @"\?", m => "@p" + n++);
-            markers = n;
             s = Regex.Replace(s, @"\bMID\s*\(", "substr(", I);
             // IIF, RIGHT, LEFT: the last call first, so its arguments hold no further call.
             for (Match m; (m = Regex.Match(s, @"\b(IIF|RIGHT|LEFT)\s*\(", I | RegexOptions.RightToLeft)).Success;)
             {
-                var args = new List<string>();
-                int depth = 0, start = m.Index + m.Length, i = start;
-                for (; ; i++)
-                {
-                    char c = s[i];
-                    if (c == '(') depth++;
-                    else if ((c == ',' || c == ')') && depth == 0) { args.Add(s.Substring(start, i - start)); start = i + 1; if (c == ')') break; }
-                    else if (c == ')') depth--;
-                }
+                int i;
+                List<string> args = Args(s, m.Index + m.Length, out i);
                 string f = m.Groups[1].Value.ToUpperInvariant(), r;
                 if (f == "IIF") r = "(CASE WHEN " + args[0] + " THEN " + args[1] + " ELSE " + args[2] + " END)";
                 else if (f == "LEFT") r = "substr(" + args[0] + ", 1, " + args[1] + ")";
@@ -59,7 +53,7 @@ namespace System.Data.OleDb
             {
                 string a = m.Groups[1].Value, b = m.Groups[2].Value;
                 if (a.IndexOf('\x01') >= 0 || b.IndexOf('\x01') >= 0) return "||";
-                if (text == null) text = textColumns();
+                if (text == null) text = columns("TEXT");
                 return text.Contains(Bare(a)) || text.Contains(Bare(b)) ? "||" : "+";
             });
             if (Regex.IsMatch(s, @"^\s*(CREATE|ALTER)\b", I))
@@ -70,24 +64,62 @@ namespace System.Data.OleDb
                 s = Regex.Replace(s, @"\bMEMO\b", "TEXT", I);
                 s = Regex.Replace(s, @"\bLONG\b", "INTEGER", I);
             }
-            // Literals back; text that reads as a date is stored as Jet would store it in a date column.
+            // The column that each marker or literal is stored into (INSERT) or compared with.
+            var target = new Dictionary<string, string>();
+            const string Token = "(@p\\d+|\x01\\d+\x01)";
+            Match ins = Regex.Match(s, @"^\s*INSERT\s+INTO\s+[^(]+\(([^)]*)\)\s*VALUES\s*\(", I);
+            if (ins.Success)
+            {
+                int end;
+                string[] cols = ins.Groups[1].Value.Split(',');
+                List<string> vals = Args(s, ins.Index + ins.Length, out end);
+                for (int i = 0; i < cols.Length && i < vals.Count; i++) target[vals[i].Trim()] = Bare(cols[i]);
+            }
+            foreach (Match m in Regex.Matches(s, @"([\w.\[\]]+)\s*(?:<>|[<>]?=|<|>|\s+BETWEEN\s+" + Token + @"\s+AND)\s*" + Token, I))
+            {
+                if (m.Groups[2].Success) target[m.Groups[2].Value] = Bare(m.Groups[1].Value);
+                target[m.Groups[3].Value] = Bare(m.Groups[1].Value);
+            }
+            targets = new string[n];
+            for (int i = 0; i < n; i++) target.TryGetValue("@p" + i, out targets[i]);
+            // Literals back; text that reads as a date is stored as Jet would store it when it goes into a date column.
+            HashSet<string> dates = null;
             return Regex.Replace(s, "\x01(\\d+)\x01", m =>
             {
-                string v = lits[int.Parse(m.Groups[1].Value)];
+                string v = lits[int.Parse(m.Groups[1].Value)], col;
                 DateTime d;
-                return "'" + (ParseDate(v.Replace("''", "'"), false, out d) ? d.ToString(DateFormat, CultureInfo.InvariantCulture) : v) + "'";
+                if (ParseDate(v.Replace("''", "'"), false, out d) && target.TryGetValue(m.Value, out col) && (dates ?? (dates = columns("DATE"))).Contains(col))
+                    v = d.ToString(DateFormat, CultureInfo.InvariantCulture);
+                return "'" + v + "'";
             });
+        }
+
+        /// <summary>The arguments of a call or list whose '(' ends before start; end is its ')'.</summary>
+        static List<string> Args(string s, int start, out int end)
+        {
+            var args = new List<string>();
+            int depth = 0, i = start;
+            for (; ; i++)
+            {
+                char c = s[i];
+                if (c == '(') depth++;
+                else if ((c == ',' || c == ')') && depth == 0) { args.Add(s.Substring(start, i - start)); start = i + 1; if (c == ')') break; }
+                else if (c == ')') depth--;
+            }
+            end = i;
+            return args;
         }
 
         static string Mark(List<string> lits, string v) { lits.Add(v); return "\x01" + (lits.Count - 1) + "\x01"; }
 
         static string Bare(string name) { return name.Substring(name.LastIndexOf('.') + 1).Trim('[', ']').ToUpperInvariant(); }
 
-        internal static HashSet<string> TextColumns(SqliteConnection c)
+        /// <summary>Names of the columns of a kind: "TEXT" or "DATE".</summary>
+        internal static HashSet<string> Columns(SqliteConnection c, string kind)
         {
             var set = new HashSet<string>();
-            using (var cmd = new SqliteCommand("SELECT p.name FROM sqlite_master m JOIN pragma_table_info(m.name) p " +
-                "WHERE m.type = 'table' AND (p.type LIKE '%CHAR%' OR p.type LIKE '%TEXT%' OR p.type LIKE '%MEMO%' OR p.type LIKE '%CLOB%')", c))
+            using (var cmd = new SqliteCommand("SELECT p.name FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table' AND " +
+                (kind == "TEXT" ? "(p.type LIKE '%CHAR%' OR p.type LIKE '%TEXT%' OR p.type LIKE '%MEMO%' OR p.type LIKE '%CLOB%')" : "(p.type LIKE '%DATE%' OR p.type LIKE '%TIME%')"), c))
             using (var r = cmd.ExecuteReader())
                 while (r.Read()) set.Add(r.GetString(0).ToUpperInvariant());
             return set;
@@ -114,15 +146,16 @@ namespace System.Data.OleDb
             return true;
         }
 
-        /// <summary>A parameter value as stored: dates as text, decimal as double, bool as int.</summary>
-        internal static object ToStorage(object v)
+        /// <summary>A parameter value as stored: dates as text (also text that reads as a date when it
+        /// goes into a date column), decimal as double, bool as int.</summary>
+        internal static object ToStorage(object v, bool dateColumn)
         {
             DateTime d;
             if (v == null || v is DBNull) return DBNull.Value;
             if (v is DateTime) return ((DateTime)v).ToString(DateFormat, CultureInfo.InvariantCulture);
             if (v is decimal) return (double)(decimal)v;
             if (v is bool) return (bool)v ? 1 : 0;
-            if (v is string && ParseDate((string)v, false, out d)) return d.ToString(DateFormat, CultureInfo.InvariantCulture);
+            if (dateColumn && v is string && ParseDate((string)v, false, out d)) return d.ToString(DateFormat, CultureInfo.InvariantCulture);
             return v;
         }
 

@@ -119,10 +119,16 @@ namespace System.Data.OleDb
             if (Connection == null) throw new InvalidOperationException("Connection property has not been initialized.");
             using (var cmd = (SqliteCommand)Connection.CreateCommand())
             {
-                int markers;
-                cmd.CommandText = JetSql.Translate(CommandText, out markers, () => JetSql.TextColumns(cmd.Connection));
-                if (markers > Parameters.Count) throw new InvalidOperationException("No value given for one or more required parameters.");
-                for (int i = 0; i < markers; i++) cmd.Parameters.AddWithValue("@p" + i, JetSql.ToStorage(Parameters[i].Value));
+                string[] targets;
+                var kinds = new Dictionary<string, HashSet<string>>();
+                Func<string, HashSet<string>> columns = k => kinds.ContainsKey(k) ? kinds[k] : kinds[k] = JetSql.Columns(cmd.Connection, k);
+                cmd.CommandText = JetSql.Translate(CommandText, out targets, columns);
+                if (targets.Length > Parameters.Count) throw new InvalidOperationException("No value given for one or more required parameters.");
+                for (int i = 0; i < targets.Length; i++)
+                {
+                    object v = Parameters[i].Value;
+                    cmd.Parameters.AddWithValue("@p" + i, JetSql.ToStorage(v, v is string && targets[i] != null && columns("DATE").Contains(targets[i])));
+                }
                 using (SqliteDataReader r = cmd.ExecuteReader())
                 {
                     var names = new string[r.FieldCount];

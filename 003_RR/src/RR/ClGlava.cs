@@ -34,6 +34,7 @@ namespace RR
             _Id_Tofk_GrBS = 0;
             _Id_TOFK_BP_Val = 0;
             _NUM_ACCount_R = " ";
+            _Code_SBP = " ";
             _Date_Load = null;
             _Error = 0;
 

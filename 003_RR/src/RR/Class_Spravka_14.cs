@@ -1207,7 +1207,7 @@ namespace RR
 
             // Проверяем, есть ли заблокированные записи
             string s = "SELECT SPR_USER.FIO FROM SPRAVKA_14_INFO LEFT JOIN  SPR_USER ON SPR_USER.ID_USER = SPRAVKA_14_INFO.ID_USER_LOCK " +
-                "WHERE ID_SPRAVKA = " + ID_SPRAVKA + " AND (ID_USER_LOCK <> NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
+                "WHERE ID_SPRAVKA = " + ID_SPRAVKA + " AND (ID_USER_LOCK IS NOT NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
             OleDbCommand cmd = new OleDbCommand(s, FStart.Gds._OleCon2007);
             OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.Read())

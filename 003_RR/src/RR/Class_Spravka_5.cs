@@ -1295,7 +1295,7 @@ namespace RR
         public bool IsLock()
         {
             bool rc = false;
-            String strSql = "SELECT SPR_USER.FIO FROM SPRAVKA_5_INFO LEFT JOIN  SPR_USER ON SPR_USER.ID_USER = SPRAVKA_5_INFO.ID_USER_LOCK WHERE ID_SPRAVKA = " + ID_SPRAVKA + " AND (ID_USER_LOCK <> NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
+            String strSql = "SELECT SPR_USER.FIO FROM SPRAVKA_5_INFO LEFT JOIN  SPR_USER ON SPR_USER.ID_USER = SPRAVKA_5_INFO.ID_USER_LOCK WHERE ID_SPRAVKA = " + ID_SPRAVKA + " AND (ID_USER_LOCK IS NOT NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
             OleDbCommand cmd = new OleDbCommand(strSql, FStart.Gds._OleCon2007);
             OleDbDataReader rdr = cmd.ExecuteReader();
             if (rdr.Read())

@@ -1139,7 +1139,7 @@ namespace RR
             string vSQL = "SELECT SPR_USER.FIO FROM SPRAVKA_9_INFO " +
                           "LEFT JOIN  SPR_USER on SPR_USER.ID_USER = SPRAVKA_9_INFO.ID_USER_LOCK " +
                           "WHERE ID_SPRAVKA = " + ID_SPRAVKA +
-                          " AND (ID_USER_LOCK <> NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
+                          " AND (ID_USER_LOCK IS NOT NULL AND ID_USER_LOCK <> " + FStart.GUser._Id_user + ")";
             OleDbCommand vCom = new OleDbCommand(vSQL, FStart.Gds._OleCon2007);
             OleDbDataReader oleDbReader = vCom.ExecuteReader();
             if (oleDbReader.Read())
