@@ -25,12 +25,7 @@ namespace RR
                 MakeIST = false,
                 EnStrings = false,
                 BaWithLbo = false,
-                PubBA = false,
-                EnVopr501 = true,
-                EnVidIzm111 = true;
-
-            public static int
-                BA = 0;
+                PubBA = false;
 
             public static void SetDefault()
             {
@@ -40,8 +35,6 @@ namespace RR
                 MakeR = false;
                 MakeIST = false;
                 EnStrings = false;
-                EnVopr501 = true;
-                EnVidIzm111 = true;
             }
         }
 
