@@ -9,37 +9,11 @@ namespace RR
     /// Выбор элемента справочника: InitForm показывает список (код - наименование) модально;
     /// выбранный элемент остается в Tag, при отмене Tag = null.
     /// </summary>
-    public class Frm_Spr : Form
+    public partial class Frm_Spr : Form
     {
-        private ListView lvSpr = new ListView();
-        private Button btnOk = new Button();
-        private Button btnCancel = new Button();
-
         public Frm_Spr()
         {
-            Text = "Выбор из справочника";
-            Width = 700;
-            Height = 450;
-            StartPosition = FormStartPosition.CenterParent;
-            lvSpr.View = View.Details;
-            lvSpr.FullRowSelect = true;
-            lvSpr.MultiSelect = false;
-            lvSpr.HideSelection = false;
-            lvSpr.Dock = DockStyle.Fill;
-            lvSpr.Columns.Add("Код", 90);
-            lvSpr.Columns.Add("Наименование", 570);
-            lvSpr.DoubleClick += btnOk_Click;
-            btnOk.Text = "Выбрать";
-            btnOk.Click += btnOk_Click;
-            btnCancel.Text = "Отмена";
-            btnCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            pnl.Controls.Add(btnCancel);
-            pnl.Controls.Add(btnOk);
-            Controls.Add(lvSpr);
-            Controls.Add(pnl);
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            InitializeComponent();
         }
 
         public void InitForm(List<Class_Dep> PList)

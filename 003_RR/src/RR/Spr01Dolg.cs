@@ -7,43 +7,12 @@ namespace RR
     /// <summary>
     /// Справочник должностей SPR_POST(ID_POST, NAME_POST): список, добавление, изменение, удаление.
     /// </summary>
-    public class Spr01Dolg : Form
+    public partial class Spr01Dolg : Form
     {
-        private ListView lv = new ListView();
-        private TextBox txtName = new TextBox();
-
         public Spr01Dolg()
         {
-            Text = "Справочник должностей";
-            Width = 520;
-            Height = 400;
-            StartPosition = FormStartPosition.CenterParent;
-            lv.View = View.Details;
-            lv.FullRowSelect = true;
-            lv.MultiSelect = false;
-            lv.HideSelection = false;
-            lv.Dock = DockStyle.Fill;
-            lv.Columns.Add("Код", 60);
-            lv.Columns.Add("Должность", 420);
-            lv.SelectedIndexChanged += lv_SelectedIndexChanged;
-            Panel pnl = new Panel { Dock = DockStyle.Bottom, Height = 70 };
-            txtName.SetBounds(100, 8, 395, 20);
-            pnl.Controls.Add(new Label { Text = "Должность:", Bounds = new System.Drawing.Rectangle(5, 11, 90, 18) });
-            pnl.Controls.Add(txtName);
-            AddButton(pnl, "Добавить", 100, btnAdd_Click);
-            AddButton(pnl, "Изменить", 200, btnEdit_Click);
-            AddButton(pnl, "Удалить", 300, btnDelete_Click);
-            AddButton(pnl, "Выход", 410, (s, e) => Close());
-            Controls.Add(lv);
-            Controls.Add(pnl);
+            InitializeComponent();
             FillList();
-        }
-
-        private static void AddButton(Panel PPnl, string PText, int PX, EventHandler PClick)
-        {
-            Button btn = new Button { Text = PText, Bounds = new System.Drawing.Rectangle(PX, 38, 85, 25) };
-            btn.Click += PClick;
-            PPnl.Controls.Add(btn);
         }
 
         private void FillList()
@@ -95,6 +64,11 @@ namespace RR
             if (lv.SelectedItems.Count == 0) return;
             if (MessageBox.Show("Удалить должность?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             Run("DELETE FROM SPR_POST WHERE ID_POST = ?", Convert.ToInt32(lv.SelectedItems[0].Text));
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }

@@ -9,45 +9,13 @@ namespace RR
     /// Справочник сотрудников SPR_USER(ID_USER, FIO, NUM_PHONE, ID_POST): ФИО, телефон и должность
     /// из SPR_POST; список, добавление, изменение, удаление.
     /// </summary>
-    public class Spr02User : Form
+    public partial class Spr02User : Form
     {
-        private ListView lv = new ListView();
-        private TextBox txtFio = new TextBox();
-        private TextBox txtPhone = new TextBox();
-        private ComboBox cmbPost = new ComboBox();
         private List<int> _IdPost = new List<int>();
 
         public Spr02User()
         {
-            Text = "Справочник сотрудников";
-            Width = 700;
-            Height = 450;
-            StartPosition = FormStartPosition.CenterParent;
-            lv.View = View.Details;
-            lv.FullRowSelect = true;
-            lv.MultiSelect = false;
-            lv.HideSelection = false;
-            lv.Dock = DockStyle.Fill;
-            lv.Columns.Add("Код", 50);
-            lv.Columns.Add("ФИО", 250);
-            lv.Columns.Add("Телефон", 120);
-            lv.Columns.Add("Должность", 250);
-            lv.SelectedIndexChanged += lv_SelectedIndexChanged;
-            Panel pnl = new Panel { Dock = DockStyle.Bottom, Height = 125 };
-            txtFio.SetBounds(100, 8, 570, 20);
-            txtPhone.SetBounds(100, 36, 200, 20);
-            cmbPost.SetBounds(100, 64, 570, 20);
-            cmbPost.DropDownStyle = ComboBoxStyle.DropDownList;
-            pnl.Controls.AddRange(new Control[] {
-                new Label { Text = "ФИО:", Bounds = new System.Drawing.Rectangle(5, 11, 90, 18) }, txtFio,
-                new Label { Text = "Телефон:", Bounds = new System.Drawing.Rectangle(5, 39, 90, 18) }, txtPhone,
-                new Label { Text = "Должность:", Bounds = new System.Drawing.Rectangle(5, 67, 90, 18) }, cmbPost });
-            AddButton(pnl, "Добавить", 100, btnAdd_Click);
-            AddButton(pnl, "Изменить", 200, btnEdit_Click);
-            AddButton(pnl, "Удалить", 300, btnDelete_Click);
-            AddButton(pnl, "Выход", 585, (s, e) => Close());
-            Controls.Add(lv);
-            Controls.Add(pnl);
+            InitializeComponent();
             using (OleDbCommand cmd = new OleDbCommand("SELECT ID_POST, NAME_POST FROM SPR_POST ORDER BY NAME_POST", FStart.Gds._OleCon2007))
             {
                 OleDbDataReader rd = cmd.ExecuteReader();
@@ -59,13 +27,6 @@ namespace RR
                 rd.Close();
             }
             FillList();
-        }
-
-        private static void AddButton(Panel PPnl, string PText, int PX, EventHandler PClick)
-        {
-            Button btn = new Button { Text = PText, Bounds = new System.Drawing.Rectangle(PX, 94, 85, 25) };
-            btn.Click += PClick;
-            PPnl.Controls.Add(btn);
         }
 
         private void FillList()
@@ -132,6 +93,11 @@ namespace RR
             int id = Convert.ToInt32(lv.SelectedItems[0].Text);
             Run("DELETE FROM SPR_LOGIN WHERE ID_USER = ?", id);
             Run("DELETE FROM SPR_USER WHERE ID_USER = ?", id);
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }

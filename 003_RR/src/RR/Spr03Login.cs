@@ -9,52 +9,14 @@ namespace RR
     /// Справочник пользователей SPR_LOGIN(ID_USER, LOGIN, PASSWORD, CODE_ACCES): имя, пароль и код
     /// доступа сотрудника (ID_USER 0 - администратор базы данных; код 0 - ведение пользователей).
     /// </summary>
-    public class Spr03Login : Form
+    public partial class Spr03Login : Form
     {
-        private ListView lv = new ListView();
-        private ComboBox cmbUser = new ComboBox();
-        private TextBox txtLogin = new TextBox();
-        private TextBox txtPassword = new TextBox();
-        private NumericUpDown numCode = new NumericUpDown();
         private List<int> _IdUser = new List<int>();
         private const string ADMIN = "Администратор базы данных";
 
         public Spr03Login()
         {
-            Text = "Справочник пользователей";
-            Width = 700;
-            Height = 450;
-            StartPosition = FormStartPosition.CenterParent;
-            lv.View = View.Details;
-            lv.FullRowSelect = true;
-            lv.MultiSelect = false;
-            lv.HideSelection = false;
-            lv.Dock = DockStyle.Fill;
-            lv.Columns.Add("Сотрудник", 330);
-            lv.Columns.Add("Пользователь", 200);
-            lv.Columns.Add("Код доступа", 100);
-            lv.SelectedIndexChanged += lv_SelectedIndexChanged;
-            Panel pnl = new Panel { Dock = DockStyle.Bottom, Height = 150 };
-            cmbUser.SetBounds(110, 8, 560, 20);
-            cmbUser.DropDownStyle = ComboBoxStyle.DropDownList;
-            txtLogin.SetBounds(110, 36, 200, 20);
-            txtPassword.SetBounds(110, 64, 200, 20);
-            txtPassword.PasswordChar = '*';
-            numCode.SetBounds(110, 92, 60, 20);
-            numCode.Maximum = 9;
-            numCode.Value = 1;
-            pnl.Controls.AddRange(new Control[] {
-                new Label { Text = "Сотрудник:", Bounds = new System.Drawing.Rectangle(5, 11, 100, 18) }, cmbUser,
-                new Label { Text = "Пользователь:", Bounds = new System.Drawing.Rectangle(5, 39, 100, 18) }, txtLogin,
-                new Label { Text = "Пароль:", Bounds = new System.Drawing.Rectangle(5, 67, 100, 18) }, txtPassword,
-                new Label { Text = "Код доступа:", Bounds = new System.Drawing.Rectangle(5, 95, 100, 18) }, numCode,
-                new Label { Text = "(0 - ведение пользователей)", Bounds = new System.Drawing.Rectangle(180, 95, 250, 18) } });
-            AddButton(pnl, "Добавить", 110, btnAdd_Click);
-            AddButton(pnl, "Изменить", 210, btnEdit_Click);
-            AddButton(pnl, "Удалить", 310, btnDelete_Click);
-            AddButton(pnl, "Выход", 585, (s, e) => Close());
-            Controls.Add(lv);
-            Controls.Add(pnl);
+            InitializeComponent();
             _IdUser.Add(0);
             cmbUser.Items.Add(ADMIN);
             using (OleDbCommand cmd = new OleDbCommand("SELECT ID_USER, FIO FROM SPR_USER ORDER BY FIO", FStart.Gds._OleCon2007))
@@ -68,13 +30,6 @@ namespace RR
                 rd.Close();
             }
             FillList();
-        }
-
-        private static void AddButton(Panel PPnl, string PText, int PX, EventHandler PClick)
-        {
-            Button btn = new Button { Text = PText, Bounds = new System.Drawing.Rectangle(PX, 120, 85, 25) };
-            btn.Click += PClick;
-            PPnl.Controls.Add(btn);
         }
 
         private void FillList()
@@ -145,6 +100,11 @@ namespace RR
             if (lv.SelectedItems.Count == 0) return;
             if (MessageBox.Show("Удалить пользователя?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             Run("DELETE FROM SPR_LOGIN WHERE ID_USER = ?", ((object[])lv.SelectedItems[0].Tag)[0]);
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }
