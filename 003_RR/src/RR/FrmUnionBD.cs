@@ -14,7 +14,7 @@ namespace RR
     /// на новые коды своих реестров, блокировки не переносятся. Документ, таблицы которого нет в одной
     /// из баз, пропускается; справочники не переносятся.
     /// </summary>
-    public class FrmUnionBD : Form
+    public partial class FrmUnionBD : Form
     {
         // Таблица документа, его код, таблицы строк документа (связаны по тому же коду)
         private static readonly string[][] Docs =
@@ -26,26 +26,10 @@ namespace RR
             new[] { "RRR_INFO", "ID_RRR" },
             new[] { "RR_INFO", "ID_RR", "RR_ROW_BA", "RR_ROW_LBO", "RR_ROW_OF" }
         };
-        private TextBox txtPath = new TextBox { Width = 420 };
 
         public FrmUnionBD()
         {
-            Text = "Объединение баз данных";
-            Width = 560;
-            Height = 150;
-            StartPosition = FormStartPosition.CenterScreen;
-            Button btnPath = new Button { Text = "...", Width = 30 };
-            Button btnUnion = new Button { Text = "Объединить", Width = 90 };
-            Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
-            btnPath.Click += btnPath_Click;
-            btnUnion.Click += btnUnion_Click;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Fill };
-            pnl.Controls.AddRange(new Control[] { new Label { Text = "Присоединяемая база данных", AutoSize = true }, txtPath, btnPath });
-            FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            bottom.Controls.AddRange(new Control[] { btnExit, btnUnion });
-            Controls.Add(pnl);
-            Controls.Add(bottom);
-            CancelButton = btnExit;
+            InitializeComponent();
         }
 
         private void btnPath_Click(object sender, EventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace RR
@@ -9,51 +8,16 @@ namespace RR
     /// (R03SpecUkaz) и лицевой счет (Spr04Budget) черновика, формирование (R05Formir), удаление.
     /// Изменяемое расписание блокируется на время изменения.
     /// </summary>
-    public class R01LookRu : Form
+    public partial class R01LookRu : Form
     {
         public static Cl_RRINFO GRRINFO = new Cl_RRINFO();
 
         private ToolStripStatusLabel Lprg;
-        private ListView lvRR = new ListView();
-        private Button btnLoad = new Button(), btnSpec = new Button(), btnAccount = new Button(),
-            btnFormir = new Button(), btnDelete = new Button(), btnExit = new Button();
 
         public R01LookRu(ToolStripStatusLabel PStatus)
         {
+            InitializeComponent();
             Lprg = PStatus;
-            Text = "Расходные расписания";
-            ClientSize = new Size(1000, 560);
-            ShowIcon = false;
-            lvRR.View = View.Details;
-            lvRR.FullRowSelect = true;
-            lvRR.GridLines = true;
-            lvRR.HideSelection = false;
-            lvRR.BackColor = Color.Gainsboro;
-            lvRR.Dock = DockStyle.Fill;
-            foreach (string c in new string[] { "№ РР", "№ реестра", "Статус", "Код БП", "Наименование БП", "Дата формирования",
-                "Дата ввода в действие", "Дата ввода БА", "Дата ввода ЛБО", "Вид секретности", "Код ТОФК", "Ф.И.О. исполнителя",
-                "БА 1-й год", "БА 2-й год", "БА 3-й год", "ЛБО 1-й год", "ЛБО 2-й год", "ЛБО 3-й год" })
-                lvRR.Columns.Add(c, 100);
-            lvRR.SelectedIndexChanged += lvRR_SelectedIndexChanged;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 180, FlowDirection = FlowDirection.TopDown };
-            AddButton(pnl, btnLoad, "Загрузить из файла", btnLoad_Click);
-            AddButton(pnl, btnSpec, "Спец. указания", btnSpec_Click);
-            AddButton(pnl, btnAccount, "Лицевой счет", btnAccount_Click);
-            AddButton(pnl, btnFormir, "Сформировать", btnFormir_Click);
-            AddButton(pnl, btnDelete, "Удалить", btnDelete_Click);
-            AddButton(pnl, btnExit, "Выход", btnExit_Click);
-            Controls.Add(lvRR);
-            Controls.Add(pnl);
-            Load += R01LookRu_Load;
-            FormClosing += R01LookRu_FormClosing;
-        }
-
-        private static void AddButton(FlowLayoutPanel PPnl, Button PBtn, string PText, EventHandler PClick)
-        {
-            PBtn.Text = PText;
-            PBtn.Width = 160;
-            PBtn.Click += PClick;
-            PPnl.Controls.Add(PBtn);
         }
 
         private void R01LookRu_Load(object sender, EventArgs e)

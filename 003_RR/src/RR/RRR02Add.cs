@@ -4,11 +4,11 @@ namespace RR
     /// Новый реестр расходных расписаний (ClReestr.RRR_Info_Add): вид секретности, дата и
     /// сформированные расписания этого вида секретности; RRR01LookRu.GlReestr._ID_RRR - новый реестр.
     /// </summary>
-    public class RRR02Add : RRR03Edit
+    public partial class RRR02Add : RRR03Edit
     {
         public RRR02Add() : base(true)
         {
-            Text = "Новый реестр расходных расписаний";
+            InitializeComponent();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace RR
@@ -11,15 +10,10 @@ namespace RR
     /// отмечаются сформированные расходные расписания того же вида секретности, не включенные
     /// в другие реестры. В режиме добавления (RRR02Add) реестр создается, вид секретности выбирается.
     /// </summary>
-    public class RRR03Edit : Form
+    public partial class RRR03Edit : Form
     {
         private bool LAdd, LEdit;
         private ClReestr LR;
-        private ComboBox cbSecret = new ComboBox();
-        private DateTimePicker dtRRR = new DateTimePicker();
-        private Label lbInfo = new Label(), lbIsp = new Label();
-        private ListView lvRR = new ListView();
-        private Button btnSave = new Button(), btnCancel = new Button();
 
         public RRR03Edit() : this(false)
         {
@@ -27,43 +21,8 @@ namespace RR
 
         protected RRR03Edit(bool PAdd)
         {
+            InitializeComponent();
             LAdd = PAdd;
-            Text = "Реестр расходных расписаний";
-            ClientSize = new Size(700, 450);
-            StartPosition = FormStartPosition.CenterParent;
-            ShowIcon = false;
-            cbSecret.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbSecret.Width = 220;
-            dtRRR.Width = 150;
-            lbInfo.AutoSize = true;
-            lbIsp.AutoSize = true;
-            FlowLayoutPanel top = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 60 };
-            top.Controls.Add(lbInfo);
-            top.SetFlowBreak(lbInfo, true);
-            top.Controls.Add(new Label { Text = "Вид секретности", AutoSize = true });
-            top.Controls.Add(cbSecret);
-            top.Controls.Add(new Label { Text = "Дата реестра", AutoSize = true });
-            top.Controls.Add(dtRRR);
-            lvRR.View = View.Details;
-            lvRR.FullRowSelect = true;
-            lvRR.GridLines = true;
-            lvRR.CheckBoxes = true;
-            lvRR.Dock = DockStyle.Fill;
-            foreach (string c in new string[] { "№ РР", "Код БП", "Наименование БП", "Лицевой счет" })
-                lvRR.Columns.Add(c, 150);
-            btnSave.Text = "Сохранить";
-            btnSave.Click += btnSave_Click;
-            btnCancel.Text = "Выход";
-            btnCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            pnl.Controls.Add(btnCancel);
-            pnl.Controls.Add(btnSave);
-            pnl.Controls.Add(lbIsp);
-            Controls.Add(lvRR);
-            Controls.Add(top);
-            Controls.Add(pnl);
-            CancelButton = btnCancel;
-            Load += RRR03Edit_Load;
         }
 
         private void RRR03Edit_Load(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace RR
@@ -11,45 +10,14 @@ namespace RR
     /// руководитель, исполнитель - текущий пользователь; статус 1 -> 2 (ClReestr.Update_RRR_Info).
     /// Реестр без расходных расписаний не формируется.
     /// </summary>
-    public class RRR04Formir : Form
+    public partial class RRR04Formir : Form
     {
         private ListView Lgr;
-        private DateTimePicker dtForm = new DateTimePicker(), dtAct = new DateTimePicker();
-        private ComboBox cbRuc = new ComboBox();
-        private Label lbIsp = new Label();
-        private Button btnForm = new Button(), btnCancel = new Button();
 
         public RRR04Formir(ListView PLv)
         {
+            InitializeComponent();
             Lgr = PLv;
-            Text = "Формирование реестров расходных расписаний";
-            ClientSize = new Size(380, 200);
-            StartPosition = FormStartPosition.CenterParent;
-            ShowIcon = false;
-            cbRuc.DropDownStyle = ComboBoxStyle.DropDownList;
-            TableLayoutPanel t = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-            foreach (Control[] c in new Control[][] {
-                new Control[] { new Label { Text = "Дата формирования", AutoSize = true }, dtForm },
-                new Control[] { new Label { Text = "Дата ввода в действие", AutoSize = true }, dtAct },
-                new Control[] { new Label { Text = "Ф.И.О. руководителя", AutoSize = true }, cbRuc },
-                new Control[] { new Label { Text = "Исполнитель", AutoSize = true }, lbIsp } })
-            {
-                c[1].Width = 200;
-                t.Controls.Add(c[0]);
-                t.Controls.Add(c[1]);
-            }
-            btnForm.Text = "Сформировать";
-            btnForm.Width = 100;
-            btnForm.Click += btnForm_Click;
-            btnCancel.Text = "Выход";
-            btnCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            pnl.Controls.Add(btnCancel);
-            pnl.Controls.Add(btnForm);
-            Controls.Add(t);
-            Controls.Add(pnl);
-            CancelButton = btnCancel;
-            Load += RRR04Formir_Load;
         }
 
         private void RRR04Formir_Load(object sender, EventArgs e)
