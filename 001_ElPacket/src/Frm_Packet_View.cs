@@ -22,7 +22,7 @@ using WFA_TestLibDocPack;
 using ElPacketAnswer;
 namespace ElPacket
 {
-    public class Frm_Packet_View : Form
+    public partial class Frm_Packet_View : Form
     {
         /// <summary>
         /// Документ строки списка: файл, вид документа (null - не включен в пакет), результат проверки.
@@ -30,72 +30,21 @@ namespace ElPacket
         private class Doc { public string Path; public KLK Kind; public cInfo Info; }
 
         private Packet _Packet;
-        private ComboBox cmb_Type = new ComboBox();
-        private DataGridView GridView = new DataGridView();
-        private DataGridView GridSign = new DataGridView();
-        private Button btn_Kind = new Button();
-        private Button btn_Exclude = new Button();
-        private Button btn_View = new Button();
-        private Button btn_Save = new Button();
-        private Button btn_Close = new Button();
 
         public Frm_Packet_View(Packet PPacket)
         {
+            InitializeComponent();
             _Packet = PPacket;
-            Width = 950;
-            Height = 500;
-            StartPosition = FormStartPosition.CenterScreen;
-            ShowIcon = false;
-            ShowInTaskbar = false;
-
-            cmb_Type.DropDownStyle = ComboBoxStyle.DropDownList;
-            cmb_Type.FormattingEnabled = true;
-            cmb_Type.Format += (s, e) => e.Value = ((KLK)e.ListItem).fName;
-            cmb_Type.Width = 500;
-            FlowLayoutPanel pnlTop = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
-            pnlTop.Controls.Add(new Label { Text = "Вид ПЭД", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
-            pnlTop.Controls.Add(cmb_Type);
-
-            InitGrid(GridView, "Файл", 190, "Вид документа", 300, "Номер", 90, "Департамент", 90);
-            GridView.CellDoubleClick += (s, e) => btn_View_Click(s, e);
-            InitGrid(GridSign, "Должность", 150, "Подписал", 150);
-            GridSign.Dock = DockStyle.Right;
-            GridSign.Width = 300;
-
-            btn_Kind.Text = "Вид документа...";
-            btn_Kind.Click += btn_Kind_Click;
-            btn_Exclude.Text = "Исключить";
-            btn_Exclude.Click += btn_Exclude_Click;
-            btn_View.Text = "Просмотреть";
-            btn_View.Click += btn_View_Click;
-            btn_Save.Text = "Сформировать";
-            btn_Save.Click += btn_Save_Click;
-            btn_Close.Text = "Закрыть";
-            btn_Close.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            foreach (Button b in new[] { btn_Close, btn_Save, btn_View, btn_Exclude, btn_Kind })
-            {
-                b.AutoSize = true;
-                pnl.Controls.Add(b);
-            }
-            Controls.Add(GridView);
-            Controls.Add(GridSign);
-            Controls.Add(pnlTop);
-            Controls.Add(pnl);
-            CancelButton = btn_Close;
-            Load += Frm_Packet_View_Load;
         }
 
-        private static void InitGrid(DataGridView g, params object[] cols)
+        private void cmb_Type_Format(object sender, ListControlConvertEventArgs e)
         {
-            g.Dock = DockStyle.Fill;
-            g.ReadOnly = true;
-            g.AllowUserToAddRows = false;
-            g.AllowUserToDeleteRows = false;
-            g.RowHeadersVisible = false;
-            g.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            for (int i = 0; i < cols.Length; i += 2)
-                g.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = (string)cols[i], Width = (int)cols[i + 1] });
+            e.Value = ((KLK)e.ListItem).fName;
+        }
+
+        private void GridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            btn_View_Click(sender, e);
         }
 
         private void Frm_Packet_View_Load(object sender, EventArgs e)

@@ -9,15 +9,11 @@ namespace RR
     /// поступление ЛБО текущего года по казначейским уведомлениям и их распределение расходными
     /// расписаниями в выбранных статусах, с итогами и остатком (шаблон CARD_LBO.frx).
     /// </summary>
-    public class Rep_CardLBO : Rep_Period
+    public partial class Rep_CardLBO : Rep_Period
     {
-        // "РзПр ЦСР ВР КОСГУ" через пробел, как CollectionSpr.ListBK_LBO
-        private ComboBox cmbBK = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-
         public Rep_CardLBO() : base("Карточка учета ЛБО", "CARD_LBO")
         {
-            AddRow("Бюджетная классификация", cmbBK);
-            Load += Rep_CardLBO_Load;
+            InitializeComponent();
         }
 
         private void Rep_CardLBO_Load(object sender, EventArgs e)

@@ -10,49 +10,21 @@ namespace RR
     /// к базе, ставит запрос отчета в первую таблицу шаблона и показывает отчет. Период входит в
     /// запрос параметрами D1, D2 (CommandParameter шаблона, в порядке знаков ? запроса).
     /// </summary>
-    public abstract class Rep_Period : Form
+    public abstract partial class Rep_Period : Form
     {
         private static readonly string[] StatusNames = { "Черновик", "Сформировано", "Отправлено в ФК", "Подтверждено в ФК", "Аннулировано ФК" };
-        protected DateTimePicker dt1 = new DateTimePicker();
-        protected DateTimePicker dt2 = new DateTimePicker();
         // check[i] - статус РР i + 1 (SPR_STATUS_RR)
-        protected CheckBox[] check = new CheckBox[5];
-        private TableLayoutPanel pnl = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
+        protected CheckBox[] check;
         private string template;
 
         protected Rep_Period(string caption, string template)
         {
+            InitializeComponent();
             this.template = template;
             Text = caption;
-            Width = 420;
-            Height = 360;
-            StartPosition = FormStartPosition.CenterScreen;
             dt1.Value = new DateTime(DateTime.Now.Year, 1, 1);
             dt2.Value = DateTime.Now.Date;
-            AddRow("Дата начала периода", dt1);
-            AddRow("Дата окончания периода", dt2);
-            for (int i = 0; i < 5; i++)
-            {
-                check[i] = new CheckBox { Text = StatusNames[i], AutoSize = true };
-                AddRow(i == 0 ? "Статусы РР" : "", check[i]);
-            }
-            check[3].Checked = true;
-            Button btnView = new Button { Text = "Просмотр" };
-            Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
-            btnView.Click += btnView_Click;
-            FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            bottom.Controls.Add(btnExit);
-            bottom.Controls.Add(btnView);
-            Controls.Add(pnl);
-            Controls.Add(bottom);
-            CancelButton = btnExit;
-        }
-
-        protected void AddRow(string label, Control c)
-        {
-            c.Width = 250;
-            pnl.Controls.Add(new Label { Text = label, AutoSize = true });
-            pnl.Controls.Add(c);
+            check = new CheckBox[] { check1, check2, check3, check4, check5 };
         }
 
         /// <summary>Запрос первой таблицы шаблона; status - выбранные статусы РР через запятую.</summary>
