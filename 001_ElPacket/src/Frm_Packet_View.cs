@@ -62,9 +62,14 @@ namespace ElPacket
             {
                 ListDocuments();
                 // Другой вид ПЭД допускает другие виды документов: выбор начинается заново.
-                cmb_Type.SelectedIndexChanged += (s, ev) => ListDocuments();
+                cmb_Type.SelectedIndexChanged += new System.EventHandler(this.cmb_Type_SelectedIndexChanged);
             }
             else ReadPacket();
+        }
+
+        private void cmb_Type_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ListDocuments();
         }
 
         private void ListDocuments()
