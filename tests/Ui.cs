@@ -92,5 +92,36 @@ namespace Tests
             f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
                 .Invoke(f, new object[] { f, EventArgs.Empty });
         }
+
+        /// <summary>Presses a button of a shown form as a user would; a hidden or disabled button fails the test.</summary>
+        public static void Press(Form f, string button)
+        {
+            Button b = Get<Button>(f, button);
+            Assert.True(b.Visible && b.Enabled, button + " can't be pressed");
+            b.PerformClick();
+        }
+
+        /// <summary>Chooses a menu item of a form as a user would; a disabled item fails the test.</summary>
+        public static void Menu(Form f, string item)
+        {
+            ToolStripMenuItem m = Get<ToolStripMenuItem>(f, item);
+            Assert.True(m.Enabled, item + " can't be chosen");
+            m.PerformClick();
+        }
+
+        /// <summary>Selects a list row alone and double-clicks it (the control raises its DoubleClick event).</summary>
+        public static void DoubleClick(ListView lv, int row)
+        {
+            foreach (ListViewItem it in lv.Items) it.Selected = it.Index == row;
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lv, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Selects a grid row and double-clicks its first cell (the grid raises CellDoubleClick).</summary>
+        public static void DoubleClick(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
     }
 }
