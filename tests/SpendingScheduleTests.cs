@@ -48,15 +48,16 @@ namespace Tests
                 "INSERT INTO RR_ROW_BA VALUES (1, '091', '0104', '1234567', '244', '226', " + ba + ", 0, 0, 'KBK', 'прим')");
         }
 
-        static T Private<T>(object o, string name, params object[] args)
+        /// <summary>Answers the next file dialog of the window (its field dialog): types the path and clicks «Open»/«Save».</summary>
+        static void Choose(Form f, string dialog, string path)
         {
-            MethodInfo m = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            return (T)m.Invoke(o, args);
-        }
-
-        static void SetField(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+            Ui.When<Form>(d =>
+            {
+                var fd = Ui.Get<FileDialog>(f, dialog);
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+            });
         }
 
         static string NewFile(string name, params string[] lines)
@@ -74,34 +75,23 @@ namespace Tests
             string file = Open();
             Sql(file, "INSERT INTO RRR_INFO (NUM_RRR, ID_STATUS, ID_SECRET, DATE_RRR, DATE_ACTIV_RRR) VALUES ('1', 2, 0, '2014-03-05 00:00:00', '2014-03-06 00:00:00')");
             AddRR(file, 2, 1, "10.5");
-            var o = new RR.ClOutTextRRR();
-            var secr = new System.Data.DataTable();
-            var rows = new System.Data.DataTable();
-            o.LoadTbPustoRRR(secr);
-            o.LoadRR(1, rows);
-            char day, month;
-            string s;
-            o.MyDay(out day);
-            o.MyMonth(out month);
-            o.ProcSecret("0", out s);
-            Assert.Equal("00", s);
-            Assert.Equal(DateTime.Now.Day < 10 ? (char)('0' + DateTime.Now.Day) : (char)('A' + DateTime.Now.Day - 10), day);
-            Assert.Equal(DateTime.Now.Month < 10 ? (char)('0' + DateTime.Now.Month) : (char)('A' + DateTime.Now.Month - 10), month);
-            Assert.Equal(1, rows.Rows.Count);
-            Assert.Equal("1", rows.Rows[0]["NUM_RRR"].ToString());
-
-            RR.RRR01LookRu.GRRINFO = new RR.Cl_RRINFO { _ID_RR = Convert.ToInt32(rows.Rows[0]["ID_RR"]) };
-            RR.RRR01LookRu.GRRINFO.Select_ID_RR_Info();
-            string path = NewFile("out.txt");
-            using (var w = new StreamWriter(path, true, Encoding.Default))
-            {
-                o._NUM_RRR = "1";
-                o._DATE_RRR = "05.03.2014";
-                o.OutFileAP(w);
-                o.OutFileAPRC(w);
-            }
-            string[] l = File.ReadAllLines(path, Encoding.Default);
-            Assert.Equal("AP|1|05.03.2014|", l[0]);
+            RR.FStart.ReadMenuKU = RR.FStart.ReadMenuRR = RR.FStart.ReadMenuRRR = RR.FStart.ReadPuthBaza = new ToolStripMenuItem();
+            RR.FStart.GGlava._Code_TOFK = "7300";
+            RR.FStart.GGlava._SName_TOFK = "УФК";
+            var f = new RR.RRR01LookRu(new ToolStripStatusLabel());
+            f.Show();                                           // its Load lists the registry and selects it
+            string dir = Path.GetDirectoryName(NewFile("x"));
+            Choose(f, "openD", Path.Combine(dir, "out"));
+            Ui.Answer = DialogResult.No;                        // no inventory printout
+            Ui.Press(f, "btnOuttext");
+            f.Close();
+            Assert.Equal("Текстовый файл сформирован!\nПечатать опись расходных расписаний?", Ui.Messages.Last());
+            const string chars = "123456789ABCDEFGHIJKLMNOPQRSTUV";
+            string path = Path.Combine(dir, "00091" + chars[DateTime.Now.Day - 1] + "00.AP" + chars[DateTime.Now.Month - 1]);
+            Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
+            Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RRR_INFO"));
+            string[] l = File.ReadAllLines(path, Encoding.Default).Skip(3).ToArray();   // after FK, FROM, TO
+            Assert.Equal("AP|1|06.03.2014|", l[0]);                                      // the window writes the activation date
             string[] rc = l[1].Split('|');
             Assert.Equal(new[] { "APRC", "12345", "091/12345/001", "01.03.2014", "02.03.2014", "0" }, rc.Take(6));
             Assert.Equal("01123450000", rc[8]);
@@ -120,20 +110,26 @@ namespace Tests
             RR.FStart.ReadMenuKU = RR.FStart.ReadMenuRR = RR.FStart.ReadMenuRRR = RR.FStart.ReadPuthBaza = new ToolStripMenuItem();
             var list = new RR.R01LookRu(new ToolStripStatusLabel());
             list.Show();
-            var f = new RR.R05Formir(Ui.Get<ListView>(list, "lvRR"));
-            f.Show();
-            Ui.Click(f, "btnForm_Click");
-            Assert.Equal("Необходимо указать дату формирования!", Ui.Messages.Last());
-
-            Ui.Get<DateTimePicker>(f, "dtForm_RR").Checked = true;
-            Ui.Get<DateTimePicker>(f, "dtAct_RR").Checked = true;
-            Ui.Click(f, "btnForm_Click");
-            Assert.Contains("в разделе БА по БК 0104 1234567 244 226 сумма с начала года меньше нуля", Ui.Messages.Last());
-            Assert.Equal(1, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
-
-            Sql(file, "UPDATE RR_ROW_BA SET BA_YEAR1 = 7");
-            Ui.Click(f, "btnForm_Click");
-            Assert.True(f.IsDisposed);
+            Ui.Get<ListView>(list, "lvRR").Items[0].Selected = true;
+            object status = null;
+            bool closed = false;
+            Ui.When<RR.R05Formir>(f =>
+            {
+                Ui.Press(f, "btnForm");
+                Ui.Get<DateTimePicker>(f, "dtForm_RR").Checked = true;
+                Ui.Get<DateTimePicker>(f, "dtAct_RR").Checked = true;
+                Ui.Press(f, "btnForm");
+                status = Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO");
+                Sql(file, "UPDATE RR_ROW_BA SET BA_YEAR1 = 7");
+                Ui.Press(f, "btnForm");
+                closed = !f.Visible;
+                if (!closed) f.Close();
+            });
+            Ui.Press(list, "btnFormir");
+            Assert.Equal("Необходимо указать дату формирования!", Ui.Messages[0]);
+            Assert.Contains("в разделе БА по БК 0104 1234567 244 226 сумма с начала года меньше нуля", Ui.Messages[1]);
+            Assert.Equal(1, status);
+            Assert.True(closed);
             Assert.Equal(2, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
             Assert.Equal("091/12345/001", Db.Scalar(file, "SELECT NUM_RR FROM RR_INFO"));
             Assert.Equal(7.0, Db.Scalar(file, "SELECT BA_ITOGO_YEAR1 FROM RR_INFO"));
@@ -172,10 +168,9 @@ namespace Tests
         {
             var f = new RR.R06LoadRR();
             f.Show();
-            SetField(f, "GSprav", new RR.ClSpravCED());
-            SetField(f, "_PathLoad", path);
-            Private<object>(f, "SpravControl", path);
-            Ui.Click(f, "btnLoad_Click");
+            Choose(f, "OpFile", path);
+            Ui.Press(f, "btnOpen");
+            Ui.Press(f, "btnLoad");
             return f;
         }
 
@@ -203,8 +198,9 @@ namespace Tests
 
         static string[] LoadSED(RR.Spr01LoadSprCED1 f, string name, params string[] lines)
         {
-            SetField(f, "_PathLoad", NewFile(name, new[] { "FK|TX||" }.Concat(lines).ToArray()));
-            Ui.Click(f, "btnLoad_Click");
+            Choose(f, "OpFile", NewFile(name, new[] { "FK|TX||" }.Concat(lines).ToArray()));
+            Ui.Press(f, "btnOpen");
+            Ui.Press(f, "btnLoad");
             return Ui.Get<TextBox>(f, "TbError").Lines;
         }
 
