@@ -13,138 +13,17 @@ namespace RR
     /// через Class_Spravka_14.Write; при закрытии снимает блокировку. В строках списков: Text - код,
     /// Tag - суммы трех лет (decimal[3], тыс. руб.).
     /// </summary>
-    public class Frm_CreateSpravka_14 : Form
+    public partial class Frm_CreateSpravka_14 : Form
     {
-        private GroupBox grpHead = new GroupBox();
-        private TextBox txtSBP = new TextBox();
-        private DateTimePicker dtCreate = new DateTimePicker();
-        private ComboBox cmbYear = Cmb(), cmbServer = Cmb(), cmbGPRG = Cmb(), cmbDep = Cmb(), cmbVidIzm = Cmb(), cmbQuestion = Cmb(), cmbDopInfo = Cmb();
-        private TextBox txtOsn = new TextBox(), txtNumOsn = new TextBox();
-        private DateTimePicker dtOsn = new DateTimePicker();
-        private TabControl tabControl = new TabControl();
-        private ComboBox cmbRazdel = Cmb(), cmbCS = Cmb(), cmbVR = Cmb(), cmbKOSGU = Cmb(), cmbIST = Cmb();
-        private ListView lvPart_I = new ListView(), lvPart_II = new ListView();
-        private TextBox[] txtSum_I = { new TextBox(), new TextBox(), new TextBox() }, txtSum_II = { new TextBox(), new TextBox(), new TextBox() };
-        private Label lblItogo_I = new Label(), lblItogo_II = new Label(), lblStatus = new Label();
-        private Panel pnlBK = new Panel(), pnlRow_I = new Panel(), pnlRow_II = new Panel();
-        private Button btnSave = new Button(), btnQuit = new Button();
+        private TextBox[] txtSum_I, txtSum_II;
         private bool flgLoading = false;
 
         public Frm_CreateSpravka_14()
         {
-            Text = "Справка (Приложение № 14)";
-            ClientSize = new System.Drawing.Size(900, 660);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-
-            grpHead.Text = "Реквизиты справки";
-            grpHead.SetBounds(10, 5, 880, 270);
-            Put(grpHead, "СБП:", txtSBP, 20, 400);
-            txtSBP.ReadOnly = true;
-            Lbl(grpHead, "Дата:", 580, 20, 45);
-            dtCreate.SetBounds(630, 20, 110, 20);
-            Lbl(grpHead, "Год:", 755, 20, 35);
-            cmbYear.SetBounds(790, 20, 75, 21);
-            grpHead.Controls.AddRange(new Control[] { dtCreate, cmbYear });
-            Put(grpHead, "Госпрограмма:", cmbGPRG, 50, 715);
-            Put(grpHead, "Департамент:", cmbDep, 80, 715);
-            Put(grpHead, "Вид изменения:", cmbVidIzm, 110, 715);
-            Put(grpHead, "Вопрос:", cmbQuestion, 140, 715);
-            Put(grpHead, "Доп. информация:", cmbDopInfo, 170, 715);
-            Put(grpHead, "Основание:", txtOsn, 200, 715);
-            Put(grpHead, "Дата основания:", dtOsn, 230, 130);
-            Lbl(grpHead, "Номер:", 300, 230, 60);
-            txtNumOsn.SetBounds(360, 230, 200, 20);
-            Lbl(grpHead, "Сервер:", 580, 230, 60);
-            cmbServer.SetBounds(640, 230, 225, 21);
-            cmbServer.Items.AddRange(new object[] { "Открытый", "Закрытый" });
-            grpHead.Controls.AddRange(new Control[] { txtNumOsn, cmbServer });
-            dtCreate.Format = DateTimePickerFormat.Short;
-            dtOsn.Format = DateTimePickerFormat.Short;
-            dtOsn.ShowCheckBox = true;
-            cmbVidIzm.SelectedIndexChanged += cmbVidIzm_SelectedIndexChanged;
-
-            TabPage tp1 = new TabPage("Часть I. КОСГУ"), tp2 = new TabPage("Часть II. Источники финансирования");
-            tabControl.SetBounds(10, 280, 880, 335);
-            tabControl.TabPages.AddRange(new TabPage[] { tp1, tp2 });
-            pnlBK.SetBounds(0, 0, 870, 40);
-            Lbl(pnlBK, "Рд/Пр:", 10, 10, 50);
-            cmbRazdel.SetBounds(60, 10, 200, 21);
-            Lbl(pnlBK, "ЦС:", 275, 10, 30);
-            cmbCS.SetBounds(305, 10, 260, 21);
-            Lbl(pnlBK, "ВР:", 580, 10, 30);
-            cmbVR.SetBounds(610, 10, 250, 21);
-            pnlBK.Controls.AddRange(new Control[] { cmbRazdel, cmbCS, cmbVR });
-            tp1.Controls.Add(pnlBK);
-            MakePart(tp1, 40, "КОСГУ", lvPart_I, cmbKOSGU, txtSum_I, lblItogo_I, pnlRow_I);
-            MakePart(tp2, 10, "Источник", lvPart_II, cmbIST, txtSum_II, lblItogo_II, pnlRow_II);
-
-            lblStatus.SetBounds(10, 628, 600, 20);
-            btnSave.Text = "Сохранить";
-            btnSave.SetBounds(680, 622, 100, 28);
-            btnSave.Click += btnSave_Click;
-            btnQuit.Text = "Закрыть";
-            btnQuit.SetBounds(790, 622, 100, 28);
-            btnQuit.Click += (s, e) => Close();
-            Controls.AddRange(new Control[] { grpHead, tabControl, lblStatus, btnSave, btnQuit });
-            Load += Frm_CreateSpravka_14_Load;
-            FormClosing += (s, e) => Spravka_14.CurrentSpravka.RecordLock(0);
+            InitializeComponent();
+            txtSum_I = new TextBox[] { txtSum_I1, txtSum_I2, txtSum_I3 };
+            txtSum_II = new TextBox[] { txtSum_II1, txtSum_II2, txtSum_II3 };
         }
-
-        #region Размещение элементов
-        private static ComboBox Cmb()
-        {
-            return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DropDownWidth = 600 };
-        }
-
-        private static void Lbl(Control parent, string text, int x, int y, int width)
-        {
-            parent.Controls.Add(new Label { Text = text, Left = x, Top = y + 3, Width = width });
-        }
-
-        private static void Put(Control parent, string label, Control c, int y, int width)
-        {
-            Lbl(parent, label, 10, y, 140);
-            c.SetBounds(150, y, width, 21);
-            parent.Controls.Add(c);
-        }
-
-        /// <summary>
-        /// Список строк части и под ним ввод строки: код, суммы трех лет, «Записать» (добавляет
-        /// строку или заменяет строку с тем же кодом), «Удалить», итоги. Кнопки действуют на часть открытой вкладки.
-        /// </summary>
-        private void MakePart(TabPage tp, int top, string codeName, ListView lv, ComboBox cmb, TextBox[] txt, Label itogo, Panel row)
-        {
-            lv.SetBounds(10, top, 850, 225 - top);
-            lv.View = View.Details;
-            lv.FullRowSelect = true;
-            lv.MultiSelect = false;
-            lv.HideSelection = false;
-            lv.Sorting = SortOrder.Ascending;
-            lv.Columns.Add(codeName, 280);
-            lv.Columns.Add("Очередной год", 180);
-            lv.Columns.Add("1-й год план. периода", 180);
-            lv.Columns.Add("2-й год план. периода", 180);
-            lv.SelectedIndexChanged += (s, e) => ShowRow(lv, cmb, txt);
-            row.SetBounds(0, 235, 870, 70);
-            Lbl(row, codeName + ":", 10, 10, 70);
-            cmb.SetBounds(80, 10, 200, 21);
-            Lbl(row, "Суммы (тыс. руб.):", 290, 10, 110);
-            for (int i = 0; i < 3; i++)
-            {
-                txt[i].SetBounds(400 + i * 95, 10, 90, 20);
-                txt[i].TextAlign = HorizontalAlignment.Right;
-            }
-            Button btnWrite = new Button { Text = "Записать", Left = 690, Top = 8, Width = 80, Height = 25 };
-            Button btnDel = new Button { Text = "Удалить", Left = 780, Top = 8, Width = 80, Height = 25 };
-            btnWrite.Click += btnWrite_Click;
-            btnDel.Click += btnDel_Click;
-            itogo.SetBounds(10, 45, 850, 20);
-            row.Controls.AddRange(new Control[] { cmb, txt[0], txt[1], txt[2], btnWrite, btnDel, itogo });
-            tp.Controls.AddRange(new Control[] { lv, row });
-        }
-        #endregion
 
         #region Справочники
         private static void Fill(ComboBox c, IEnumerable<string> items)
@@ -242,6 +121,16 @@ namespace RR
             lv.Items.Add(it);
         }
 
+        private void lvPart_I_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ShowRow(lvPart_I, cmbKOSGU, txtSum_I);
+        }
+
+        private void lvPart_II_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ShowRow(lvPart_II, cmbIST, txtSum_II);
+        }
+
         private void ShowRow(ListView lv, ComboBox cmb, TextBox[] txt)
         {
             if (lv.SelectedItems.Count != 1) return;
@@ -249,6 +138,10 @@ namespace RR
             for (int i = 0; i < 3; i++) txt[i].Text = ((decimal[])lv.SelectedItems[0].Tag)[i].ToString("0.0", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// «Записать» добавляет строку или заменяет строку с тем же кодом; «Записать» и «Удалить»
+        /// действуют на часть открытой вкладки.
+        /// </summary>
         private void btnWrite_Click(object sender, EventArgs e)
         {
             if (tabControl.SelectedIndex == 0) WriteRow(lvPart_I, cmbKOSGU, txtSum_I); else WriteRow(lvPart_II, cmbIST, txtSum_II);
@@ -346,6 +239,16 @@ namespace RR
                 MessageBox.Show("Данная справка сохранена!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
                 MessageBox.Show("Данная справка не сохранена!\nОбратитесь к разработчику.", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        private void btnQuit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void Frm_CreateSpravka_14_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Spravka_14.CurrentSpravka.RecordLock(0);
         }
     }
 }

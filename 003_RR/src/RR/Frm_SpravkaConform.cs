@@ -10,39 +10,14 @@ namespace RR
     /// FormLoad(true) - руководитель и главный руководитель, FormLoad(false) - только главный руководитель.
     /// Выбор остается в Tag (SpravkaConform_PodLica), при отмене Tag = null.
     /// </summary>
-    public class Frm_SpravkaConform : Form
+    public partial class Frm_SpravkaConform : Form
     {
-        private ComboBox cmbChief = new ComboBox();
-        private ComboBox cmbMainChief = new ComboBox();
-        private Button btnOk = new Button();
-        private Button btnCancel = new Button();
         private List<string[]> ListUser = new List<string[]>();     // ФИО, должность
         private bool flgBoth;
 
         public Frm_SpravkaConform()
         {
-            Text = "Согласование справки";
-            Width = 560;
-            Height = 190;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            Controls.Add(new Label { Text = "Руководитель:", Left = 10, Top = 22, Width = 150 });
-            Controls.Add(new Label { Text = "Главный руководитель:", Left = 10, Top = 57, Width = 150 });
-            cmbChief.SetBounds(165, 18, 370, 21);
-            cmbMainChief.SetBounds(165, 53, 370, 21);
-            cmbChief.DropDownStyle = ComboBoxStyle.DropDownList;
-            cmbMainChief.DropDownStyle = ComboBoxStyle.DropDownList;
-            btnOk.Text = "Согласовать";
-            btnOk.SetBounds(315, 110, 105, 26);
-            btnOk.Click += btnOk_Click;
-            btnCancel.Text = "Отмена";
-            btnCancel.SetBounds(430, 110, 105, 26);
-            btnCancel.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { cmbChief, cmbMainChief, btnOk, btnCancel });
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+            InitializeComponent();
         }
 
         public void FormLoad(bool PBoth)
