@@ -7,17 +7,11 @@ namespace RR
     /// Настройки текущей базы данных (только просмотр): файл базы, главная запись SPR_GLAVA_MAIN
     /// (FStart.GGlava) и тип информации.
     /// </summary>
-    public class F04Nastr : Form
+    public partial class F04Nastr : Form
     {
         public F04Nastr()
         {
-            Text = "Настройки";
-            Width = 700;
-            Height = 260;
-            StartPosition = FormStartPosition.CenterParent;
-            ListView lv = new ListView { View = View.Details, FullRowSelect = true, Dock = DockStyle.Fill };
-            lv.Columns.Add("Параметр", 170);
-            lv.Columns.Add("Значение", 500);
+            InitializeComponent();
             ClGlava g = FStart.GGlava;
             string[,] rows = {
                 { "Файл базы данных", new OleDbConnection(FStart.Gds._ConnectStr).DataSource },
@@ -28,10 +22,6 @@ namespace RR
                 { "Дата загрузки", g._Date_Load + "" },
                 { "Тип информации", TypeServer.TYPE_SERVER == "1" ? "Открытый" : TypeServer.TYPE_SERVER == "2" ? "Закрытый" : "не указан" } };
             for (int i = 0; i < rows.GetLength(0); i++) lv.Items.Add(new ListViewItem(new string[] { rows[i, 0], rows[i, 1] }));
-            Button btnClose = new Button { Text = "Закрыть", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
-            Controls.Add(lv);
-            Controls.Add(btnClose);
-            CancelButton = btnClose;
         }
     }
 }
