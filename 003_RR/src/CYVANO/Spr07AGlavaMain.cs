@@ -10,56 +10,15 @@ namespace CYVANO
     /// Основная запись (SPR_GLAVA_MAIN): глава, ТОФК ГРБС, ТОФК БП и лицевой счет.
     /// После записи сведения о главе перечитываются (FStart.GGlava), заголовок главного окна их показывает.
     /// </summary>
-    public class Spr07AGlavaMain : Form
+    public partial class Spr07AGlavaMain : Form
     {
-        private ComboBox cbGlava = new ComboBox();
-        private ComboBox cbTofkGrbs = new ComboBox();
-        private ComboBox cbTofkBp = new ComboBox();
-        private TextBox tbAccount = new TextBox();
-        private Button btnSave = new Button();
-        private Button btnClose = new Button();
-
         public Spr07AGlavaMain()
         {
-            Text = "Основная запись главы";
-            Width = 620;
-            Height = 200;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterScreen;
-
-            TableLayoutPanel tbl = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, Padding = new Padding(8) };
-            tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 130));
-            tbl.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            AddRow(tbl, "Глава", cbGlava);
-            AddRow(tbl, "ТОФК ГРБС", cbTofkGrbs);
-            AddRow(tbl, "ТОФК БП", cbTofkBp);
-            AddRow(tbl, "Лицевой счет", tbAccount);
-            tbAccount.MaxLength = 20;
-
-            btnSave.Text = "Сохранить";
-            btnSave.Click += btnSave_Click;
-            btnClose.Text = "Отмена";
-            btnClose.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
-            pnl.Controls.Add(btnClose);
-            pnl.Controls.Add(btnSave);
-            Controls.Add(tbl);
-            Controls.Add(pnl);
-            AcceptButton = btnSave;
-            CancelButton = btnClose;
+            InitializeComponent();
 
             Fill(cbGlava, "SELECT CODE_GLAVA, CODE_GLAVA + ' ' + S_NAME_GLAVA AS NAME FROM KLK_GLAVA WHERE SIGN_DELETE = 'W' ORDER BY CODE_GLAVA", false);
             Fill(cbTofkGrbs, "SELECT ID_TOFK, CODE_TOFK + ' ' + S_NAME_TOFK AS NAME FROM SPR_TOFK ORDER BY CODE_TOFK", true);
             Fill(cbTofkBp, "SELECT ID_TOFK, CODE_TOFK + ' ' + S_NAME_TOFK AS NAME FROM SPR_TOFK ORDER BY CODE_TOFK", true);
-        }
-
-        private static void AddRow(TableLayoutPanel tbl, string PText, Control PCtrl)
-        {
-            PCtrl.Dock = DockStyle.Fill;
-            tbl.Controls.Add(new Label { Text = PText, AutoSize = true, Anchor = AnchorStyles.Left });
-            tbl.Controls.Add(PCtrl);
         }
 
         /// <summary>
@@ -79,7 +38,6 @@ namespace CYVANO
                 row[0] = 0; row[1] = "нет";
                 dt.Rows.InsertAt(row, 0);
             }
-            cb.DropDownStyle = ComboBoxStyle.DropDownList;
             cb.DisplayMember = "NAME";
             cb.ValueMember = dt.Columns[0].ColumnName;
             cb.DataSource = dt;

@@ -9,36 +9,15 @@ namespace RR
     /// Ввод справочника лицевых счетов: новый действующий счет (SIGN_DELETE = 'W') бюджетополучателя
     /// в ТОФКе. Удаление и восстановление счетов - в просмотре справочника (Spr04Budget).
     /// </summary>
-    public class Spr05Chet : Form
+    public partial class Spr05Chet : Form
     {
-        private ListView lvChet = new ListView { View = View.Details, FullRowSelect = true, GridLines = true, Dock = DockStyle.Fill };
-        private ComboBox cmbBP = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 250 };
-        private ComboBox cmbTOFK = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
-        private TextBox txtChet = new TextBox { MaxLength = 20, Width = 160 };
         // ID_BP и ID_TOFK строк cmbBP и cmbTOFK
         private List<int> idBP = new List<int>();
         private List<int> idTOFK = new List<int>();
 
         public Spr05Chet()
         {
-            Text = "Ввод справочника лицевых счетов";
-            Width = 1100;
-            Height = 500;
-            StartPosition = FormStartPosition.CenterScreen;
-            lvChet.Columns.Add("Лицевой счет", 150);
-            lvChet.Columns.Add("Код БП", 70);
-            lvChet.Columns.Add("Получатель", 400);
-            lvChet.Columns.Add("ТОФК", 60);
-            lvChet.Columns.Add("Дата", 90);
-            Button btnAdd = new Button { Text = "Добавить" };
-            Button btnExit = new Button { Text = "Выход", DialogResult = DialogResult.Cancel };
-            btnAdd.Click += btnAdd_Click;
-            FlowLayoutPanel pnl = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34 };
-            pnl.Controls.AddRange(new Control[] { new Label { Text = "Получатель", AutoSize = true }, cmbBP, new Label { Text = "ТОФК", AutoSize = true }, cmbTOFK,
-                new Label { Text = "Лицевой счет", AutoSize = true }, txtChet, btnAdd, btnExit });
-            Controls.Add(lvChet);
-            Controls.Add(pnl);
-            CancelButton = btnExit;
+            InitializeComponent();
 
             OleDbDataReader dr = new OleDbCommand("SELECT ID_BP, CODE_BP, S_NAME_BP FROM SPR_BP WHERE SIGN_DELETE = 'W' ORDER BY CODE_BP", FStart.Gds._OleCon2007).ExecuteReader();
             while (dr.Read())

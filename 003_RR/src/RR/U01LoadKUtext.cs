@@ -22,42 +22,14 @@ using System.Windows.Forms;
 
 namespace RR
 {
-    public class U01LoadKUtext : Form
+    public partial class U01LoadKUtext : Form
     {
         private String _PathLoad = "";
         private Cl_KUINFO GKu;
 
-        private TextBox TbError = new TextBox();
-        private Button btnOpen = new Button();
-        private Button btnLoad = new Button();
-        private Button btnClose = new Button();
-        private OpenFileDialog OpFile = new OpenFileDialog();
-
         public U01LoadKUtext()
         {
-            Text = " Загрузка казначейских уведомлений из текстовых файлов";
-            ClientSize = new System.Drawing.Size(628, 330);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            StartPosition = FormStartPosition.CenterScreen;
-            GroupBox groupBox1 = new GroupBox { Text = "Контроль загрузки", Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(511, 306) };
-            TbError.Multiline = true;
-            TbError.ReadOnly = true;
-            TbError.ScrollBars = ScrollBars.Vertical;
-            TbError.Location = new System.Drawing.Point(8, 20);
-            TbError.Size = new System.Drawing.Size(495, 278);
-            groupBox1.Controls.Add(TbError);
-            btnOpen.Text = "Открыть";
-            btnOpen.Location = new System.Drawing.Point(544, 30);
-            btnOpen.Click += btnOpen_Click;
-            btnLoad.Text = "Загрузить";
-            btnLoad.Location = new System.Drawing.Point(544, 59);
-            btnLoad.Enabled = false;
-            btnLoad.Click += btnLoad_Click;
-            btnClose.Text = "Выход";
-            btnClose.Location = new System.Drawing.Point(544, 295);
-            btnClose.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { groupBox1, btnOpen, btnLoad, btnClose });
-            CancelButton = btnClose;
+            InitializeComponent();
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
