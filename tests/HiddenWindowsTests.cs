@@ -1,6 +1,6 @@
 extern alias rr;
 using System;
-using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -38,17 +38,19 @@ namespace Tests
             Exec(file, "INSERT INTO SPR_BP (CODE_BP, S_NAME_BP, SIGN_DELETE) VALUES ('00101', 'Получатель', 'W')",
                 "INSERT INTO SPR_TOFK (CODE_TOFK, S_NAME_TOFK) VALUES ('9500', 'УФК')");
             Spr05Chet f = new Spr05Chet();
-            Ui.Click(f, "btnAdd_Click");
+            f.Show();
+            Ui.Press(f, "btnAdd");
             Ui.Get<ComboBox>(f, "cmbBP").SelectedIndex = 0;
             Ui.Get<ComboBox>(f, "cmbTOFK").SelectedIndex = 0;
             Ui.Get<TextBox>(f, "txtChet").Text = "03951000010";
-            Ui.Click(f, "btnAdd_Click");
+            Ui.Press(f, "btnAdd");
             Ui.Get<TextBox>(f, "txtChet").Text = "03951000010";
-            Ui.Click(f, "btnAdd_Click");
+            Ui.Press(f, "btnAdd");
 
             Assert.Equal(new[] { "Не выбран бюджетополучатель!", "Лицевой счет 03951000010 уже есть в справочнике!" }, Ui.Messages);
             Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_ACCOUNT WHERE NUM_ACCOUNT = '03951000010' AND SIGN_DELETE = 'W' AND ID_BP = 1 AND ID_TOFK = 1"));
             Assert.Single(Ui.Get<ListView>(f, "lvChet").Items);
+            f.Close();
         }
 
         [Fact]
@@ -66,11 +68,13 @@ namespace Tests
                 "INSERT INTO RRR_INFO (NUM_RRR) VALUES ('1')", "INSERT INTO RRR_INFO (NUM_RRR) VALUES ('2')",
                 "INSERT INTO RR_INFO (NUM_RR) VALUES ('РР-0')");
             FrmUnionBD f = new FrmUnionBD();
-            TextBox path = Ui.Get<TextBox>(f, "txtPath");
-            path.Text = file;
-            Ui.Click(f, "btnUnion_Click");
-            path.Text = other;
-            Ui.Click(f, "btnUnion_Click");
+            f.Show();
+            Ui.Get<TextBox>(f, "txtPath").Text = file;
+            Ui.Press(f, "btnUnion");
+            Choose(other);
+            Ui.Press(f, "btnPath");
+            Ui.Press(f, "btnUnion");
+            f.Close();
 
             Assert.Equal(new[] { "Выбрана текущая база данных!", "Объединение баз данных завершено.\nПеренесено документов: 3" }, Ui.Messages);
             Assert.Equal("2|2|07|2014-03-01 00:00:00", Db.Scalar(file, "SELECT ID_SPRAVKA || '|' || NUM_SPRAVKA || '|' || CODE_DEP || '|' || DATE_FORPRINT FROM SPRAVKA_5_INFO WHERE ID_SPRAVKA <> 1"));
@@ -95,21 +99,21 @@ namespace Tests
             Spravka_9.Create();
             Frm_CreateSpravka_9 f = new Frm_CreateSpravka_9();
             f.Show();
-            Ui.When<Frm_Spr>(s => Ui.Click(s, "btnOk_Click"));
-            Ui.Click(f, "btnDep_Click");
-            Ui.When<Frm_Spr>(s => Ui.Click(s, "btnOk_Click"));
-            Ui.Click(f, "btnVidIzm_Click");
+            Ui.When<Frm_Spr>(s => Ui.Press(s, "btnOk"));
+            Ui.Press(f, "btnDep");
+            Ui.When<Frm_Spr>(s => Ui.Press(s, "btnOk"));
+            Ui.Press(f, "btnVidIzm");
             Ui.Get<TextBox>(f, "txtOsn").Text = "Письмо";
             TabControl tab = Ui.Get<TabControl>(f, "tabControl");
             tab.SelectedIndex = 1;
             Ui.Get<ComboBox>(f, "cmbBK_LBO").SelectedIndex = 0;
             Ui.Get<TextBox>(f, "txtSummLBO1").Text = "100.5";
             Assert.True(Ui.Get<Button>(f, "btnAddLBO").Enabled);
-            Ui.Click(f, "btnAddLBO_Click");
+            Ui.Press(f, "btnAddLBO");
             Assert.False(Ui.Get<Button>(f, "btnAddLBO").Enabled);
             tab.SelectedIndex = 2;
             Assert.Equal(1, tab.SelectedIndex);
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnSave");
             f.Close();
 
             Assert.Equal(new[] { "Данная справка сохранена!" }, Ui.Messages);
@@ -144,16 +148,40 @@ namespace Tests
                 "INSERT INTO KU_ROW_LBO (ID_KU, CODE_RAZDEL, CODE_STATIA, CODE_VID, CODE_KOSGU, LBO_YEAR1) VALUES (2, '0102', '1234567', '100', '211', 1000)");
         }
 
-        // The report as the form fills it, printed from its template
-        static string Print(Rep_Period form, string template)
+        /// <summary>Answers the next file dialog with the given file: types its name and clicks «Open».</summary>
+        static void Choose(string path)
         {
+            Ui.When<Form>(f =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
+                if (d == null) return false;
+                FileDialog dlg = (FileDialog)d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+                return true;
+            });
+        }
+
+        // «Просмотр» (a field of the base class Rep_Period, which Ui.Press does not see)
+        static void PressView(Rep_Period form)
+        {
+            Button view = (Button)form.Controls.Find("btnView", true).Single();
+            Assert.True(view.Visible && view.Enabled, "btnView can't be pressed");
+            view.PerformClick();
+        }
+
+        // The report that «Просмотр» shows for the period 01.03.2014-31.03.2014: the text of its
+        // preview window
+        static string View(Rep_Period form)
+        {
+            form.Show();
             Ui.Get<DateTimePicker>(form, "dt1").Value = new DateTime(2014, 3, 1);
             Ui.Get<DateTimePicker>(form, "dt2").Value = new DateTime(2014, 3, 31);
-            FastReport.Report rep = new FastReport.Report();
-            rep.Load(Path.Combine(Db.Root, "bin", "Rep", template + ".frx"));
-            typeof(Rep_Period).GetMethod("Fill", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { rep });
-            rep.Print();
-            return File.ReadAllText(Path.Combine(Path.GetTempPath(), "FastReport", template + ".txt"));
+            string text = null;
+            Ui.When<Form>(p => { text = p.Controls["txtReport"].Text; p.Close(); });
+            PressView(form);
+            return text;
         }
 
         static string N(double d)
@@ -166,31 +194,32 @@ namespace Tests
         {
             ReportData();
             Rep_List_RR form = new Rep_List_RR();
-            string text = Print(form, "LIST_RR");
+            string text = View(form);
             Assert.Contains("РР-101", text);
             Assert.Contains("РР-102", text);
             Assert.DoesNotContain("РР-103", text);
             Assert.DoesNotContain("РР-104", text);
             Assert.Matches("Итого.* " + N(800) + " ", text);
             Ui.Get<CheckBox[]>(form, "check")[3].Checked = false;
-            Ui.Click(form, "btnView_Click");
+            PressView(form);
             Assert.Equal(new[] { "Необходимо указать один или несколько статусов РР!" }, Ui.Messages);
+            form.Close();
         }
 
         [Fact]
         public void Rep_SVD_DOP_FINSumsOnlyAdditionalFinancing()
         {
             ReportData();
-            Assert.Matches(@"0102 1234567 100 211 +" + N(300) + " ", Print(new Rep_SVD_DOP_FIN(), "SVD_DOP_FIN"));
+            using (Rep_SVD_DOP_FIN form = new Rep_SVD_DOP_FIN())
+                Assert.Matches(@"0102 1234567 100 211 +" + N(300) + " ", View(form));
         }
 
         [Fact]
         public void Rep_CardLBOListsReceiptsAndDistributionWithBalance()
         {
             ReportData();
-            Rep_CardLBO rep = new Rep_CardLBO();
-            Ui.Click(rep, "Rep_CardLBO_Load");
-            string text = Print(rep, "CARD_LBO");
+            string text;
+            using (Rep_CardLBO form = new Rep_CardLBO()) text = View(form);
             Assert.Matches(@"05\.03\.2014 Уведомление КУ-2 .*" + N(1000), text);
             Assert.Matches(@"10\.03\.2014 РР +РР-101 +00101 +" + N(0) + " +" + N(500), text);
             Assert.DoesNotContain("КУ-1", text);
@@ -201,7 +230,8 @@ namespace Tests
         public void Rep_OborotVedCarriesTheOpeningBalance()
         {
             ReportData();
-            Assert.Matches("0102 1234567 100 211 +" + N(2000) + " +" + N(1000) + " +" + N(800) + " +" + N(2200), Print(new Rep_OborotVed(), "OBOROT_VED"));
+            using (Rep_OborotVed form = new Rep_OborotVed())
+                Assert.Matches("0102 1234567 100 211 +" + N(2000) + " +" + N(1000) + " +" + N(800) + " +" + N(2200), View(form));
         }
     }
 }
