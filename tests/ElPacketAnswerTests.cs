@@ -3,7 +3,6 @@ extern alias sh;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -66,8 +65,9 @@ namespace Tests
             Row("Всего", "434", "", "5", "0", "0") + Row("Источник", "434", "01020000010000710", "5", "0", "0"));
 
         static readonly string Pril2 = Form(Years + "<DT_SPR><KOD>2014-06-16</KOD></DT_SPR><NUM_SPR><TEXT>5</TEXT></NUM_SPR>", "SLG2",
-            Row("Расходы", "434", "04", "09", "1234567", "244", "1", "0", "0"),
-            Row("Расходы", "434", "04", "09", "1234567", "244", "226", "1", "0", "0"), Row("Источник", "434", "0102", "5", "0", "0"));
+            Row("Всего", "434", "", "", "", "", "1", "0", "0") + Row("Расходы", "434", "04", "09", "1234567", "244", "1", "0", "0"),
+            Row("Всего", "434", "", "", "", "", "", "1", "0", "0") + Row("Расходы", "434", "04", "09", "1234567", "244", "226", "1", "0", "0"),
+            Row("Всего", "434", "", "5", "0", "0") + Row("Источник", "434", "0102", "5", "0", "0"));
         static readonly string Pril4 = Form(Years, "SLG", Row("434", "04", "09", "1234567", "244", "1", "0", "0"),
             Row("434", "04", "09", "1234567", "244", "226", "1", "0", "0"));
         static readonly string Pril6 = Form("<DT><KOD>2015-03-01</KOD></DT>", "SLG",
@@ -144,17 +144,6 @@ namespace Tests
             Application.Idle += h;
         }
 
-        static void Invoke(Form f, string handler, params object[] args)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
-        }
-
-        /// <summary>The cells of the Excel stand-in's last window, by column letter and row.</summary>
-        static DataGridView ExcelGrid()
-        {
-            return (DataGridView)Application.OpenForms.Cast<Form>().Last(f => f.Controls.ContainsKey("grid")).Controls["grid"];
-        }
-
         static void CloseExcel()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Controls.ContainsKey("grid")).ToList()) f.Close();
@@ -163,10 +152,9 @@ namespace Tests
         static string preview;
 
         /// <summary>Double-clicks row i. The FastReport preview that Print opens is read and closed as it shows.</summary>
-        static void DoubleClick(Form f, DataGridView grid, int i)
+        static void DoubleClick(DataGridView grid, int i)
         {
             preview = null;
-            grid.CurrentCell = grid.Rows[i].Cells[0];
             var closer = new Timer { Interval = 50 };
             closer.Tick += (s, e) =>
             {
@@ -177,7 +165,7 @@ namespace Tests
                 }
             };
             closer.Start();
-            try { Invoke(f, "GridView_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, i)); }
+            try { Ui.DoubleClick(grid, i); }
             finally { closer.Dispose(); }
         }
 
@@ -197,7 +185,7 @@ namespace Tests
             Assert.Equal(new object[] { "a.xml", "Справки на изменение росписи", "Принято", id },
                 new[] { cells["cFileName"].Value, cells["cType"].Value, cells["cState"].Value, cells["cGUID"].Value });
             Assert.Equal(DateTime.Today, ((DateTime)cells["cDateCreate"].Value).Date);
-            Invoke(list, "btn_View_Click", list, EventArgs.Empty);
+            Ui.Press(list, "btn_View");
             Assert.Equal(1, docs);
             Assert.Empty(Ui.Messages);
             list.Close();
@@ -240,13 +228,13 @@ namespace Tests
             Assert.Equal(new object[] { "", "7", "12" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray());
             Assert.Equal("Петров П.П.", Ui.Get<Label>(list, "lbl_Executor").Text);
 
-            DoubleClick(list, grid, 0);
+            DoubleClick(grid, 0);
             Assert.Equal("123", A.Certificate.SBPCode);
-            DoubleClick(list, grid, 1);
+            DoubleClick(grid, 1);
             Assert.Equal("7", A.Certificate.Number);
             // After an appendix-14 certificate the next one is not taken for appendix 14.
             Assert.Equal("", A.Certificate.SBPCode);
-            DoubleClick(list, grid, 2);
+            DoubleClick(grid, 2);
             Assert.Equal("12", A.Certificate.Number);
             Assert.Equal(100.5m, A.Certificate.DataPart1[0].SUM_YEAR1);
             Assert.Contains("REP_SPR_5_", preview);
@@ -256,48 +244,45 @@ namespace Tests
             sh::ElPacketAnswer.Cls_Access.OleDbConnect.Close();
         }
 
-        [Fact]
-        public void Pril1FormFillsTheExcelWorkbookWhileTheWaitWindowShows()
-        {
-            Start();
-            string xml = Write(Path.Combine(NewDir(), "pril1.xml"), Pril1);
-            // As Frm_Packet_View does: the wait window on a thread of its own, ended by Abort.
-            var wait = new System.Threading.Thread(A.Frm_Muvik.ShowWait);
-            wait.Start();
-            for (int i = 0; i < 500 && !Application.OpenForms.OfType<A.Frm_Muvik>().Any(f => f.Visible); i++)
-                System.Threading.Thread.Sleep(10);
-            var book = new A.Cls_Excel.Collection_Pril1();
-            Assert.Equal("", book.RazborXML(xml));
-            Assert.Equal("", book.Print());
-            wait.Abort();
-            Assert.True(wait.Join(5000));
-            Assert.Empty(Application.OpenForms.OfType<A.Frm_Muvik>());
-
-            var g = ExcelGrid();
-            Assert.Equal("НА 2014 ФИНАНСОВЫЙ ГОД И НА ПЛАНОВЫЙ ПЕРИОД 2015 И 2016 ГОДОВ", g["A", 16].Value);
-            Assert.Equal(new object[] { "Расходы", "434", "04", "09", "1234567", "244", "1005.5", "0", "0" },
-                "ABCDEFGHI".Select(c => g[c.ToString(), 32].Value).ToArray());
-            CloseExcel();
-        }
-
         public static readonly object[][] Forms =
         {
-            new object[] { "Pril1", Pril1, "2014 2/2" },
-            new object[] { "Pril2", Pril2, "2014 1/1/1" },
-            new object[] { "Pril4", Pril4, "2014 1/1" },
-            new object[] { "Pril6", Pril6, "2015 1" },
-            new object[] { "Pril4", Form(Years, "SLG", Row("434", "04")), "error" },
+            new object[] { A.Cls_Settings.Type7, Pril1, new[] { "17: НА 2014 ФИНАНСОВЫЙ ГОД И НА ПЛАНОВЫЙ ПЕРИОД 2015 И 2016 ГОДОВ",
+                "33: Расходы|434|04|09|1234567|244|1005.5|0|0", "42: Источник||01020000010000710||||5|0|0" } },
+            new object[] { A.Cls_Settings.Type8, Pril2, new[] { "18: ОБЯЗАТЕЛЬСТВ НА 2014 ФИНАНСОВЫЙ ГОД  И НА ПЛАНОВЫЙ ПЕРИОД 2015 И 2016 ГОДОВ",
+                "39: Расходы|434|04|09|1234567|244||1|0|0", "51: Расходы|434|04|09|1234567|244|226|1|0|0", "60: Источник||0102|||||5|0|0" } },
+            new object[] { A.Cls_Settings.Type9, Pril4, new[] { "15: НА 2014 ФИНАНСОВЫЙ ГОД И НА ПЛАНОВЫЙ ПЕРИОД",
+                "34: 434|04|09|1234567|244||1|0|0", "46: 434|04|09|1234567|244|226|1|0|0" } },
+            new object[] { A.Cls_Settings.Type10, Pril6, new[] { "12: НА 2015 ФИНАНСОВЫЙ ГОД И НА ПЛАНОВЫЙ ПЕРИОД 2016 И 2017 ГОДОВ",
+                "25: Получатель|04|09|1234567|244|01.01.2015|01.03.2015" } },
+            new object[] { A.Cls_Settings.Type9, Form(Years, "SLG", Row("434", "04")), new string[0] },
         };
 
-        /// <summary>The year of the form (from DT1, or DT in Прил.6) and the rows of each section.</summary>
+        /// <summary>
+        /// The document of a packet of type Прил.1, 2, 4 or 6 is viewed as its Excel form: the year
+        /// and the rows of each section ("row: cells"); a broken one gives a message and no form.
+        /// The wait window is gone after.
+        /// </summary>
         [Theory, MemberData(nameof(Forms))]
-        public void ExcelFormsParseTheirSections(string form, string xml, string expected)
+        public void ViewShowsTheExcelFormOfItsPacketType(string type, string xml, string[] expected)
         {
-            object book = Activator.CreateInstance(typeof(A.Cls_Excel).GetNestedType("Collection_" + form));
-            string error = (string)book.GetType().GetMethod("RazborXML").Invoke(book, new object[] { Write(Path.Combine(NewDir(), "f.xml"), xml) });
-            var fields = book.GetType().GetFields().Where(f => f.Name.StartsWith("List_RZD_")).OrderBy(f => f.Name);
-            Assert.Equal(expected, error != "" ? "error" : book.GetType().GetField("YEAR").GetValue(book) + " "
-                + string.Join("/", fields.Select(f => ((System.Collections.ICollection)f.GetValue(book)).Count)));
+            Start();
+            // The packet as the list hands it to the view: its type read, State set.
+            var packet = new A.Packet { FilePath = A.Cls_Settings.PathPacket, FileName = "a.xml", State = true, Type = type };
+            MakePacket(Path.Combine(packet.FilePath, packet.FileName), type, "Принято", type, "pril.xml", xml);
+            var view = Shown(new A.Frm_Packet_View(packet));
+            Ui.Press(view, "btn_View");
+            for (int i = 0; i < 500 && Application.OpenForms.OfType<A.Frm_Muvik>().Any(); i++)
+                System.Threading.Thread.Sleep(10);
+            Assert.Empty(Application.OpenForms.OfType<A.Frm_Muvik>());
+            view.Close();
+
+            var excel = Application.OpenForms.Cast<Form>().Where(f => f.Controls.ContainsKey("grid")).ToList();
+            if (expected.Length == 0) Assert.Single(Ui.Messages); else Assert.Empty(Ui.Messages);
+            Assert.Equal(expected.Length == 0 ? 0 : 1, excel.Count);
+            var lines = excel.SelectMany(f => ((DataGridView)f.Controls["grid"]).Rows.Cast<DataGridViewRow>()).Select(r => r.Index + 1 + ": "
+                + string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value)).TrimEnd('|')).ToList();
+            foreach (string line in expected) Assert.Contains(line, lines);
+            CloseExcel();
         }
     }
 }
