@@ -1,11 +1,14 @@
 extern alias ep;
+extern alias rr;
 extern alias sh;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using ep::ElPacket;
 using WFA_TestLibDocPack;
 using Xunit;
@@ -17,42 +20,71 @@ namespace Tests
     /// </summary>
     public class ElPacketTests : IDisposable
     {
+        const string Grbs = "0123456789ABCDEF0123456789ABCDEF";
         readonly string dir = Path.Combine(Path.GetTempPath(), "elptests", Guid.NewGuid().ToString("N"));
         readonly string xdg = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly string db = Db.NewFile();
+        readonly string settings = Path.Combine(Application.StartupPath, "Settings");
+        readonly string kept;
+        readonly List<Form> shown = new List<Form>();
 
         public ElPacketTests()
         {
             Ui.Reset();
-            foreach (string d in new[] { "docs", "packets", "archive", "tmp", "out", "cfg/LibDocPack" })
+            foreach (string d in new[] { "docs", "packets", "archive", "out", "answers", "cfg" })
                 Directory.CreateDirectory(Path.Combine(dir, d));
-            // The library settings file (signer, MF_OutDir) is $XDG_CONFIG_HOME/LibDocPack/LibDocPackSettings.xml.
+            // The library settings file (MF_OutDir) is $XDG_CONFIG_HOME/LibDocPack/LibDocPackSettings.xml.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(dir, "cfg"));
-            Cls_Settings.PathDocument = Path.Combine(dir, "docs");
-            Cls_Settings.PathPacket = Path.Combine(dir, "packets");
-            Cls_Settings.PathArchive = Path.Combine(dir, "archive");
-            Cls_Settings.PathDocumentContainer = Path.Combine(dir, "tmp");
-            Cls_Settings.PathUnload = Path.Combine(dir, "out");
-            Cls_Settings.PathDocumentAnswer = "";
-            Cls_Settings.DocGUID = "0123456789ABCDEF0123456789ABCDEF";
-            Cls_Settings.DocTransfer = transfer.Courier;
-            Cls_Settings.Signature = true;
+            // The settings file as Frm_Settings' save writes it (Cls_Settings.Write): archive, packets,
+            // documents, signing, GUID, transfer (0 - courier), answers.
+            kept = File.Exists(settings) ? File.ReadAllText(settings) : null;
+            File.WriteAllLines(settings, new[] { "archive", "packets", "docs", "True", Grbs, "0", "answers" }.Select(
+                (v, i) => i == 3 || i == 4 || i == 5 ? v : Path.Combine(dir, v)));
+            // ElPacket's start (Program.Main).
+            Cls_Settings.Read();
+            Cls_Settings.CutSettingsFileToAppData();
+            Cls_Settings.ReadSettingsFile();
             if (cltData.FormDocs.Count == 0) { cltData.FormDocs.Load(); cltData.FormPacks.Load(); }
-            // What RR adds to the database at its start, before it starts ElPacket.
-            Db.Scalar(db, "CREATE TABLE RELATION_DEP (ID_ROW INTEGER PRIMARY KEY AUTOINCREMENT, CODE_GUID VARCHAR(50), CODE_DEP VARCHAR(50), TYPE_SERVER VARCHAR(1))");
-            Db.Scalar(db, "ALTER TABLE SPRAVKA_5_INFO ADD COLUMN GUID_PED VARCHAR(50)");
-            Db.Scalar(db, "ALTER TABLE SPRAVKA_5_INFO ADD COLUMN DATE_PED DATETIME");
+            // The signer that the library's stand-in signs with (a device's, not the program's setting).
+            string lib = ClassLibDockPack.LibraryGetSettingsFileName();
+            XDocument x = XDocument.Load(lib);
+            x.Root.Add(new XElement("Signer", new XAttribute("Surname", "Петров"), new XAttribute("Name", "Петр"), new XAttribute("Patronymic", "Петрович"), new XAttribute("Post", "Директор")));
+            x.Save(lib);
+            // What RR's start (FStart_Load) adds to the database before it starts ElPacket.
+            rr::RR.FStart.Gds._ConnectStr = Db.ConnectStr(db);
+            rr::RR.FStart.Gds._OleCon2007 = new rr::System.Data.OleDb.OleDbConnection(Db.ConnectStr(db));
+            rr::RR.FStart.Gds._OleCon2007.Open();
+            rr::RR.SprBD.Add_Table_RELATION_DEP();
+            rr::RR.SprBD.Add_Table_SPRAVKA_9_ROW_IST();
+            rr::RR.SprBD.Add_Table_KLK_GPRG();
+            rr::RR.SprBD.Add_Table_KLK_SBP();
+            rr::RR.SprBD.Add_Table_SPRAVKA_14_INFO();
+            rr::CYVANO.CollectionSpr.FillListSpr();
             Db.Scalar(db, "INSERT INTO SPRAVKA_5_INFO (NUM_SPRAVKA, ID_STATUS, CURRENT_YEAR, DATE_FORPRINT) VALUES (12, 1, 2014, '2014-06-16 00:00:00'), (13, 1, 2014, '2014-06-16 00:00:00')");
             sh::ElPacketAnswer.Cls_Access.IsConnectToAccess(Db.ConnectStr(db));
             sh::ElPacket.Cls_Fun.Relations.Clear();
+            sh::ElPacket.Cls_Fun.Relations.Load();
             Certificate("0920114061600105.xml", 12, "01", "081", "04", "09", "0920010");
             Certificate("0920114061601105.xml", 13, "01", "101", "01", "13", "0920300");
         }
 
         public void Dispose()
         {
+            foreach (Form f in shown) if (!f.IsDisposed) f.Close();
             sh::ElPacketAnswer.Cls_Access.OleDbConnect.Close();
+            rr::RR.FStart.Gds._OleCon2007.Close();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdg);
+            if (kept == null) File.Delete(settings);
+            else File.WriteAllText(settings, kept);
+        }
+
+        /// <summary>A window shown as the program shows it (its Load and Shown run).</summary>
+        T Show<T>(T f) where T : Form
+        {
+            shown.Add(f);
+            f.Show();
+            for (int i = 0; i < 20; i++) Application.DoEvents();
+            return f;
         }
 
         /// <summary>An appendix-5 certificate file as RR's Spravka_5.MakeXML writes it.</summary>
@@ -71,27 +103,30 @@ namespace Tests
                 Encoding.GetEncoding(1251));
         }
 
-        void LibrarySettings(string outDir)
-        {
-            File.WriteAllText(Path.Combine(dir, "cfg", "LibDocPack", "LibDocPackSettings.xml"),
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?><LibDocPackSettings><MF_LibMode/><MF_InDir/><MF_OutDir>" + outDir +
-                "</MF_OutDir><Signer Surname=\"Петров\" Name=\"Петр\" Patronymic=\"Петрович\" Post=\"Директор\"/></LibDocPackSettings>");
-        }
-
-        /// <summary>«Создание» with every file of the documents folder given the kind of an appendix-5 certificate.</summary>
+        /// <summary>«Создание» with every file of the documents folder given, in Frm_Select's list, the kind of an appendix-5 certificate.</summary>
         Frm_Packet_View Choose()
         {
-            var f = new Frm_Packet_View(new Packet()) { Text = "Создание" };
-            Ui.Click(f, "Frm_Packet_View_Load");
+            var f = Show(new Frm_Packet_View(new Packet()) { Text = "Создание" });
             foreach (DataGridViewRow r in Ui.Get<DataGridView>(f, "GridView").Rows) r.Selected = true;
-            Ui.When<Form>(s => { s.Tag = cltData.FormDocs.First(k => k.Code == Cls_Settings.Doc2); s.Close(); });
-            Ui.Click(f, "btn_Kind_Click");
+            string kind = cltData.FormDocs.First(k => k.Code == Cls_Settings.Doc2).fName;
+            int ticks = 0;
+            Ui.When<Form>(s =>
+            {
+                var g = Ui.Get<DataGridView>(s, "GridView");
+                var row = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => kind.Equals(r.Cells[0].Value));
+                if (row == null && ticks++ < 100) return false;
+                if (row != null) Ui.DoubleClick(g, row.Index);
+                // A list that the double-click did not close (or that lacks the kind) is closed unchosen.
+                s.Close();
+                return true;
+            });
+            Ui.Press(f, "btn_Kind");
             return f;
         }
 
         Packet Create()
         {
-            Ui.Click(Choose(), "btn_Save_Click");
+            Ui.Press(Choose(), "btn_Save");
             cltData.Packets.Load(Cls_Settings.PathPacket);
             return cltData.Packets.Single();
         }
@@ -99,8 +134,7 @@ namespace Tests
         /// <summary>The packet list as shown, its first row selected.</summary>
         Frm_Packet_List List()
         {
-            var l = new Frm_Packet_List();
-            Ui.Click(l, "Frm_Packet_List_Shown");
+            var l = Show(new Frm_Packet_List());
             Select(l);
             return l;
         }
@@ -112,7 +146,22 @@ namespace Tests
             g.CurrentCell = g.Rows[0].Cells["cFileName"];
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+        /// <summary>«Настройки» of the list: the transfer (a radio button) and, for SED, the library's out folder.</summary>
+        static void Settings(Frm_Packet_List l, string transfer, string outDir = null)
+        {
+            Ui.When<Frm_Settings>(s =>
+            {
+                Ui.Get<RadioButton>(s, transfer).Checked = true;
+                if (outDir != null) Ui.Get<TextBox>(s, "txtBox_PathUnload").Text = outDir;
+                Ui.Press(s, "btn_Save");
+                s.Close();
+            });
+            Ui.Press(l, "btn_Settings");
+            Assert.Equal(transfer == "rBtn_Courier" ? "Выгрузить" : "Отправить", Ui.Get<Button>(l, "btn_Send").Text);
+            Select(l);
+        }
+
+        static IEnumerable<Control> Controls(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
         }
@@ -156,7 +205,7 @@ namespace Tests
             object[] shown = null;
             Ui.When<Frm_DifferentBK>(d => { shown = Ui.Get<DataGridView>(d, "GridViewTo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray(); d.Close(); });
             Ui.Answer = DialogResult.No;
-            Ui.Click(f, "btn_Save_Click");
+            Ui.Press(f, "btn_Save");
             Assert.Equal(new object[] { "092   0113   0920300   244" }, shown);
             Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
         }
@@ -164,8 +213,7 @@ namespace Tests
         [Fact]
         public void ViewShowsTheDocumentsAndOpensACertificate()
         {
-            var v = new Frm_Packet_View(Create()) { Text = "Просмотр" };
-            Ui.Click(v, "Frm_Packet_View_Load");
+            var v = Show(new Frm_Packet_View(Create()) { Text = "Просмотр" });
             var g = Ui.Get<DataGridView>(v, "GridView");
             Assert.Equal(new object[] { "12", "13" }, g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
             object number = null;
@@ -180,7 +228,7 @@ namespace Tests
                 return true;
             });
             g.CurrentCell = g.Rows[0].Cells[0];
-            Ui.Click(v, "btn_View_Click");
+            Ui.Press(v, "btn_View");
             Assert.Equal("12", number);
         }
 
@@ -188,14 +236,13 @@ namespace Tests
         public void SignRecordsTheSigner()
         {
             Create();
-            LibrarySettings("");
-            Cls_Settings.DocTransfer = transfer.SED;
-            Ui.Click(List(), "btn_Signature_Click");
+            var l = List();
+            Settings(l, "rBtn_SED");
+            Ui.Press(l, "btn_Signature");
             Assert.Contains("Документ подписан.", Ui.Messages);
             cltData.Packets.Load(Cls_Settings.PathPacket);
             Assert.True(cltData.Packets[0].CheckSign);
-            var v = new Frm_Packet_View(cltData.Packets[0]);
-            Ui.Click(v, "Frm_Packet_View_Load");
+            var v = Show(new Frm_Packet_View(cltData.Packets[0]) { Text = "Просмотр" });
             var s = Ui.Get<DataGridView>(v, "GridSign").Rows[0];
             Assert.Equal(new object[] { "Директор", "Петров П.П." }, new[] { s.Cells[0].Value, s.Cells[1].Value });
         }
@@ -205,15 +252,14 @@ namespace Tests
         {
             Create();
             string sent = Path.Combine(dir, "out");
-            LibrarySettings(sent);
-            Cls_Settings.DocTransfer = transfer.SED;
             var l = List();
-            Ui.Click(l, "btn_Send_Click");
+            Settings(l, "rBtn_SED", sent);
+            Ui.Press(l, "btn_Send");
             Assert.Contains("Для отправки документов через системы \"СЭД\" и \"МЭДО\" необходимо подписать документ цифровой подписью.", Ui.Messages);
             Assert.Empty(Directory.GetFiles(sent));
-            Ui.Click(l, "btn_Signature_Click");
+            Ui.Press(l, "btn_Signature");
             Select(l);
-            Ui.Click(l, "btn_Send_Click");
+            Ui.Press(l, "btn_Send");
             Assert.Contains("Документ отправлен.", Ui.Messages);
             Assert.Single(Directory.GetFiles(sent));
         }
@@ -222,11 +268,10 @@ namespace Tests
         public void CourierExportWritesTheSignedPacketInAnEnvelope()
         {
             Packet p = Create();
-            LibrarySettings("");
-            Cls_Settings.DocTransfer = transfer.SED;
             var l = List();
-            Ui.Click(l, "btn_Signature_Click");
-            Cls_Settings.DocTransfer = transfer.Courier;
+            Settings(l, "rBtn_SED");
+            Ui.Press(l, "btn_Signature");
+            Settings(l, "rBtn_Courier");
             string file = Path.Combine(dir, "out", "envelope.xml");
             File.WriteAllText(file, "older export");
             // Mono's save dialog: the file name typed into its name box, then «Save».
@@ -243,7 +288,7 @@ namespace Tests
             // warning that a signed packet goes by courier (only No stops there).
             Ui.Answer = DialogResult.OK;
             Select(l);
-            Ui.Click(l, "btn_Send_Click");
+            Ui.Press(l, "btn_Send");
             Assert.Contains("Конверт документов выгружен.", Ui.Messages);
             int id = ClassLibDockPack.DocPackLoadFromFile(file);
             Assert.Equal(p.Guid, ClassLibDockPack.DocPackGetID(id));
@@ -255,56 +300,43 @@ namespace Tests
         public void DismantleReturnsTheDocumentsAndDeleteKeepsThem()
         {
             Packet p = Create();
-            Ui.Click(List(), "btn_Rsf_Click");
+            Ui.Press(List(), "btn_Rsf");
             Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
             Assert.False(Directory.Exists(Path.Combine(Cls_Settings.PathArchive, p.Guid)));
             Assert.Equal(new[] { "0920114061600105.xml", "0920114061601105.xml" }, Directory.GetFiles(Cls_Settings.PathDocument).Select(Path.GetFileName).OrderBy(n => n));
 
             p = Create();
-            Ui.Click(List(), "btn_Delete_Click");
+            Ui.Press(List(), "btn_Delete");
             Assert.Empty(Directory.GetFiles(Cls_Settings.PathPacket));
             Assert.Equal(2, Directory.GetFiles(Path.Combine(Cls_Settings.PathArchive, p.Guid)).Length);
         }
 
         [Theory]
-        [InlineData("0123456789ABCDEF0123456789ABCDE", false)]
-        [InlineData(" 0123456789ABCDEF0123456789ABCDEF ", true)]
+        [InlineData("FEDCBA9876543210FEDCBA987654321", false)]
+        [InlineData(" FEDCBA9876543210FEDCBA9876543210 ", true)]
         public void SettingsAreSavedOnlyWithAGuidOf32Characters(string guid, bool saved)
         {
-            string file = Path.Combine(Application.StartupPath, "Settings");
-            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
             string unload = Path.Combine(dir, "out", "a folder name longer than 32 characters");
-            try
-            {
-                File.Delete(file);
-                Cls_Settings.CutSettingsFileToAppData();
-                var s = new Frm_Settings();
-                Ui.Click(s, "Frm_Settings_Shown");
-                Ui.Get<TextBox>(s, "txtBox_GUID").Text = guid;
-                Ui.Get<RadioButton>(s, "rBtn_SED").Checked = true;
-                Ui.Get<TextBox>(s, "txtBox_PathUnload").Text = unload;
-                Ui.Click(s, "btn_Save_Click");
-                Cls_Settings.DocGUID = "";
-                Cls_Settings.DocTransfer = null;
-                Cls_Settings.PathUnload = "";
-                Cls_Settings.Read();
-                Cls_Settings.ReadSettingsFile();
-                Assert.Equal(saved ? guid.Trim() : "", Cls_Settings.DocGUID);
-                Assert.Equal(saved ? transfer.SED : (transfer?)null, Cls_Settings.DocTransfer);
-                Assert.Equal(saved ? unload : "", Cls_Settings.PathUnload);
-                Assert.Equal(!saved, Ui.Messages.Contains("Адрес ГРБС (GUID) должен состоять из 32 символов."));
-            }
-            finally
-            {
-                if (kept == null) File.Delete(file);
-                else File.WriteAllText(file, kept);
-            }
+            var s = Show(new Frm_Settings());
+            Ui.Get<TextBox>(s, "txtBox_GUID").Text = guid;
+            Ui.Get<RadioButton>(s, "rBtn_SED").Checked = true;
+            Ui.Get<TextBox>(s, "txtBox_PathUnload").Text = unload;
+            Ui.Press(s, "btn_Save");
+            Cls_Settings.DocGUID = "";
+            Cls_Settings.DocTransfer = null;
+            Cls_Settings.PathUnload = "";
+            Cls_Settings.Read();
+            Cls_Settings.ReadSettingsFile();
+            Assert.Equal(saved ? guid.Trim() : Grbs, Cls_Settings.DocGUID);
+            Assert.Equal(saved ? transfer.SED : transfer.Courier, Cls_Settings.DocTransfer);
+            Assert.Equal(saved ? unload : "", Cls_Settings.PathUnload);
+            Assert.Equal(!saved, Ui.Messages.Contains("Адрес ГРБС (GUID) должен состоять из 32 символов."));
         }
 
         [Fact]
         public void AnswerStartsElPacketAnswerWithTheConnectionString()
         {
-            Ui.Click(new Frm_Packet_List(), "btn_Answer_Click");
+            Ui.Press(Show(new Frm_Packet_List()), "btn_Answer");
             string[] args = Db.Started("ElPacketAnswer.exe", Db.ConnectStr(db));
             Assert.NotNull(args);
             Assert.Equal(Path.Combine(Application.StartupPath, "ElPacketAnswer.exe"), args[1]);
