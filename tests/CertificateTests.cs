@@ -138,6 +138,15 @@ namespace Tests
             });
         }
 
+        /// <summary>Presses a dialog's button; a dialog that it left open is closed, so that the test fails instead of waiting.</summary>
+        static bool Answer(Form f, string button)
+        {
+            if (button != null) Ui.Press(f, button);
+            if (f.DialogResult != DialogResult.None) return true;
+            f.Close();
+            return false;
+        }
+
         [Theory]
         [InlineData(5)]
         [InlineData(14)]
@@ -150,9 +159,9 @@ namespace Tests
             {
                 Ui.Get<ComboBox>(f, "cmbChief").SelectedIndex = 1;
                 Ui.Get<ComboBox>(f, "cmbMainChief").SelectedIndex = 2;
-                Ui.Click(f, "btnOk_Click");
+                Answer(f, "btnOk");
             });
-            Ui.Click(list, "btnConform_Click");
+            Ui.Press(list, "btnConform");
             list.Close();
             Assert.Equal(2, Status(type, id));
             Assert.Equal("Петров П.П.|Начальник отдела|Сидоров С.С.|Директор",
@@ -168,15 +177,17 @@ namespace Tests
             {
                 Assert.False(Ui.Get<ComboBox>(f, "cmbChief").Enabled);
                 Ui.Get<ComboBox>(f, "cmbMainChief").SelectedIndex = 2;
-                Ui.Click(f, "btnOk_Click");
+                Answer(f, "btnOk");
             });
             only.FormLoad(false);
             var pl = (RR.SpravkaConform_PodLica)only.Tag;
             Assert.Equal(new[] { "", "", "Сидоров С.С.", "Директор" }, new[] { pl.FIO_CHIEF, pl.POST_CHIEF, pl.FIO_MAIN_CHIEF, pl.POST_MAIN_CHIEF });
 
             var cancelled = new RR.Frm_SpravkaConform();
-            Ui.When<RR.Frm_SpravkaConform>(f => { Ui.Get<ComboBox>(f, "cmbMainChief").SelectedIndex = 2; f.DialogResult = DialogResult.Cancel; });
+            bool closed = false;
+            Ui.When<RR.Frm_SpravkaConform>(f => { Ui.Get<ComboBox>(f, "cmbMainChief").SelectedIndex = 2; closed = Answer(f, "btnCancel"); });
             cancelled.FormLoad(true);
+            Assert.True(closed);
             Assert.Null(cancelled.Tag);
         }
 
@@ -191,10 +202,10 @@ namespace Tests
             Directory.CreateDirectory(dir);
             var list = List(type);
             SaveAs(Path.Combine(dir, "x"));
-            Ui.Click(list, "btnUnload_Click");
+            Ui.Press(list, "btnUnload");
             SelectAll(list);
             SaveAs(Path.Combine(dir, "x"));
-            Ui.Click(list, "btnUnload_Click");
+            Ui.Press(list, "btnUnload");
             list.Close();
 
             string name = "12301" + DateTime.Now.ToString("yyMMdd");
@@ -214,7 +225,7 @@ namespace Tests
             int id = Seed(5, 2);
             RR.FStart.GUser._Num_Phone = "";
             var list = List(5);
-            Ui.Click(list, "btnUnload_Click");
+            Ui.Press(list, "btnUnload");
             list.Close();
             Assert.Contains("В справочнике сотрудников не указан номер телефона исполнителя! Формирование невозможно!", Ui.Messages);
             Assert.Equal(2, Status(5, id));
@@ -229,24 +240,25 @@ namespace Tests
             int id = Seed(type, 3);
             Exec("UPDATE SPRAVKA_" + type + "_INFO SET FIO_CHIEF = 'Петров П.П.'");
             var list = List(type);
-            Ui.Click(list, "btnConfirm_Click");
+            Ui.Press(list, "btnConfirm");
             Assert.Equal(4, Status(type, id));
             SelectAll(list);
-            Ui.Click(list, "btnAnnual_Click");
+            Ui.Press(list, "btnAnnual");
             Assert.Equal(5, Status(type, id));
             SelectAll(list);
-            Ui.Click(list, "btnConfirm_Click");
+            Ui.Press(list, "btnConfirm");
             Assert.Equal(4, Status(type, id));
 
             Exec("UPDATE SPRAVKA_" + type + "_INFO SET ID_STATUS = 1");      // changed meanwhile elsewhere
             SelectAll(list);
-            Ui.Click(list, "btnAnnual_Click");
+            Ui.Press(list, "btnAnnual");
             Assert.Equal(1, Status(type, id));
             Assert.Contains("Операция невозможна, т.к. справка № 1 находиться в статусе <<Черновик>>!", Ui.Messages);
 
             Exec("UPDATE SPRAVKA_" + type + "_INFO SET ID_STATUS = 5");
+            Ui.Get<CheckBox>(list, "checkDraft").Checked = false;          // the list shown anew
             SelectAll(list);
-            Ui.Click(list, "btnRespond_Click");
+            Ui.Press(list, "btnRespond");
             list.Close();
             Assert.Equal(1, Status(type, id));
             Assert.Equal("", Val("SELECT FIO_CHIEF FROM SPRAVKA_" + type + "_INFO"));
@@ -264,7 +276,7 @@ namespace Tests
             Select(list, "2");
             Assert.False(Ui.Get<Button>(list, "btnDelete").Enabled);
             Select(list, "1");
-            Ui.Click(list, "btnDelete_Click");
+            Ui.Press(list, "btnDelete");
             list.Close();
             Assert.Equal("2", Val("SELECT GROUP_CONCAT(NUM_SPRAVKA) FROM SPRAVKA_" + type + "_INFO").ToString());
             Assert.Equal(0L, Val("SELECT (SELECT COUNT(*) FROM SPRAVKA_" + type + "_ROW_BA WHERE ID_SPRAVKA = " + draft + ") + (SELECT COUNT(*) FROM SPRAVKA_" + type + "_ROW_IST WHERE ID_SPRAVKA = " + draft + ")"
@@ -304,7 +316,7 @@ namespace Tests
                 f.Close();
             });
             var list = List(type);
-            Ui.Click(list, "btnPrint_Click");
+            Ui.Press(list, "btnPrint");
             int ks = type == 5 ? RR.Spravka_5.Read(id).MakeKsSpravka() : RR.Spravka_14.Read(id).MakeKsSpravka();
             Assert.Contains(template, shown);
             Assert.Contains("100.5", shown);
@@ -329,10 +341,10 @@ namespace Tests
             bool canSave = true;
             object lockWhileViewed = null, lockWhileEdited = null;
             OnEditor(type, f => { canSave = Ui.Get<Button>(f, "btnSave").Enabled; lockWhileViewed = Val(lockSql); f.BeginInvoke(new Action(f.Close)); });
-            Ui.Click(list, "btnView_Click");
+            Ui.Press(list, "btnView");
             SelectAll(list);
             OnEditor(type, f => { lockWhileEdited = Val(lockSql); f.BeginInvoke(new Action(f.Close)); });
-            Ui.Click(list, "btnEdit_Click");
+            Ui.Press(list, "btnEdit");
             Assert.False(canSave);
             Assert.Equal(0L, lockWhileViewed);
             Assert.Equal(1L, lockWhileEdited);
@@ -343,7 +355,7 @@ namespace Tests
             bool opened = false;
             OnEditor(type, f => { opened = true; f.BeginInvoke(new Action(f.Close)); });
             SelectAll(list);
-            Ui.Click(list, "btnEdit_Click");
+            Ui.Press(list, "btnEdit");
             list.Close();
             Assert.False(opened);
             Assert.Contains("Документ заблокирован пользователем - Петров П.П.", Ui.Messages);
@@ -357,10 +369,24 @@ namespace Tests
             return f;
         }
 
-        static void Pick(Form f, string handler, int item)
+        /// <summary>Presses the editor's button and picks the dictionary row with OK, or by double-clicking it.</summary>
+        static void Pick(Form f, string button, int item, bool doubleClick = false)
         {
-            Ui.When<RR.Frm_Spr>(s => { Ui.Get<ListView>(s, "lvSpr").Items[item].Selected = true; Ui.Click(s, "btnOk_Click"); });
-            Ui.Click(f, handler);
+            Ui.When<RR.Frm_Spr>(s =>
+            {
+                var lv = Ui.Get<ListView>(s, "lvSpr");
+                if (doubleClick) { Ui.DoubleClick(lv, item); Answer(s, null); }
+                else { lv.Items[item].Selected = true; Answer(s, "btnOk"); }
+            });
+            Ui.Press(f, button);
+        }
+
+        /// <summary>Types into a text box: its text, then the key-up of the last key.</summary>
+        static void Type(Form f, string box, string text)
+        {
+            var t = Ui.Get<TextBox>(f, box);
+            t.Text = text;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { new KeyEventArgs(Keys.D4) });
         }
 
         static void Choose(Form f, string combo, string text)
@@ -376,8 +402,8 @@ namespace Tests
             RR.Spravka_5.Create();
             var f = Editor5();
             Assert.Equal("Не введен Департамент!", Ui.Get<Label>(f, "labelSost").Text);
-            Pick(f, "btnDep_Click", 0);
-            Pick(f, "btnVidIzm_Click", 0);
+            Pick(f, "btnDep", 0);
+            Pick(f, "btnVidIzm", 0, true);
             Assert.StartsWith("статьи 217 Бюджетного кодекса", Ui.Get<TextBox>(f, "txtOsn").Text);
             Assert.Equal("Не корректно введено Основание для внесения изменений!", Ui.Get<Label>(f, "labelSost").Text);
             Ui.Get<TextBox>(f, "txtPartChange").Text = "3";
@@ -386,25 +412,25 @@ namespace Tests
             Choose(f, "cmbNewRdPr_BA", "0106");
             Choose(f, "cmbNewCS_BA", "0010000");
             Choose(f, "cmbNewVR_BA", "200");
-            Ui.Get<TextBox>(f, "txtSummBA1").Text = "100.5";
-            Ui.Click(f, "btnAddBA_Click");
+            Type(f, "txtSummBA1", "100.5");
+            Ui.Press(f, "btnAddBA");
             Ui.Get<TabControl>(f, "tabControl").SelectedIndex = 1;
             Ui.Get<CheckBox>(f, "checkNewBK_LBO").Checked = true;
             Choose(f, "cmbNewRdPr_LBO", "0106");
             Choose(f, "cmbNewCS_LBO", "0010000");
             Choose(f, "cmbNewVR_LBO", "244");
             Choose(f, "cmbNewKOSGU_LBO", "226");
-            Ui.Get<TextBox>(f, "txtSummLBO1").Text = "50.4";
-            Ui.Click(f, "btnAddLBO_Click");
+            Type(f, "txtSummLBO1", "50.4");
+            Ui.Press(f, "btnAddLBO");
             Assert.True(Ui.Get<Button>(f, "btnSave").Enabled);
 
             Choose(f, "cmbYear", "2015");
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnSave");
             Assert.Contains("Необходимо выбрать Финансовый год документа -2014-", Ui.Messages);
             Assert.Equal(0L, Val("SELECT COUNT(*) FROM SPRAVKA_5_INFO"));
 
             Choose(f, "cmbYear", "2014");
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnSave");
             f.Close();
             Assert.Contains("Данная справка сохранена!", Ui.Messages);
             Assert.Equal("2014|01|082|100.5|50.4", Val("SELECT CURRENT_YEAR || '|' || CODE_DEP || '|' || CODE_VIDIZM || '|' || BA_ITOGO_YEAR1 || '|' || LBO_ITOGO_YEAR1 FROM SPRAVKA_5_INFO"));
@@ -426,7 +452,7 @@ namespace Tests
             s.ListDataBA = new List<RR.Class_Spravka_Data_R> { Row("244", "", ba) };
             if (withLbo) s.ListDataLBO = new List<RR.Class_Spravka_Data_R> { Row("244", "226", -100) };
             var f = Editor5();
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnSave");
             f.Close();
             Assert.Equal(saved, Ui.Messages.Contains("Данная справка сохранена!"));
             Assert.Equal(!saved, Ui.Messages.Any(m => m.StartsWith("Документ не сохранен.\nКонтроль по уменьшаемым расходам")));
@@ -439,7 +465,7 @@ namespace Tests
             RR.Spravka_14.Create(RR.FStart.GGlava._Code_SBP);
             var f = new RR.Frm_CreateSpravka_14();
             f.Show();
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnSave");
             Assert.Equal("Не введен Департамент!", Ui.Messages.Last());
             Choose(f, "cmbGPRG", "39");
             Choose(f, "cmbDep", "01");
@@ -447,8 +473,8 @@ namespace Tests
             Assert.StartsWith("пункт ___ статьи 217", Ui.Get<TextBox>(f, "txtOsn").Text);
             Choose(f, "cmbKOSGU", "226");
             Ui.Get<TextBox[]>(f, "txtSum_I")[0].Text = "30,2";
-            Ui.Click(f, "btnWrite_Click");
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnWrite_I");
+            Ui.Press(f, "btnSave");
             Assert.Equal("Не введен код Рд./Пр. + ЦС + ВР!", Ui.Messages.Last());
             Choose(f, "cmbRazdel", "0106");
             Choose(f, "cmbCS", "0010000");
@@ -456,8 +482,8 @@ namespace Tests
             Ui.Get<TabControl>(f, "tabControl").SelectedIndex = 1;
             Choose(f, "cmbIST", "01050201010000510");
             Ui.Get<TextBox[]>(f, "txtSum_II")[0].Text = "-30.2";
-            Ui.Click(f, "btnWrite_Click");
-            Ui.Click(f, "btnSave_Click");
+            Ui.Press(f, "btnWrite_II");
+            Ui.Press(f, "btnSave");
             Assert.Equal("1", Val("SELECT COALESCE(ID_USER_LOCK, 0) FROM SPRAVKA_14_INFO").ToString());
             f.Close();
             Assert.Equal("Данная справка сохранена!", Ui.Messages.Last());
