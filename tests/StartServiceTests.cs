@@ -39,14 +39,14 @@ namespace Tests
         static void Choose(F02Connect f, string path)
         {
             Ui.Get<TextBox>(f, "txtPath").Text = path;
-            Ui.Click(f, "btnOk_Click");
+            Ui.Press(f, "btnOk");
         }
 
         static void LogIn(F01UserLogin f, string login, string password)
         {
             Ui.Get<TextBox>(f, "txtLogin").Text = login;
             Ui.Get<TextBox>(f, "txtPassword").Text = password;
-            Ui.Click(f, "btnOk_Click");
+            Ui.Press(f, "btnOk");
         }
 
         [Fact]
@@ -61,9 +61,9 @@ namespace Tests
             // The test host's first argument is no database: the start refuses it and asks.
             Ui.When<F02Connect>(f => Choose(f, file));
             Ui.When<F01UserLogin>(f => LogIn(f, "admin", ""));
-            Ui.When<Frm_TypeServer>(f => { Ui.Get<RadioButton>(f, "rbClose").Checked = true; Ui.Click(f, "btnOk_Click"); });
+            Ui.When<Frm_TypeServer>(f => { Ui.Get<RadioButton>(f, "rbClose").Checked = true; Ui.Press(f, "btnOk"); });
             FStart main = new FStart();
-            Ui.Click(main, "FStart_Load");
+            main.Show();
 
             Assert.Equal(NoPath, Ui.Messages[0]);
             Assert.Contains("режиме администратора базы данных", Ui.Messages[1]);
@@ -74,19 +74,18 @@ namespace Tests
             Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPR_GLAVA_MAIN') WHERE name = 'CODE_SBP'"));
             Assert.Equal(1L, Db.Scalar(file, "SELECT COUNT(*) FROM pragma_table_info('SPRAVKA_5_INFO') WHERE name = 'ID_USER_LOCK'"));
 
-            // The next start (here through «Указать путь к файлу базы данных») finds everything made,
+            // The next start, through «Указать путь к файлу базы данных», finds everything made,
             // and no budget code of the database before, which had a main record.
             bool asked = false;
             FStart.GGlava._Code_SBP = "01";
-            FStart.Gds._Priz_Load_Connect = 1;
             Ui.When<F02Connect>(f => Choose(f, file));
             Ui.When<F01UserLogin>(f => LogIn(f, "admin", ""));
             Ui.When<Frm_TypeServer>(f => { asked = true; f.Close(); });
-            Ui.Click(main, "FStart_Load");
+            Ui.Menu(main, "определитьПутьКБазеToolStripMenuItem");
             Assert.False(asked);
             Assert.Equal("2", TypeServer.TYPE_SERVER);
             Assert.Equal("", FStart.GGlava._Code_SBP.Trim());
-            main.Dispose();
+            main.Close();
         }
 
         [Fact]
@@ -104,7 +103,7 @@ namespace Tests
             Assert.Equal(Db.ConnectStr(file), FStart.Gds._ConnectStr);
             Assert.Equal(file + Environment.NewLine, Encoding.Default.GetString(File.ReadAllBytes(Ini)));
 
-            Ui.When<F02Connect>(f => f.DialogResult = DialogResult.Cancel);
+            Ui.When<F02Connect>(f => Ui.Press(f, "btnCancel"));
             FStart.Gds.LoadConnect();
             Assert.Equal(-1, FStart.Gds._Code_return);
             Assert.Equal(Db.ConnectStr(file), FStart.Gds._ConnectStr);
@@ -123,11 +122,8 @@ namespace Tests
                 Db.Scalar(file, sql);
             File.WriteAllText(Ini, "old line\n" + file + "\n");
             Ui.Reset();
-            using (F03BD f = new F03BD())
-            {
-                Ui.Get<ComboBox>(f, "cbGod").Text = "2015";
-                Ui.Click(f, "btnsave_Click");
-            }
+            Ui.When<F03BD>(f => Later(f, () => { Ui.Get<ComboBox>(f, "cbGod").Text = "2015"; Ui.Press(f, "btnsave"); }));
+            using (FStart main = new FStart()) Ui.Menu(main, "создатьНовуюБазуДанныхинформToolStripMenuItem");
             string copy = Path.Combine(Path.GetDirectoryName(file), "dbSPR2015.mdb");
             Assert.Equal(new[] { "База данных создана!" }, Ui.Messages.ToArray());
             Assert.Equal(1L, Db.Scalar(copy, "SELECT COUNT(*) FROM SPR_POST"));
@@ -140,26 +136,35 @@ namespace Tests
         {
             Open(Db.NewFile());
             Ui.Reset();
-            using (Spr01Dolg f = new Spr01Dolg())
+            int users = 0;
+            // НСИ → «Ведение локальных справочников»: positions, employees, users.
+            Ui.When<Spr01Dolg>(f =>
             {
                 Ui.Get<TextBox>(f, "txtName").Text = "Бухгалтер";
-                Ui.Click(f, "btnAdd_Click");
-            }
-            using (Spr02User f = new Spr02User())
+                Ui.Press(f, "btnAdd");
+                Ui.Press(f, "btnExit");
+            });
+            Ui.When<Spr02User>(f =>
             {
                 Ui.Get<TextBox>(f, "txtFio").Text = "Иванов И.И.";
                 Ui.Get<TextBox>(f, "txtPhone").Text = "123-45-67";
                 Ui.Get<ComboBox>(f, "cmbPost").SelectedIndex = 0;
-                Ui.Click(f, "btnAdd_Click");
-            }
-            using (Spr03Login f = new Spr03Login())
+                Ui.Press(f, "btnAdd");
+                Ui.Press(f, "btnExit");
+            });
+            Ui.When<Spr03Login>(f =>
             {
                 Ui.Get<ComboBox>(f, "cmbUser").SelectedIndex = 1;
                 Ui.Get<TextBox>(f, "txtLogin").Text = "ivanov";
                 Ui.Get<TextBox>(f, "txtPassword").Text = "secret";
-                Ui.Click(f, "btnAdd_Click");
-                Assert.Equal(2, Ui.Get<ListView>(f, "lv").Items.Count);
-            }
+                Ui.Press(f, "btnAdd");
+                users = Ui.Get<ListView>(f, "lv").Items.Count;
+                Ui.Press(f, "btnExit");
+            });
+            using (FStart main = new FStart())
+                foreach (string item in new[] { "toolStripMenuItem1", "toolStripMenuItem2", "toolStripMenuItem3" })
+                    Ui.Menu(main, item);
+            Assert.Equal(2, users);
             ClUser u = new ClUser();
             Assert.True(u.Login("ivanov", "secret"));
             Assert.Equal(new object[] { 1, 1, "Иванов И.И.", "Бухгалтер", "123-45-67" }, new object[] { u._Id_user, u._Code_acces, u._Fio, u._Dolg, u._Num_Phone });
@@ -195,8 +200,8 @@ namespace Tests
             TypeServer.WriteTypeServer("2");
             Ui.Reset();
             bool closedShown = false;
-            Ui.When<Frm_TypeServer>(f => { closedShown = Ui.Get<RadioButton>(f, "rbClose").Checked; Ui.Get<RadioButton>(f, "rbOpen").Checked = true; Ui.Click(f, "btnOk_Click"); });
-            using (FStart main = new FStart()) Ui.Click(main, "типСервераToolStripMenuItem_Click");
+            Ui.When<Frm_TypeServer>(f => { closedShown = Ui.Get<RadioButton>(f, "rbClose").Checked; Ui.Get<RadioButton>(f, "rbOpen").Checked = true; Ui.Press(f, "btnOk"); });
+            using (FStart main = new FStart()) Ui.Menu(main, "типСервераToolStripMenuItem");
             Assert.True(closedShown);
             Assert.Equal("1", Db.Scalar(file, "SELECT group_concat(TYPE_SERVER) FROM TYPE_SERVER"));
             FStart.Gds._OleCon2007.Close();
@@ -206,7 +211,7 @@ namespace Tests
         public void PacketMenuStartsElPacketWithTheConnectionString()
         {
             FStart.Gds._ConnectStr = Db.ConnectStr(Db.NewFile());
-            Ui.Click(new FStart(), "mn_PED_Click");
+            using (FStart main = new FStart()) Ui.Menu(main, "mn_PED");
             string[] args = Db.Started("ElPacket.exe", FStart.Gds._ConnectStr);
             Assert.NotNull(args);
             Assert.Equal(Path.Combine(Application.StartupPath, "ElPacket.exe"), args[1]);
