@@ -31,7 +31,7 @@ namespace Tests
             return file;
         }
 
-        /// <summary>Clicks «Открыть», types the file's name into the file dialog and clicks its «Open».</summary>
+        /// <summary>Presses «Открыть» of the shown window, types the file's name into the file dialog and clicks its «Open».</summary>
         static void Choose(rr::CYVANO.Spr01LoadSpr form, string path)
         {
             Ui.When<Form>(dlg =>
@@ -41,7 +41,7 @@ namespace Tests
                 ((ComboBox)field("fileNameComboBox")).Text = path;
                 ((Button)field("openSaveButton")).PerformClick();
             });
-            Ui.Click(form, "btnOpen_Click");
+            Ui.Press(form, "btnOpen");
         }
 
         static string Archive(string name, params string[] files)
@@ -73,9 +73,10 @@ namespace Tests
                 "09209137.txt", "101|Министерство примера|Минпример|W|01.01.2014|\n",
                 "09209134.txt", "10101020010000244|Публичное|Публ.|W|01.01.2014|31.12.2014\n");
             var form = new rr::CYVANO.Spr01LoadSpr();
+            form.Show();
             Choose(form, archive);
-            Ui.When<rr::CYVANO.Spr07AGlavaMain>(f => f.DialogResult = DialogResult.Cancel);
-            Ui.Click(form, "btnLoad_Click");
+            Ui.When<rr::CYVANO.Spr07AGlavaMain>(f => Ui.Press(f, "btnClose"));
+            Ui.Press(form, "btnLoad");
 
             Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM KLK_GLAVA WHERE SIGN_DELETE = 'W'"));
             Assert.Equal(3L, Db.Scalar(file, "SELECT COUNT(*) FROM KLK_RAZDEL"));
@@ -89,6 +90,7 @@ namespace Tests
             Assert.Contains("Cправочник целевых статей обработан. Загружено - 2 записей", log);
             Assert.Contains("Обработка справочников завершена!", Ui.Messages);
             Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM SPR_GLAVA_MAIN"));
+            Ui.Press(form, "btnClose");
         }
 
         [Theory]
@@ -98,8 +100,10 @@ namespace Tests
         {
             Open();
             var form = new rr::CYVANO.Spr01LoadSpr();
+            form.Show();
             Choose(form, Archive(name, "09209101.txt", "101|Министерство примера|Минпример|W|01.01.2014|\n"));
             Assert.Equal(new[] { "Не верно выбран файл!" }, Ui.Messages);
+            Ui.Press(form, "btnClose");
         }
 
         [Fact]
@@ -113,13 +117,13 @@ namespace Tests
                 Ui.Get<ComboBox>(f, "cbGlava").SelectedIndex = 1;
                 Ui.Get<ComboBox>(f, "cbTofkGrbs").SelectedIndex = 1;
                 Ui.Get<TextBox>(f, "tbAccount").Text = "03951000010";
-                Ui.Click(f, "btnSave_Click");
+                Ui.Press(f, "btnSave");
             });
             using (var f = new rr::CYVANO.Spr07AGlavaMain()) f.ShowDialog();
             // the import window closes: the main window's title follows
             var main = new FStart();
-            Ui.When<rr::CYVANO.Spr01LoadSpr>(f => f.DialogResult = DialogResult.Cancel);
-            Ui.Click(main, "загрузкаСправочниковИзМФРФToolStripMenuItem_Click");
+            Ui.When<rr::CYVANO.Spr01LoadSpr>(f => Ui.Press(f, "btnClose"));
+            Ui.Menu(main, "загрузкаСправочниковИзМФРФToolStripMenuItem");
 
             Assert.Equal("103|1|0|03951000010", Db.Scalar(file, "SELECT CODE_GLAVA || '|' || ID_TOFK_GRBS || '|' || ID_TOFK_BP_VAL || '|' || NUM_ACCOUNT_R FROM SPR_GLAVA_MAIN"));
             Assert.Equal("ГРС_СПРАВКИ_2009 ( 103-Агентство )", main.Text);
@@ -139,9 +143,9 @@ namespace Tests
             Ui.When<rr::RR.Frm_Spr>(f =>
             {
                 Ui.Get<ListView>(f, "lvSpr").Items[1].Selected = true;
-                Ui.Click(f, "btnOk_Click");
+                Ui.Press(f, "btnOk");
             });
-            Ui.Click(main, "субъектБюджетногоЛанированияToolStripMenuItem_Click");
+            Ui.Menu(main, "субъектБюджетногоЛанированияToolStripMenuItem");
 
             Assert.Equal("102", Db.Scalar(file, "SELECT CODE_SBP FROM SPR_GLAVA_MAIN"));
             FStart.GGlava.ZagrGlava();
@@ -160,29 +164,28 @@ namespace Tests
             var f = new rr::CYVANO.Frm_DopBK();
             f.Show();
             var lv = Ui.Get<ListView>(f, "lV_BK");
+            // each field is typed anew, as a user retypes it (a changed text enables «Добавить»)
             Action<string, string, string, string> type = (rd, cs, vr, kosgu) =>
             {
-                Ui.Get<ComboBox>(f, "cB_RdPodr").Text = rd;
-                Ui.Get<ComboBox>(f, "cB_CS").Text = cs;
-                Ui.Get<ComboBox>(f, "cB_VR").Text = vr;
-                Ui.Get<ComboBox>(f, "cB_KOSGU").Text = kosgu;
+                string[] codes = { rd, cs, vr, kosgu }, boxes = { "cB_RdPodr", "cB_CS", "cB_VR", "cB_KOSGU" };
+                for (int i = 0; i < 4; i++) { Ui.Get<ComboBox>(f, boxes[i]).Text = ""; Ui.Get<ComboBox>(f, boxes[i]).Text = codes[i]; }
             };
 
             type("0102", "0010000", "244", "226");
-            Ui.Click(f, "btn_Add_Click");
+            Ui.Press(f, "btn_Add");
             type("0102", "0010000", "244", "226");
-            Ui.Click(f, "btn_Add_Click");
+            Ui.Press(f, "btn_Add");
             Assert.Equal(new[] { "Такой набор дополнительной БК уже существует" }, Ui.Messages);
             Assert.Equal("101 0102 0010000 244 226", Db.Scalar(file, "SELECT CODE_GLAVA || ' ' || CODE_RAZDEL || ' ' || CODE_STATIA || ' ' || CODE_VID || ' ' || CODE_KOSGU FROM KLK_DOP_BK"));
 
             lv.Items[0].Selected = true;
             Ui.Get<ComboBox>(f, "cB_KOSGU").Text = "225";
-            Ui.Click(f, "btn_Update_Click");
+            Ui.Press(f, "btn_Update");
             Assert.Equal("225", Db.Scalar(file, "SELECT CODE_KOSGU FROM KLK_DOP_BK"));
             Assert.Equal("225", lv.Items[0].SubItems[3].Text);
 
             lv.Items[0].Selected = true;
-            Ui.Click(f, "btn_Delete_Click");
+            Ui.Press(f, "btn_Delete");
             Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM KLK_DOP_BK"));
             Assert.Empty(lv.Items);
             f.Close();
