@@ -1,4 +1,5 @@
 extern alias rr;
+using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -40,12 +41,29 @@ namespace Tests
             RR.FStart.ReadPuthBaza = new ToolStripMenuItem { Enabled = false };
         }
 
+        /// <summary>Presses «Открыть» of the shown loader, chooses the file in its file dialog, presses «Загрузить».</summary>
         void LoadFile(Form loader, string text)
         {
             string path = Path.Combine(Path.GetDirectoryName(file), "KU17.txt");
             File.WriteAllText(path, text);
-            loader.GetType().GetField("_PathLoad", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(loader, path);
-            Ui.Click(loader, "btnLoad_Click");
+            Ui.When<Form>(d =>
+            {
+                var fd = Ui.Get<OpenFileDialog>(loader, "OpFile");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+            });
+            Ui.Press(loader, "btnOpen");
+            Ui.Press(loader, "btnLoad");
+        }
+
+        /// <summary>Loads a file through a loader window of its own.</summary>
+        void LoadFile(string text)
+        {
+            var loader = new RR.U01LoadKUtext();
+            loader.Show();
+            try { LoadFile(loader, text); }
+            finally { loader.Close(); }
         }
 
         RR.U02LookKu Open()
@@ -62,8 +80,9 @@ namespace Tests
         {
             Start();
             RR.U02LookKu look = Open();
-            Ui.When<RR.U01LoadKUtext>(f => { LoadFile(f, Notice); f.Close(); });
-            Ui.Click(look, "BtnLoad_Click");
+            // the loader's own file dialog needs the action timer: act after the tick, inside the modal loop
+            Ui.When<RR.U01LoadKUtext>(f => f.BeginInvoke(new Action(() => { try { LoadFile(f, Notice); } finally { Ui.Press(f, "btnClose"); } })));
+            Ui.Press(look, "BtnLoad");
 
             ListViewItem it = Lv(look, "lvKU").Items[0];
             Assert.Equal(new[] { "17", "03.03.2014", "05.03.2014", "Уведомление по ассигнованиям" }, new[] { it.SubItems[0].Text, it.SubItems[1].Text, it.SubItems[2].Text, it.SubItems[3].Text });
@@ -72,20 +91,20 @@ namespace Tests
             Assert.Equal("226", Db.Scalar(file, "SELECT CODE_KOSGU FROM KU_ROW_LBO WHERE LBO_YEAR1 = 300.25"));
             Assert.Equal("KU17.txt", Db.Scalar(file, "SELECT FILE_NAME_SHORT FROM KU_FILE WHERE ID_KU = " + it.SubItems[11].Text));
             Assert.Equal("03123000010", Db.Scalar(file, "SELECT NUM_ACCOUNT_R FROM SPR_GLAVA_MAIN"));
-            look.Close();
+            Ui.Press(look, "BtnCancel");
         }
 
         [Fact]
         public void ViewedNoticeShowsItsRowsAndIsLockedUntilTheWindowCloses()
         {
             Start();
-            LoadFile(new RR.U01LoadKUtext(), Notice);
+            LoadFile(Notice);
             RR.U02LookKu look = Open();
             Assert.Equal(new[] { "0104 1234567 121", "0113 1234567 244" }, new[] { Lv(look, "lvBA").Items[0].Text, Lv(look, "lvBA").Items[1].Text });
             Assert.Equal(2, Lv(look, "lvLBO").Items.Count);
             Assert.Equal(5, Db.Scalar(file, "SELECT ID_USER_LOCK FROM KU_INFO"));
 
-            look.Close();
+            Ui.Press(look, "BtnCancel");
             Assert.Equal(0, Db.Scalar(file, "SELECT ID_USER_LOCK FROM KU_INFO"));
             Assert.True(RR.FStart.ReadMenuKU.Enabled && RR.FStart.ReadMenuRR.Enabled && RR.FStart.ReadMenuRRR.Enabled && RR.FStart.ReadPuthBaza.Enabled);
         }
@@ -94,12 +113,12 @@ namespace Tests
         public void NoticeLockedByAnotherUserIsNotShown()
         {
             Start();
-            LoadFile(new RR.U01LoadKUtext(), Notice);
+            LoadFile(Notice);
             Db.Scalar(file, "UPDATE KU_INFO SET ID_USER_LOCK = 9");
             RR.U02LookKu look = Open();
             Assert.Empty(Lv(look, "lvBA").Items);
             Assert.Equal(new[] { "Документ заблокирован пользователем - Иванов" }, Ui.Messages);
-            look.Close();
+            Ui.Press(look, "BtnCancel");
             Assert.Equal(9, Db.Scalar(file, "SELECT ID_USER_LOCK FROM KU_INFO"));
         }
 
@@ -107,14 +126,14 @@ namespace Tests
         public void DeletedNoticeLeavesNoRows()
         {
             Start();
-            LoadFile(new RR.U01LoadKUtext(), Notice);
+            LoadFile(Notice);
             RR.U02LookKu look = Open();
-            Ui.Click(look, "BtnDelete_Click");
+            Ui.Press(look, "BtnDelete");
             Assert.Empty(Lv(look, "lvKU").Items);
             Assert.Empty(Lv(look, "lvBA").Items);
             foreach (string t in new[] { "KU_INFO", "KU_ROW_BA", "KU_ROW_LBO", "KU_FILE" })
                 Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM " + t));
-            look.Close();
+            Ui.Press(look, "BtnCancel");
         }
 
         [Theory]
@@ -126,7 +145,7 @@ namespace Tests
         public void LoaderRefusesAFileNotInTheNoticeLayout(string text, string message)
         {
             Start();
-            LoadFile(new RR.U01LoadKUtext(), text);
+            LoadFile(text);
             Assert.Equal(new[] { message }, Ui.Messages);
             Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM KU_INFO"));
         }
