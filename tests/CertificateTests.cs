@@ -125,19 +125,6 @@ namespace Tests
             foreach (ListViewItem it in Ui.Get<ListView>(f, "lvSpr").Items) it.Selected = num == null || it.Text == num;
         }
 
-        /// <summary>Answers the next file dialog with the given file.</summary>
-        static void SaveAs(string path)
-        {
-            Ui.When<Form>(f =>
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
-                if (d == null) { SaveAs(path); return; }
-                object dlg = d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
-            });
-        }
-
         /// <summary>Presses a dialog's button; a dialog that it left open is closed, so that the test fails instead of waiting.</summary>
         static bool Answer(Form f, string button)
         {
@@ -201,10 +188,10 @@ namespace Tests
             string dir = Path.Combine(Path.GetDirectoryName(file), "out");
             Directory.CreateDirectory(dir);
             var list = List(type);
-            SaveAs(Path.Combine(dir, "x"));
+            Ui.FileDialog(Path.Combine(dir, "x"));
             Ui.Press(list, "btnUnload");
             SelectAll(list);
-            SaveAs(Path.Combine(dir, "x"));
+            Ui.FileDialog(Path.Combine(dir, "x"));
             Ui.Press(list, "btnUnload");
             list.Close();
 

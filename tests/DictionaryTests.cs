@@ -34,13 +34,7 @@ namespace Tests
         /// <summary>Presses «Открыть» of the shown window, types the file's name into the file dialog and clicks its «Open».</summary>
         static void Choose(rr::CYVANO.Spr01LoadSpr form, string path)
         {
-            Ui.When<Form>(dlg =>
-            {
-                var fd = Ui.Get<OpenFileDialog>(form, "OpFile");
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
-                ((ComboBox)field("fileNameComboBox")).Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-            });
+            Ui.FileDialog(path);
             Ui.Press(form, "btnOpen");
         }
 

@@ -71,7 +71,7 @@ namespace Tests
             f.Show();
             Ui.Get<TextBox>(f, "txtPath").Text = file;
             Ui.Press(f, "btnUnion");
-            Choose(other);
+            Ui.FileDialog(other);
             Ui.Press(f, "btnPath");
             Ui.Press(f, "btnUnion");
             f.Close();
@@ -148,29 +148,6 @@ namespace Tests
                 "INSERT INTO KU_ROW_LBO (ID_KU, CODE_RAZDEL, CODE_STATIA, CODE_VID, CODE_KOSGU, LBO_YEAR1) VALUES (2, '0102', '1234567', '100', '211', 1000)");
         }
 
-        /// <summary>Answers the next file dialog with the given file: types its name and clicks «Open».</summary>
-        static void Choose(string path)
-        {
-            Ui.When<Form>(f =>
-            {
-                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
-                if (d == null) return false;
-                FileDialog dlg = (FileDialog)d.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-                ((ComboBox)field("fileNameComboBox")).Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-                return true;
-            });
-        }
-
-        // «Просмотр» (a field of the base class Rep_Period, which Ui.Press does not see)
-        static void PressView(Rep_Period form)
-        {
-            Button view = (Button)form.Controls.Find("btnView", true).Single();
-            Assert.True(view.Visible && view.Enabled, "btnView can't be pressed");
-            view.PerformClick();
-        }
-
         // The report that «Просмотр» shows for the period 01.03.2014-31.03.2014: the text of its
         // preview window
         static string View(Rep_Period form)
@@ -180,7 +157,7 @@ namespace Tests
             Ui.Get<DateTimePicker>(form, "dt2").Value = new DateTime(2014, 3, 31);
             string text = null;
             Ui.When<Form>(p => { text = p.Controls["txtReport"].Text; p.Close(); });
-            PressView(form);
+            Ui.Press(form, "btnView");
             return text;
         }
 
@@ -201,7 +178,7 @@ namespace Tests
             Assert.DoesNotContain("РР-104", text);
             Assert.Matches("Итого.* " + N(800) + " ", text);
             Ui.Get<CheckBox[]>(form, "check")[3].Checked = false;
-            PressView(form);
+            Ui.Press(form, "btnView");
             Assert.Equal(new[] { "Необходимо указать один или несколько статусов РР!" }, Ui.Messages);
             form.Close();
         }

@@ -48,18 +48,6 @@ namespace Tests
                 "INSERT INTO RR_ROW_BA VALUES (1, '091', '0104', '1234567', '244', '226', " + ba + ", 0, 0, 'KBK', 'прим')");
         }
 
-        /// <summary>Answers the next file dialog of the window (its field dialog): types the path and clicks «Open»/«Save».</summary>
-        static void Choose(Form f, string dialog, string path)
-        {
-            Ui.When<Form>(d =>
-            {
-                var fd = Ui.Get<FileDialog>(f, dialog);
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
-                ((ComboBox)field("fileNameComboBox")).Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-            });
-        }
-
         static string NewFile(string name, params string[] lines)
         {
             string dir = Path.Combine(Path.GetTempPath(), "rrtests", Guid.NewGuid().ToString("N"));
@@ -81,7 +69,7 @@ namespace Tests
             var f = new RR.RRR01LookRu(new ToolStripStatusLabel());
             f.Show();                                           // its Load lists the registry and selects it
             string dir = Path.GetDirectoryName(NewFile("x"));
-            Choose(f, "openD", Path.Combine(dir, "out"));
+            Ui.FileDialog(Path.Combine(dir, "out"));
             Ui.Answer = DialogResult.No;                        // no inventory printout
             Ui.Press(f, "btnOuttext");
             f.Close();
@@ -168,7 +156,7 @@ namespace Tests
         {
             var f = new RR.R06LoadRR();
             f.Show();
-            Choose(f, "OpFile", path);
+            Ui.FileDialog(path);
             Ui.Press(f, "btnOpen");
             Ui.Press(f, "btnLoad");
             return f;
@@ -198,7 +186,7 @@ namespace Tests
 
         static string[] LoadSED(RR.Spr01LoadSprCED1 f, string name, params string[] lines)
         {
-            Choose(f, "OpFile", NewFile(name, new[] { "FK|TX||" }.Concat(lines).ToArray()));
+            Ui.FileDialog(NewFile(name, new[] { "FK|TX||" }.Concat(lines).ToArray()));
             Ui.Press(f, "btnOpen");
             Ui.Press(f, "btnLoad");
             return Ui.Get<TextBox>(f, "TbError").Lines;

@@ -46,13 +46,7 @@ namespace Tests
         {
             string path = Path.Combine(Path.GetDirectoryName(file), "KU17.txt");
             File.WriteAllText(path, text);
-            Ui.When<Form>(d =>
-            {
-                var fd = Ui.Get<OpenFileDialog>(loader, "OpFile");
-                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
-                ((ComboBox)field("fileNameComboBox")).Text = path;
-                ((Button)field("openSaveButton")).PerformClick();
-            });
+            Ui.FileDialog(path);
             Ui.Press(loader, "btnOpen");
             Ui.Press(loader, "btnLoad");
         }

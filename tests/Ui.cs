@@ -80,17 +80,29 @@ namespace Tests
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        /// <summary>A control of a form by name, found through the form's fields.</summary>
+        /// <summary>A control of a form by name, found through the fields of the form's class and its bases.</summary>
         public static T Get<T>(Form f, string name) where T : class
         {
-            return f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(f) as T;
+            for (Type t = f.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (fi != null) return fi.GetValue(f) as T;
+            }
         }
 
-        /// <summary>Calls an event handler of a form by name, as a click would.</summary>
-        public static void Click(Form f, string handler)
+        /// <summary>Answers the next file dialog (Mono's dialog window) with the given file: types its
+        /// name and clicks «Open»/«Save».</summary>
+        public static void FileDialog(string path)
         {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(f, new object[] { f, EventArgs.Empty });
+            When<Form>(f =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "DialogForm");
+                if (d == null) return false;
+                object dlg = Field(d, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick();
+                return true;
+            });
         }
 
         /// <summary>Presses a button of a shown form as a user would; a hidden or disabled button fails the test.</summary>
