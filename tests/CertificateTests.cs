@@ -295,15 +295,8 @@ namespace Tests
         {
             Open();
             int id = Seed(type);
-            string shown = null;
-            Ui.When<Form>(_ =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().Last();
-                shown = f.Text + "\n" + f.Controls.OfType<TextBox>().First().Text;
-                f.Close();
-            });
             var list = List(type);
-            Ui.Press(list, "btnPrint");
+            string shown = Ui.Preview(() => Ui.Press(list, "btnPrint"));
             int ks = type == 5 ? RR.Spravka_5.Read(id).MakeKsSpravka() : RR.Spravka_14.Read(id).MakeKsSpravka();
             Assert.Contains(template, shown);
             Assert.Contains("100.5", shown);

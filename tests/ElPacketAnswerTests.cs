@@ -149,26 +149,6 @@ namespace Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Controls.ContainsKey("grid")).ToList()) f.Close();
         }
 
-        static string preview;
-
-        /// <summary>Double-clicks row i. The FastReport preview that Print opens is read and closed as it shows.</summary>
-        static void DoubleClick(DataGridView grid, int i)
-        {
-            preview = null;
-            var closer = new Timer { Interval = 50 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form p in Application.OpenForms.Cast<Form>().Where(p => p.Visible && p.Controls.OfType<TextBox>().Any(t => t.Name == "txtReport")).ToList())
-                {
-                    preview = p.Text + "\n" + p.Controls.OfType<TextBox>().First().Text;
-                    p.Close();
-                }
-            };
-            closer.Start();
-            try { Ui.DoubleClick(grid, i); }
-            finally { closer.Dispose(); }
-        }
-
         [Fact]
         public void ListShowsTheAnswerPacketsAndOpensTheChosenOne()
         {
@@ -228,13 +208,14 @@ namespace Tests
             Assert.Equal(new object[] { "", "7", "12" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray());
             Assert.Equal("Петров П.П.", Ui.Get<Label>(list, "lbl_Executor").Text);
 
-            DoubleClick(grid, 0);
+            // Each double-click prints the certificate: its preview opens and is closed.
+            Ui.Preview(() => Ui.DoubleClick(grid, 0));
             Assert.Equal("123", A.Certificate.SBPCode);
-            DoubleClick(grid, 1);
+            Ui.Preview(() => Ui.DoubleClick(grid, 1));
             Assert.Equal("7", A.Certificate.Number);
             // After an appendix-14 certificate the next one is not taken for appendix 14.
             Assert.Equal("", A.Certificate.SBPCode);
-            DoubleClick(grid, 2);
+            string preview = Ui.Preview(() => Ui.DoubleClick(grid, 2));
             Assert.Equal("12", A.Certificate.Number);
             Assert.Equal(100.5m, A.Certificate.DataPart1[0].SUM_YEAR1);
             Assert.Contains("REP_SPR_5_", preview);

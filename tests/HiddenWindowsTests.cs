@@ -155,10 +155,7 @@ namespace Tests
             form.Show();
             Ui.Get<DateTimePicker>(form, "dt1").Value = new DateTime(2014, 3, 1);
             Ui.Get<DateTimePicker>(form, "dt2").Value = new DateTime(2014, 3, 31);
-            string text = null;
-            Ui.When<Form>(p => { text = p.Controls["txtReport"].Text; p.Close(); });
-            Ui.Press(form, "btnView");
-            return text;
+            return Ui.Preview(() => Ui.Press(form, "btnView"));
         }
 
         static string N(double d)

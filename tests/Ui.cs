@@ -90,6 +90,27 @@ namespace Tests
             }
         }
 
+        /// <summary>Runs act and returns what the report preview that it opens shows (its title, a line
+        /// break, its text); the preview is closed. A timer of its own finds it, so that act may run
+        /// inside another window's modal loop.</summary>
+        public static string Preview(Action act)
+        {
+            string text = null;
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form p in Application.OpenForms.Cast<Form>().Where(p => p.Visible && p.Controls.ContainsKey("txtReport")).ToList())
+                {
+                    text = p.Text + "\n" + p.Controls["txtReport"].Text;
+                    p.Close();
+                }
+            };
+            closer.Start();
+            try { act(); }
+            finally { closer.Dispose(); }
+            return text;
+        }
+
         /// <summary>Answers the next file dialog (Mono's dialog window) with the given file: types its
         /// name and clicks «Open»/«Save».</summary>
         public static void FileDialog(string path)

@@ -83,12 +83,11 @@ namespace System.Data.OleDb
             targets = new string[n];
             for (int i = 0; i < n; i++) target.TryGetValue("@p" + i, out targets[i]);
             // Literals back; text that reads as a date is stored as Jet would store it when it goes into a date column.
-            HashSet<string> dates = null;
             return Regex.Replace(s, "\x01(\\d+)\x01", m =>
             {
                 string v = lits[int.Parse(m.Groups[1].Value)], col;
                 DateTime d;
-                if (ParseDate(v.Replace("''", "'"), false, out d) && target.TryGetValue(m.Value, out col) && (dates ?? (dates = columns("DATE"))).Contains(col))
+                if (ParseDate(v.Replace("''", "'"), false, out d) && target.TryGetValue(m.Value, out col) && columns("DATE").Contains(col))
                     v = d.ToString(DateFormat, CultureInfo.InvariantCulture);
                 return "'" + v + "'";
             });
