@@ -1,7 +1,6 @@
 extern alias rr;
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using rr::RR;
