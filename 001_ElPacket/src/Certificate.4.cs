@@ -181,6 +181,11 @@ namespace ElPacket
             ReasonNumber = "";
             QuestionCode = "";
             QuestionName = "";
+            GPRGSName = "";
+            RDName = "";
+            PRName = "";
+            CSName = "";
+            VRName = "";
             InfCode = "";
             InfName = "";
             CtrlNumber = "";
