@@ -795,6 +795,8 @@ namespace ElPacket
 
             // Создание отчета
             FastReport.Report _rep = new FastReport.Report();
+            try
+            {
             // Загрузка из файла
             switch (_partprint)
             {
@@ -864,7 +866,11 @@ namespace ElPacket
 
             // Displays the prepared report. The report object is disposed once Show returns.
             _rep.Show();
-            _rep.Dispose();
+            }
+            finally
+            {
+                _rep.Dispose();
+            }
 
         }
 
