@@ -355,6 +355,9 @@ namespace ElPacket
                 case 2:
                     report1.Load(Application.StartupPath + @"\RepPacket\REP_SPR_14_Part_II.frx");
                     break;
+                default:
+                    report1.Dispose();
+                    return;
             }
 
 
