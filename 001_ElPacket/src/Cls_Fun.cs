@@ -91,8 +91,14 @@ namespace ElPacket
             string strSql = @"Select Distinct GUID_PED, DATE_PED From [" + (nameTable ?? "").Replace("]", "]]") + "] Where GUID_PED IS NOT NULL AND GUID_PED <> ''";
             OleDbCommand lCommand = new OleDbCommand(strSql, Cls_Access.OleDbConnect);
             OleDbDataReader lReader = lCommand.ExecuteReader();
-            if (lReader.HasRows) while (lReader.Read()) _col.Add(new string[] { lReader[0].ToString(), ((DateTime)lReader[1]).ToString("dd.MM.yyyy") });
-            lReader.Close();
+            try
+            {
+                if (lReader.HasRows) while (lReader.Read()) _col.Add(new string[] { lReader[0].ToString(), ((DateTime)lReader[1]).ToString("dd.MM.yyyy") });
+            }
+            finally
+            {
+                lReader.Close();
+            }
             return _col;
         }
 
