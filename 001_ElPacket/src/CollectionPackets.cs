@@ -44,6 +44,8 @@ namespace ElPacket
                 // A negative handle means the file could not be loaded, and the file is skipped.
                 if ((p.id = WFA_TestLibDocPack.ClassLibDockPack.DocPackLoadFromFile(fn)) >= 0)
                 {
+                    try
+                    {
                     if (WFA_TestLibDocPack.ClassLibDockPack.DocPackMainPropertiesGet(p.id, ref pszType, ref pszType2, ref nMajorVersion, ref nMinorVersion, ref dtDateFormat, ref strExecutorFullName, ref dtDateClosingReports, ref strExecutorPhone, ref dtSignExpirationDate))
                     {
                         // Получение нужных дополнительных параметров
@@ -80,7 +82,10 @@ namespace ElPacket
                         // True when the packet carries at least one signature.
                         p.CheckSign = (WFA_TestLibDocPack.ClassLibDockPack.DocPackSignsCount(p.id) > 0 ? true : false);
                         this.Add(p);
-
+                    }
+                    }
+                    finally
+                    {
                         WFA_TestLibDocPack.ClassLibDockPack.DocPackFree(p.id);
                         // The handle is freed right after reading, so -1 marks that the packet
                         // holds no open handle.
