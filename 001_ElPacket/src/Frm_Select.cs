@@ -75,7 +75,8 @@ namespace ElPacket
         /// </summary>
         private void GridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            this.Tag = GridView.CurrentRow.Tag;
+            if (e.RowIndex < 0) return;
+            this.Tag = GridView.Rows[e.RowIndex].Tag;
             this.Close();
         }
 
