@@ -13,6 +13,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         Workbooks Workbooks { get; }
         bool Visible { get; set; }
+        bool DisplayAlerts { get; set; }
+        void Quit();
     }
 
     public class Application : _Application
@@ -30,6 +32,14 @@ namespace Microsoft.Office.Interop.Excel
                     foreach (Workbook book in Workbooks.List)
                         book.Sheets.List[0].Show(book.Name);
             }
+        }
+
+        public bool DisplayAlerts { get; set; } = true;
+
+        /// <summary>Ends the application: its workbooks are dropped unsaved.</summary>
+        public void Quit()
+        {
+            Workbooks.List.Clear();
         }
     }
 
@@ -64,6 +74,7 @@ namespace Microsoft.Office.Interop.Excel
     public interface _Workbook
     {
         Sheets Worksheets { get; }
+        void Close(object SaveChanges, object Filename, object RouteWorkbook);
     }
 
     public class Workbook : _Workbook
@@ -71,6 +82,9 @@ namespace Microsoft.Office.Interop.Excel
         internal string Name = "Книга1";
         internal readonly Sheets Sheets = new Sheets();
         public Sheets Worksheets { get { return Sheets; } }
+
+        /// <summary>Nothing is ever saved to a file here, so closing leaves nothing to write.</summary>
+        public void Close(object SaveChanges, object Filename, object RouteWorkbook) { }
     }
 
     public class Sheets

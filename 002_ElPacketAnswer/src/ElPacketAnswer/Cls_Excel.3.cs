@@ -421,16 +421,16 @@ namespace ElPacketAnswer
             public string Print()
             {
                 Excel._Application Application = new Excel.ApplicationClass();
-                Excel.Workbook Workbook = Application.Workbooks.Add(System.Windows.Forms.Application.StartupPath + "\\RepPacket\\Pril2_2012.xls");
-                Excel.Sheets WorkSheets = Workbook.Worksheets;
-                Excel.Worksheet Worksheet;
-                Excel.Range _cells;
-
-                Worksheet = (Excel.Worksheet)WorkSheets.get_Item(1);
-
-                _cells = Worksheet.get_Range("A1", "A1");
                 try
                 {
+                    Excel.Workbook Workbook = Application.Workbooks.Add(System.Windows.Forms.Application.StartupPath + "\\RepPacket\\Pril2_2012.xls");
+                    Excel.Sheets WorkSheets = Workbook.Worksheets;
+                    Excel.Worksheet Worksheet;
+                    Excel.Range _cells;
+
+                    Worksheet = (Excel.Worksheet)WorkSheets.get_Item(1);
+
+                    _cells = Worksheet.get_Range("A1", "A1");
                     Print_Wapka(_cells, Worksheet);
 
                     int Attr_LnCngRcv = 0;
@@ -457,6 +457,8 @@ namespace ElPacketAnswer
                 #region Ошибка при печати
                 catch (Exception e)
                 {
+                    Application.DisplayAlerts = false;
+                    Application.Quit();
                     return e.Message;
                 }
                 #endregion

@@ -267,6 +267,8 @@ namespace ElPacketAnswer
                 }
                 catch (Exception ex)
                 {
+                    objApp.DisplayAlerts = false;
+                    objApp.Quit();
                     return ex.Message;
                 }
                 return "";
