@@ -162,7 +162,7 @@ namespace ElPacketAnswer
                 _cells.NumberFormat = "@";
 
                 _cells = _worksheet.get_Range(string.Concat("G", Row.ToString()), string.Concat("I", (Row + List_RZD_01.Count - 1).ToString()));
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 String[] Itogo_Vlistee=new String[3];
                 Itogo_Vlistee[0] = "";
@@ -292,7 +292,7 @@ namespace ElPacketAnswer
                 _cells.NumberFormat = "@";
 
                 _cells = _worksheet.get_Range(string.Concat("G", Row.ToString()), string.Concat("I", (Row + List_RZD_02.Count - 1).ToString()));
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 String[] Itogo_Vlistee=new String[3];
                 Itogo_Vlistee[0] = "";

@@ -131,7 +131,7 @@ namespace ElPacketAnswer
                 _cells = _worksheet.get_Range("B" + LnValue.ToString(), "G" + (LnValue + List_RZD_01.Count - 2).ToString());
                 _cells.NumberFormat = "@";
                 _cells = _worksheet.get_Range("H" + LnValue.ToString(), "J" + (LnValue + List_RZD_01.Count - 1).ToString());
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 string[] IT = new string[3]; IT[0] = ""; IT[1] = ""; IT[2] = "";
                 object[] row = new object[10];
@@ -243,7 +243,7 @@ namespace ElPacketAnswer
                 _cells = _worksheet.get_Range("B" + LnValue.ToString(), "G" + (LnValue + List_RZD_02.Count - 2).ToString());
                 _cells.NumberFormat = "@";
                 _cells = _worksheet.get_Range("H" + LnValue.ToString(), "J" + (LnValue + List_RZD_02.Count - 1).ToString());
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 string[] IT = new string[3]; IT[0] = ""; IT[1] = ""; IT[2] = "";
                 object[] row = new object[10];

@@ -418,7 +418,7 @@ namespace ElPacketAnswer
                 _cells.NumberFormat = "@";
 
                 _cells = _worksheet.get_Range("H" + LnRow.ToString(), "J" + (LnRow + List_RZD_03.Count - 1).ToString());
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 //Вывод
                 string[] SummaGlave = new string[3];

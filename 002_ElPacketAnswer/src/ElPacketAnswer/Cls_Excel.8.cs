@@ -18,7 +18,7 @@ namespace ElPacketAnswer
                 _cells = _worksheet.get_Range("A" + Ln.ToString(), "F" + (Ln + List_RZD_01.Count - 1).ToString());
                 _cells.NumberFormat = "@";
                 _cells = _worksheet.get_Range("G" + Ln.ToString(), "I" + (Ln + List_RZD_01.Count - 1).ToString());
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
                 
                 object[] Value = new object[9];
                 foreach (Cls_Pril4_RZD_01 OneItem in List_RZD_01)
@@ -101,7 +101,7 @@ namespace ElPacketAnswer
                 _cells = _worksheet.get_Range("A" + Ln.ToString(), "F" + (Ln + List_RZD_02.Count - 1).ToString());
                 _cells.NumberFormat = "@";
                 _cells = _worksheet.get_Range("G" + Ln.ToString(), "I" + (Ln + List_RZD_02.Count - 1).ToString());
-                _cells.NumberFormat = "# ### ### ##0,0";
+                _cells.NumberFormat = "#,##0.0";
 
                 object[] Value = new object[9];
                 foreach (Cls_Pril4_RZD_02 OneItem in List_RZD_02)
