@@ -300,6 +300,9 @@ namespace ElPacketAnswer
                 }
                 catch (Exception e)
                 {
+                    App_Excel.DisplayAlerts = false;
+                    workbook.Close(false, Type.Missing, Type.Missing);
+                    App_Excel.Quit();
                     return e.Message;
                 }
 
