@@ -456,6 +456,8 @@ namespace ElPacketAnswer
                 }
                 catch (Exception e)
                 {
+                    _workbook.Close(false, Type.Missing, Type.Missing);
+                    _application.Quit();
                     return e.Message;
                 }
 
