@@ -161,6 +161,8 @@ namespace ElPacketAnswer
                         if (WFA_TestLibDocPack.ClassLibDockPack.DocPackSign(id, 0) > -1)
                         {
                             WFA_TestLibDocPack.ClassLibDockPack.DocPackSaveToFile(id, FilePath + @"\" + FileName);
+                            WFA_TestLibDocPack.ClassLibDockPack.DocPackFree(id);
+                            WFA_TestLibDocPack.ClassLibDockPack.LibraryFree();
                         }
                         else
                         {
