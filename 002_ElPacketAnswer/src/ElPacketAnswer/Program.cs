@@ -18,6 +18,12 @@ namespace ElPacketAnswer
             cltData.FormDocs.Load();
             cltData.FormPacks.Load();
 
+            if (args.Length == 0)
+            {
+                MessageBox.Show("Невозможно подключиться к БД.", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+
             if (args[0] == "_Debug")
             {
                 args[0] = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Windows.Forms.Application.StartupPath + @"\dbSPR.mdb";
