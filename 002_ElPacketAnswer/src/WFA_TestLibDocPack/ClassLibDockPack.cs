@@ -2804,12 +2804,12 @@ namespace WFA_TestLibDocPack
             ref Int32 iID, ref Guid guidKey, ref Guid guidKeyPrev, ref Guid guidType, ref string strInfo, ref Int32 iDataLenInBytes,
             ref DateTime dtCreate, ref DateTime dtDelete)
         {
-            IntPtr ptrTemp1 = IntPtr.Zero;
+            IntPtr ptrTemp1 = IntPtr.Zero, ptrTemp2 = IntPtr.Zero;
             double dblTemp1 = 0, dblTemp2 = 0;
             bool bResult = false;
 
             if (!string.IsNullOrEmpty(strInfo))
-                ptrTemp1 = Marshal.StringToHGlobalAuto(strInfo);
+                ptrTemp2 = ptrTemp1 = Marshal.StringToHGlobalAuto(strInfo);
 
             if (bResult = DLL_FileStorageItemInfo(iIndex, strParams, ref iID, ref guidKey, ref guidKeyPrev, ref guidType, ref ptrTemp1, ref iDataLenInBytes, ref dblTemp1, ref dblTemp2))
             {
@@ -2822,6 +2822,9 @@ namespace WFA_TestLibDocPack
                 dtCreate = DateTime.FromOADate(dblTemp1);
                 dtDelete = DateTime.FromOADate(dblTemp2);
             }
+
+            if (ptrTemp2 != IntPtr.Zero && (ptrTemp2 != ptrTemp1 || !bResult))
+                Marshal.FreeHGlobal(ptrTemp2);
 
             return bResult;
         }
@@ -3181,9 +3184,11 @@ namespace WFA_TestLibDocPack
                     Marshal.Copy(arrPtrTemp[0], arrDestDataRar, 0, iDataLen);
 
                     Marshal.FreeHGlobal(arrPtrTemp[0]);
-                    Marshal.FreeHGlobal(ptrTemp);
                 }
             }
+
+            if (ptrTemp != IntPtr.Zero)
+                Marshal.FreeHGlobal(ptrTemp);
 
             return bResult;
         }
@@ -3225,9 +3230,11 @@ namespace WFA_TestLibDocPack
                     Marshal.Copy(arrPtrTemp[0], arrDestDataRar, 0, iDataLen);
 
                     Marshal.FreeHGlobal(arrPtrTemp[0]);
-                    Marshal.FreeHGlobal(ptrTemp);
                 }
             }
+
+            if (ptrTemp != IntPtr.Zero)
+                Marshal.FreeHGlobal(ptrTemp);
 
             return bResult;
         }
@@ -3268,9 +3275,11 @@ namespace WFA_TestLibDocPack
                     Marshal.Copy(arrPtrTemp[0], arrDestData, 0, iSize);
 
                     Marshal.FreeHGlobal(arrPtrTemp[0]);
-                    Marshal.FreeHGlobal(ptrTemp);
                 }
             }
+
+            if (ptrTemp != IntPtr.Zero)
+                Marshal.FreeHGlobal(ptrTemp);
 
             return bResult;
         }
@@ -3309,9 +3318,11 @@ namespace WFA_TestLibDocPack
                     Marshal.Copy(arrPtrTemp[0], arrDestData, 0, iSize);
 
                     Marshal.FreeHGlobal(arrPtrTemp[0]);
-                    Marshal.FreeHGlobal(ptrTemp);
                 }
             }
+
+            if (ptrTemp != IntPtr.Zero)
+                Marshal.FreeHGlobal(ptrTemp);
 
             return bResult;
         }
