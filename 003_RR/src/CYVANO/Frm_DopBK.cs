@@ -433,7 +433,8 @@ namespace CYVANO
             // Delete is enabled only while a row is selected, so SelectedItems[0] exists here.
             // Removing the row raises SelectedIndexChanged with nothing selected, which clears the
             // fields and disables Delete.
-            Dop_BK.Delete_BK(cB_RdPodr.Text, cB_CS.Text, cB_VR.Text, cB_KOSGU.Text);
+            Dop_BK.Delete_BK(lV_BK.SelectedItems[0].SubItems[0].Text, lV_BK.SelectedItems[0].SubItems[1].Text,
+                lV_BK.SelectedItems[0].SubItems[2].Text, lV_BK.SelectedItems[0].SubItems[3].Text);
             lV_BK.SelectedItems[0].Remove();
             lV_BK.Focus();
         }
