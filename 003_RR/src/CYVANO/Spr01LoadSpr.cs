@@ -55,6 +55,8 @@ namespace CYVANO
 
             TbError.ResetText();
             TbError.Clear();
+            Ierr = 0;
+            Array.Clear(MacError, 0, MacError.Length - 1);
             TbError.Refresh();
 
             SpravControl(OpFile.FileName);
@@ -108,8 +110,10 @@ namespace CYVANO
             string msExC=" e -y \""+_PathLoad+"\\"+Val+"\" "+
                     "\""+_PathLoad+"\"";
 
-            Process WinrarProc = Process.Start(msArskhiv, msExC);
+            using (Process WinrarProc = Process.Start(msArskhiv, msExC))
+            {
             WinrarProc.WaitForExit();
+            }
 
             OtKuda = null;    
             btnLoad.Enabled = true;
@@ -120,6 +124,9 @@ namespace CYVANO
             btnLoad.Enabled = false;
             btnOpen.Enabled = false;
             btnClose.Enabled = false;
+
+            try
+            {
 
             Pb.Minimum = 0; Pb.Maximum = 40;
 
@@ -534,9 +541,13 @@ namespace CYVANO
 
             }
 
+            }
+            finally
+            {
             btnLoad.Enabled = false;
             btnOpen.Enabled = true;
             btnClose.Enabled = true;
+            }
 
             CollectionSpr.FillListSpr();
 
@@ -549,7 +560,7 @@ namespace CYVANO
 
             using (OleDbCommand cmd = new OleDbCommand(Sql, FStart.Gds._OleCon2007))
             {
-                OleDbDataReader rd07 = cmd.ExecuteReader();
+                using (OleDbDataReader rd07 = cmd.ExecuteReader())
                 if (rd07.HasRows == true)
                 {
                     while (rd07.Read())
