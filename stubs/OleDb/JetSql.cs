@@ -36,6 +36,7 @@ namespace System.Data.OleDb
             int n = 0;
             s = Regex.Replace(s, @"\?", m => "@p" + n++);
             s = Regex.Replace(s, @"\bMID\s*\(", "substr(", I);
+            s = Regex.Replace(s, @"@@IDENTITY\b", "last_insert_rowid()", I);
             // IIF, RIGHT, LEFT: the last call first, so its arguments hold no further call.
             for (Match m; (m = Regex.Match(s, @"\b(IIF|RIGHT|LEFT)\s*\(", I | RegexOptions.RightToLeft)).Success;)
             {

@@ -68,7 +68,7 @@ namespace RR
                 cmd.Parameters.Add(new OleDbParameter("?d", OleDbType.VarChar)).Value = (object)_PHONE_EXECUTOR ?? "";
                 cmd.ExecuteNonQuery();
             }
-            Lstr = " Select Max(Id_RRR) from RRR_info";
+            Lstr = " Select @@IDENTITY";
             using (OleDbCommand cmdk = new OleDbCommand(Lstr, FStart.Gds._OleCon2007))
             {
                 _ID_RRR = Convert.ToInt32(cmdk.ExecuteScalar());
@@ -100,8 +100,8 @@ namespace RR
             String Lstr;
             Lstr = " Select  ";
             Lstr += " IIF (Num_rrr =null,'',Num_rrr) as Num_rrr, ";
-            Lstr += " IIF (ID_STATUS =null,0,ID_STATUS) as ID_STATUS, ";
-            Lstr += " IIF (ID_SECRET =null,0,ID_SECRET) as ID_SECRET, ";
+            Lstr += " IIF (ID_STATUS IS null,0,ID_STATUS) as ID_STATUS, ";
+            Lstr += " IIF (ID_SECRET IS null,0,ID_SECRET) as ID_SECRET, ";
             Lstr += " IIF (Date_RRR =null,'',Date_RRR) as Date_RRR, ";
             Lstr += " IIF (Date_activ_RRR =null,'',Date_activ_RRR) as Date_activ_RRR, ";
             Lstr += " IIF (Fio_EXECUTOR =null,'',Fio_EXECUTOR) as Fio_EXECUTOR, ";

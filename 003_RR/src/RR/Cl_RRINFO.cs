@@ -417,7 +417,7 @@ namespace RR
                 Command1.ExecuteNonQuery();
             }
 
-            Sql = " Select Max(Id_RR) from RR_info";
+            Sql = " Select @@IDENTITY";
             Command1 = new OleDbCommand(Sql, FStart.Gds._OleCon2007);
             using (Command1)
             {

@@ -606,8 +606,8 @@ namespace RR
             {
                 _dr.Close();
 
-                //Получение последнего максимального ID документа
-                s_sql = "SELECT MAX(ID_SPRAVKA) as ID_SPR FROM SPRAVKA_14_INFO";
+                //Получение ID созданного документа
+                s_sql = "SELECT @@IDENTITY as ID_SPR";
                 cmd = new OleDbCommand(s_sql, FStart.Gds._OleCon2007);
                 _dr = cmd.ExecuteReader();
                 if (_dr.Read())

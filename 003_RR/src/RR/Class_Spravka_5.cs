@@ -384,7 +384,7 @@ namespace RR
             {
                 rdr.Close();
                 //Получаем код созданной записис
-                strSql = "SELECT MAX(ID_SPRAVKA) as ID_SPR FROM SPRAVKA_5_INFO";
+                strSql = "SELECT @@IDENTITY as ID_SPR";
                 cmd = new OleDbCommand(strSql, FStart.Gds._OleCon2007);
                 rdr = cmd.ExecuteReader();
                 if (rdr.Read()) ID_SPRAVKA = (int)rdr["ID_SPR"]; else ID_SPRAVKA = -1;

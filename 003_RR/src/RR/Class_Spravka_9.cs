@@ -402,7 +402,7 @@ namespace RR
             {
                 dr.Close();
 
-                vSQL2 = "SELECT MAX(ID_SPRAVKA) as ID_SPR FROM SPRAVKA_9_INFO";
+                vSQL2 = "SELECT @@IDENTITY as ID_SPR";
                 oleDbCommand22 = new OleDbCommand(vSQL2, FStart.Gds._OleCon2007);
                 dr1 = oleDbCommand22.ExecuteReader();
                 if (dr1.Read())
