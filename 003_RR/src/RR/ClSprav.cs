@@ -45,7 +45,8 @@ namespace RR
             _DT = new DataTable();
 			Select_Spr();
 			string sRec;
-			StreamReader SRead = new StreamReader(_PUTH, Encoding.Default);
+			using (StreamReader SRead = new StreamReader(_PUTH, Encoding.Default))
+			{
 			_KOL_RECORD = 0;
 			_ProgressBar.Minimum = 0;
 			_ProgressBar.Maximum = 3000;
@@ -90,6 +91,7 @@ namespace RR
 				}
 			}
 			SRead.Close();
+			}
 			_DT = null;
 			_ProgressBar.Value = 0;
 		}
@@ -103,7 +105,8 @@ namespace RR
 			comm.ExecuteNonQuery();
 
 			string sRec;
-			StreamReader SRead = new StreamReader(_PUTH, Encoding.Default);
+			using (StreamReader SRead = new StreamReader(_PUTH, Encoding.Default))
+			{
             _KOL_RECORD = 0;
 			_ProgressBar.Minimum = 0;
 			_ProgressBar.Maximum = 3000;
@@ -147,6 +150,7 @@ namespace RR
 			}
 
 			SRead.Close();
+			}
 			_DT = null;
 			_ProgressBar.Value = 0;
 		}
@@ -156,7 +160,8 @@ namespace RR
 		public void ReadSpr()
 		{
             string sRec;
-            StreamReader SRead = new StreamReader(_PUTH, Encoding.Default);
+            using (StreamReader SRead = new StreamReader(_PUTH, Encoding.Default))
+            {
             string sql = " Delete from " + _PREFIKS;
             using (OleDbCommand comm1 = new OleDbCommand(sql, FStart.Gds._OleCon2007))
             {
@@ -187,6 +192,7 @@ namespace RR
 	                    continue;
 	                }
 					string[] items = sRec.Split(new char[] { '|' });
+					if (items.Length < 4) continue;
 					comm.Parameters["?o"].Value = items[0];
 					if (items[1] == "") comm.Parameters["?a"].Value = " ";
 					else comm.Parameters["?a"].Value = items[1];
@@ -198,6 +204,7 @@ namespace RR
 				}
 			}
 			SRead.Close();
+            }
 		}
 
 
@@ -229,6 +236,7 @@ namespace RR
 					_KOL_RECORD++;
 					sRec = SRead.ReadLine();
 					string[] items = sRec.Split(new char[] { '|' });
+					if (items.Length < 3) continue;
 	                if (sRec.IndexOf('|') == -1)
 	                {
 	                    continue;
