@@ -129,6 +129,7 @@ namespace RR
                     _POST_EXECUTOR = _DR["post_executor"].ToString();
                     _PHONE_EXECUTOR = _DR["phone_executor"].ToString();
                     _FIO_CHIEF = _DR["fio_chief"].ToString();
+                    _POST_CHIEF = _DR["post_chief"].ToString();
                     _FIO_MAIN_CHIEF = _DR["fio_main_chief"].ToString();
                     _POST_MAIN_CHIEF = _DR["post_main_chief"].ToString();
                     if (_DR["ba_itogo_Year1"] != System.DBNull.Value) _BA_ITOGO_YEAR1 = Convert.ToDecimal(_DR["ba_itogo_Year1"]);
@@ -137,6 +138,9 @@ namespace RR
                     if (_DR["lbo_itogo_Year1"] != System.DBNull.Value) _LBO_ITOGO_YEAR1 = Convert.ToDecimal(_DR["lbo_itogo_Year1"]);
                     if (_DR["lbo_itogo_Year2"] != System.DBNull.Value) _LBO_ITOGO_YEAR2 = Convert.ToDecimal(_DR["lbo_itogo_Year2"]);
                     if (_DR["lbo_itogo_Year3"] != System.DBNull.Value) _LBO_ITOGO_YEAR3 = Convert.ToDecimal(_DR["lbo_itogo_Year3"]);
+                    if (_DR["of_itogo_Year1"] != System.DBNull.Value) _OF_ITOGO_YEAR1 = Convert.ToDecimal(_DR["of_itogo_Year1"]);
+                    if (_DR["of_itogo_Year2"] != System.DBNull.Value) _OF_ITOGO_YEAR2 = Convert.ToDecimal(_DR["of_itogo_Year2"]);
+                    if (_DR["of_itogo_Year3"] != System.DBNull.Value) _OF_ITOGO_YEAR3 = Convert.ToDecimal(_DR["of_itogo_Year3"]);
                 }
                 _DR.Close();
             }
@@ -238,22 +242,22 @@ namespace RR
                 _Command.Parameters["?num_ku"].Value = this._NOM_KU;
                 if (this._DATE_KU.Length != 0)
                 {
-                    _Command.Parameters.Add(new OleDbParameter("?date_ku", OleDbType.VarChar));
                     String[] _del = this._DATE_KU.ToString().Split(' ');
                     _Command.Parameters["?date_ku"].Value = _del[0];
                 }
+                else _Command.Parameters["?date_ku"].Value = System.DBNull.Value;
                 if (this._DATE_ACTIV_KU.Length != 0)
                 {
-                    _Command.Parameters.Add(new OleDbParameter("?date_activ_ku", OleDbType.VarChar));
                     String[] _del = this._DATE_ACTIV_KU.ToString().Split(' ');
                     _Command.Parameters["?date_activ_ku"].Value = _del[0];
                 }
+                else _Command.Parameters["?date_activ_ku"].Value = System.DBNull.Value;
                 if (this._DATE_SIGNATURE_KU.Length != 0)
                 {
-                    _Command.Parameters.Add(new OleDbParameter("?date_signature_ku", OleDbType.VarChar));
                     String[] _del = this._DATE_SIGNATURE_KU.ToString().Split(' ');
                     _Command.Parameters["?date_signature_ku"].Value = _del[0];
                 }
+                else _Command.Parameters["?date_signature_ku"].Value = System.DBNull.Value;
                 _Command.Parameters["?code_glava"].Value = this._CODE_GLAVA;
                 _Command.Parameters["?num_account"].Value = this._NUM_ACCOUNT;
                 _Command.Parameters["?id_secret"].Value = this._ID_SECRET;
@@ -278,7 +282,7 @@ namespace RR
                 _Command.Parameters["?SIGN_LOAD"].Value = this._SIGN_LOAD;
                 _Command.ExecuteNonQuery();
             }
-            _insertstr = " Select Max(Id_Ku) from Ku_info";
+            _insertstr = " Select @@IDENTITY";
             using (OleDbCommand _Command = new OleDbCommand(_insertstr, FStart.Gds._OleCon2007))
             {
                 _ID_KU = Convert.ToInt32(_Command.ExecuteScalar());
@@ -583,7 +587,8 @@ namespace RR
             _str = _str + "ba_itogo_Year3= ?, ";
             _str = _str + "lbo_itogo_Year1= ?,  ";
             _str = _str + "lbo_itogo_Year2= ?, ";
-            _str = _str + "lbo_itogo_Year3= ? ";
+            _str = _str + "lbo_itogo_Year3= ?, ";
+            _str = _str + "of_itogo_Year1= ? ";
             _str = _str + " Where id_ku =   " + _ID_KU;
 
             using (OleDbCommand _Command = new OleDbCommand(_str, FStart.Gds._OleCon2007))
@@ -685,7 +690,7 @@ namespace RR
                 OleDbDataReader _DR = _Command.ExecuteReader();
                 while (_DR.Read())
                 {
-                    if (_DR["NUM_ACCOUNT_R"].ToString().Trim() != "") return;
+                    if (_DR["NUM_ACCOUNT_R"].ToString().Trim() != "") { _DR.Close(); return; }
                 }
                 _DR.Close();
             }
@@ -760,8 +765,8 @@ namespace RR
                         PLvLBO.Items.Add(listitem);
 
                     }
-                    _DR.Close();
                 }
+                _DR.Close();
             }
         }
 
