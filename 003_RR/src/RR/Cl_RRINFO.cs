@@ -900,9 +900,11 @@ namespace RR
                         _ID_ACCOUNT = Convert.ToInt32(MyDataReader0["ID_ACCOUNT"]);
                         _Code_return = 0;
                     }
+                    MyDataReader0.Close();
                 }
                 else
                 {
+                    MyDataReader0.Close();
                     _Code_return = -1;
                     MessageBox.Show(" Лицевой счет недействителен. Формирование невозможно", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1200,9 +1202,9 @@ namespace RR
             Sql += " WHERE RR.ID_RR =RI.ID_RR  ";
             Sql += "   AND ((RI.ID_STATUS in (2,3,4) ";
             if (_CODE_TYPE_RR == "01")
-                Sql += "   AND  RI.CODE_TYPE_RR = '01') ";
+                Sql += "   AND  RI.CODE_TYPE_RR IN ('01','03')) ";
             if (_CODE_TYPE_RR == "03")
-                Sql += "   AND  RI.CODE_TYPE_RR = '03') ";
+                Sql += "   AND  RI.CODE_TYPE_RR IN ('01','03')) ";
             if (_CODE_TYPE_RR == "04")
                 Sql += "   AND  RI.CODE_TYPE_RR = '04') ";
             if (_CODE_TYPE_RR == "05")
@@ -1740,6 +1742,7 @@ namespace RR
                         _CODE_STATIA = MyDataReader["st"].ToString();
                         _CODE_VID = MyDataReader["vr"].ToString();
                         _CODE_KOSGU = MyDataReader["k"].ToString();
+                        break;
                     }
                 }
                 MyDataReader.Close();
@@ -1990,6 +1993,7 @@ namespace RR
                         _CODE_STATIA = MyDataReader["st"].ToString();
                         _CODE_VID = MyDataReader["vr"].ToString();
                         _CODE_KOSGU = MyDataReader["k"].ToString();
+                        break;
                     }
                 }
                 MyDataReader.Close();
