@@ -104,7 +104,9 @@ namespace RR
             myCommand.Parameters.AddWithValue("@CODE_VID", vR ?? "");
             myCommand.Parameters.AddWithValue("@CODE_KOSGU", kOSGU ?? "");
             OleDbDataReader myReader = myCommand.ExecuteReader();
-            if (myReader.Read())
+            bool exists = myReader.Read();
+            myReader.Close();
+            if (exists)
                 return false;
             else
             {
@@ -118,7 +120,7 @@ namespace RR
                 myCommand.Parameters.AddWithValue("@CODE_KOSGU", kOSGU ?? "");
                 myCommand.Parameters.AddWithValue("@FIO_EXECUTOR", FStart.GUser._Fio.Trim());
                 myCommand.Parameters.Add("@DATE_EDIT", OleDbType.Date).Value = date;
-                myCommand.ExecuteReader();
+                myCommand.ExecuteNonQuery();
                 return true;
             }
         }
@@ -166,7 +168,9 @@ namespace RR
             myCommand.Parameters.AddWithValue("@CODE_VID", new_VR ?? "");
             myCommand.Parameters.AddWithValue("@CODE_KOSGU", new_KOSGU ?? "");
             OleDbDataReader myReader = myCommand.ExecuteReader();
-            if (myReader.Read())
+            bool exists = myReader.Read();
+            myReader.Close();
+            if (exists)
                 return false;
             else
             {
@@ -186,7 +190,7 @@ namespace RR
                 myCommand.Parameters.AddWithValue("@OLD_CODE_STATIA", old_CS ?? "");
                 myCommand.Parameters.AddWithValue("@OLD_CODE_VID", old_VR ?? "");
                 myCommand.Parameters.AddWithValue("@OLD_CODE_KOSGU", old_KOSGU ?? "");
-                myCommand.ExecuteReader();
+                myCommand.ExecuteNonQuery();
                 return true; 
             }
         }
@@ -214,7 +218,7 @@ namespace RR
                 if (for_BA)
                     while (myReader.Read())
                     {
-                        if (cB.FindString(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
+                        if (cB.FindStringExact(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
                             " " + myReader["CODE_VID"].ToString()) == -1)
                             cB.Items.Add(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
                             " " + myReader["CODE_VID"].ToString());
@@ -223,7 +227,7 @@ namespace RR
                     while (myReader.Read())
                     {
 
-                        if (cB.FindString(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
+                        if (cB.FindStringExact(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
                             " " + myReader["CODE_VID"].ToString() + " " + myReader["CODE_KOSGU"].ToString()) == -1)
                             cB.Items.Add(myReader["CODE_RAZDEL"].ToString() + " " + myReader["CODE_STATIA"].ToString() +
                                 " " + myReader["CODE_VID"].ToString() + " " + myReader["CODE_KOSGU"].ToString());
