@@ -640,6 +640,7 @@ namespace RR
             // The connection is stored both in OleCon2007, which FormClosing closes, and in
             // Gds._OleCon2007, which the schema check, CtrlSBP and SaveSBP use; TestLock and
             // TestCountSprav open their own short-lived connections from the same string.
+            if (OleCon2007 != null) OleCon2007.Dispose();
             OleCon2007 = new OleDbConnection(Gds._ConnectStr);
             OleCon2007.Open();
             Gds._OleCon2007 = OleCon2007;
@@ -1126,12 +1127,14 @@ namespace RR
         }
 
         /// <summary>
-        /// Shown modally without using, so this dialog is not disposed here.
+        /// Shown modally and disposed after it closes.
         /// </summary>
         private void типСервераToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Frm_TypeServer F = new Frm_TypeServer();
-            F.ShowDialog();
+            using (Frm_TypeServer F = new Frm_TypeServer())
+            {
+                F.ShowDialog();
+            }
         }
 
         private void карточкаУчетаЛБОToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1156,8 +1159,10 @@ namespace RR
         private void dopBK_TSMI_Click(object sender, EventArgs e)
         {
             Dop_BK.Add_Table_KLK_DOP_BK();
-            Frm_DopBK F = new Frm_DopBK();
-            F.ShowDialog();
+            using (Frm_DopBK F = new Frm_DopBK())
+            {
+                F.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -1172,8 +1177,10 @@ namespace RR
 
         private void контактнаяИнформацияToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Frm_ContactInf F = new Frm_ContactInf();
-            F.ShowDialog();
+            using (Frm_ContactInf F = new Frm_ContactInf())
+            {
+                F.ShowDialog();
+            }
         }
 
         /// <summary>
