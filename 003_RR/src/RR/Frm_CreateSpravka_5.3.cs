@@ -292,7 +292,7 @@ namespace RR
                     if (newRd_Pr == ((Class_Spravka_Data_R)listViewBA.Items[i].Tag).CODE_RAZDEL &&
                        newCS == ((Class_Spravka_Data_R)listViewBA.Items[i].Tag).CODE_STATIA &&
                        newVR == ((Class_Spravka_Data_R)listViewBA.Items[i].Tag).CODE_VID &&
-                        newKOSGU != "LBO"
+                        ((Class_Spravka_Data_R)listViewBA.Items[i].Tag).CODE_KOSGU != "LBO"
                         )
                     {
                         ret = i;
