@@ -359,7 +359,7 @@ namespace RR
                             { e.Handled = true; }
                         if (sep > -1)
                         {//esli est podstroka, to delaem glubinu 0.0 i zapret na vvod x.x
-                            if ((len - (sep + 1) >= CountSignAfterPoint) && (index >= sep))
+                            if ((len - (sep + 1) >= CountSignAfterPoint) && (index > sep))
                             { e.Handled = true; }
                         }
                         break;
