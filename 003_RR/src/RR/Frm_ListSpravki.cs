@@ -463,7 +463,10 @@ namespace RR
             bool isInternetServerReportType = true;     // Отчеты для ОФС
 
             if (lvSpr.SelectedItems.Count == 0)
+            {
+                SelNumSpr.Clear();
                 return;
+            }
 
             if (typeSpravka == 5)
             {
@@ -1101,7 +1104,7 @@ namespace RR
         {
             if (typeSpravka == 5)
             {
-                Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5();
+                using (Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5())
                 if (Spravka_5.Create() == true)
                 {
                     FormCreateDocument.ShowDialog();
@@ -1115,7 +1118,7 @@ namespace RR
             }
             else if (typeSpravka == 9)
             {
-                Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9();
+                using (Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9())
                 if (Spravka_9.Create() == true)
                 {
                     FormCreateDocument.ShowDialog();
@@ -1129,7 +1132,7 @@ namespace RR
             }
             else if (typeSpravka == 14)
             {
-                Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14();
+                using (Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14())
                 if (Spravka_14.Create(FStart.GGlava._Code_SBP) == true)
                 {
                     FormCreateDocument.ShowDialog();
@@ -1149,7 +1152,7 @@ namespace RR
         {
             if (typeSpravka == 5)
             {
-                Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5();
+                using (Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5())
                 if (((Class_Spravka_5)lvSpr.SelectedItems[0].Tag).Read(true) == true)
                 {
                     Spravka_5.CurrentSpravka = (Class_Spravka_5)lvSpr.SelectedItems[0].Tag;
@@ -1159,7 +1162,7 @@ namespace RR
             }
             else if (typeSpravka == 9)
             {
-                Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9();
+                using (Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9())
                 if (((Class_Spravka_9)lvSpr.SelectedItems[0].Tag).Read(true) == true)
                 {
                     Spravka_9.CurrentSpravka = (Class_Spravka_9)lvSpr.SelectedItems[0].Tag;
@@ -1169,7 +1172,7 @@ namespace RR
             }
             else if (typeSpravka == 14)
             {
-                Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14();
+                using (Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14())
                 if (((Class_Spravka_14)lvSpr.SelectedItems[0].Tag).Read(true) == true)
                 {
                     Spravka_14.CurrentSpravka = (Class_Spravka_14)lvSpr.SelectedItems[0].Tag;
@@ -1185,7 +1188,7 @@ namespace RR
         {
             if (typeSpravka == 5)
             {
-                Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5();
+                using (Frm_CreateSpravka_5 FormCreateDocument = new Frm_CreateSpravka_5())
                 if (((Class_Spravka_5)lvSpr.SelectedItems[0].Tag).Read(false) == true)
                 {
                     if (((Class_Spravka_5)lvSpr.SelectedItems[0].Tag).CheckStatus(new List<int> { 1 }) == true) // Проверка корректности статуса на сервере
@@ -1208,7 +1211,7 @@ namespace RR
             }
             else if (typeSpravka == 9)
             {
-                Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9();
+                using (Frm_CreateSpravka_9 FormCreateDocument = new Frm_CreateSpravka_9())
                 if (((Class_Spravka_9)lvSpr.SelectedItems[0].Tag).Read(false) == true)
                 {
                     if (((Class_Spravka_9)lvSpr.SelectedItems[0].Tag).CheckStatus(new List<int> { 1 }) == true) // Проверка корректности статуса на сервере
@@ -1231,7 +1234,7 @@ namespace RR
             }
             else if (typeSpravka == 14)
             {
-                Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14();
+                using (Frm_CreateSpravka_14 FormCreateDocument = new Frm_CreateSpravka_14())
                 if (((Class_Spravka_14)lvSpr.SelectedItems[0].Tag).Read(false) == true)
                 {
                     if (((Class_Spravka_14)lvSpr.SelectedItems[0].Tag).CheckStatus(new List<int> { 1 }) == true) // Проверка корректности статуса на сервере
@@ -1547,6 +1550,34 @@ namespace RR
                                                                             select ActiveList;
                                         else                qrSortList = from ActiveList in qrSortList
                                                                          orderby ActiveList.LBO_ITOGO_YEAR3 descending
+                                                                         select ActiveList;
+                                        break;
+                    case "SERVER":      if (flgAsc == true) qrSortList = from ActiveList in qrSortList
+                                                                         orderby ActiveList.Server
+                                                                         select ActiveList;
+                                        else                qrSortList = from ActiveList in qrSortList
+                                                                         orderby ActiveList.Server descending
+                                                                         select ActiveList;
+                                        break;
+                    case "IST_ITOGO_YEAR1":if (flgAsc == true) qrSortList = from ActiveList in qrSortList
+                                                                            orderby ActiveList.IST_ITOGO_YEAR1
+                                                                            select ActiveList;
+                                        else                qrSortList = from ActiveList in qrSortList
+                                                                         orderby ActiveList.IST_ITOGO_YEAR1 descending
+                                                                         select ActiveList;
+                                        break;
+                    case "IST_ITOGO_YEAR2":if (flgAsc == true) qrSortList = from ActiveList in qrSortList
+                                                                            orderby ActiveList.IST_ITOGO_YEAR2
+                                                                            select ActiveList;
+                                        else                qrSortList = from ActiveList in qrSortList
+                                                                         orderby ActiveList.IST_ITOGO_YEAR2 descending
+                                                                         select ActiveList;
+                                        break;
+                    case "IST_ITOGO_YEAR3":if (flgAsc == true) qrSortList = from ActiveList in qrSortList
+                                                                            orderby ActiveList.IST_ITOGO_YEAR3
+                                                                            select ActiveList;
+                                        else                qrSortList = from ActiveList in qrSortList
+                                                                         orderby ActiveList.IST_ITOGO_YEAR3 descending
                                                                          select ActiveList;
                                         break;
                 }
