@@ -111,7 +111,7 @@ namespace RR
                    R01LookRu.GRRINFO.TestId_Bp_1();
 
                 if (R01LookRu.GRRINFO._Code_return == -1) R01LookRu.GRRINFO.TestId_Bp_2();
-                if (R01LookRu.GRRINFO._Code_return == -1)   Close();
+                if (R01LookRu.GRRINFO._Code_return == -1) { Close(); return; }
                 // Проверка БА 
                 R01LookRu.GRRINFO.TestRRBa();
                 if (R01LookRu.GRRINFO._Code_return == -1)
@@ -276,7 +276,7 @@ namespace RR
                 R01LookRu.GRRINFO._NUM_RR += R01LookRu.GRRINFO._CODE_BP + "/";
                 R01LookRu.GRRINFO._NUM_RR += R01LookRu.GRRINFO._NUM_RR_INT.ToString("000");
                 R01LookRu.GRRINFO._FIO_CHIEF = cbRuc.Text;
-                R01LookRu.GRRINFO._POST_CHIEF = cbRuc.SelectedValue.ToString();
+                R01LookRu.GRRINFO._POST_CHIEF = Convert.ToString(cbRuc.SelectedValue);
                 R01LookRu.GRRINFO._DATE_ACTIVE_RR = dtAct_RR.Value.ToString();
                 R01LookRu.GRRINFO._DATE_RR = dtForm_RR.Value.ToString();
                 R01LookRu.GRRINFO._FIO_EXECUTOR = FStart.GUser._Fio;
