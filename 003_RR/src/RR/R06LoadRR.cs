@@ -18,6 +18,7 @@ namespace RR
         private System.Globalization.CultureInfo GCultureInfo = System.Globalization.CultureInfo.CurrentCulture;
         private ClSpravCED GSprav;
         int _ind = 0;
+        bool _skipAP = false;
         DataTable _tbap = new DataTable();
         DataTable _tbapba  = new DataTable();
         DataTable _tbaplbo = new DataTable();
@@ -69,6 +70,7 @@ namespace RR
             if (GSprav._ERROR == -1)
             {
                 MessageBox.Show("Не верно выбран файл!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btnLoad.Enabled = false;
             }
         }
 
@@ -78,6 +80,7 @@ namespace RR
             _tbapba.Rows.Clear();
             _tbaplbo.Rows.Clear();
             _ind = 0;
+            _skipAP = false;
 
             btnLoad.Enabled = false;
             btnOpen.Enabled = false;
@@ -96,9 +99,11 @@ namespace RR
             //*************************************************************
             string PStr;
             StreamReader RR = new StreamReader(GSprav._PUTH, Encoding.Default);
+            try
+            {
             while (!RR.EndOfStream)
             {
-                Pb.Value += 1;
+                if (Pb.Value < Pb.Maximum) Pb.Value += 1;
                 Pb.Refresh();
                 PStr = RR.ReadLine();
                 String[] _str = PStr.Split('|');
@@ -126,15 +131,26 @@ namespace RR
                     case "AP":
                         if (_str[0] == "APRC")
                             LoadARC(PStr);
-                        if (_str[0] == "APBASTR")
+                        if (_str[0] == "APBASTR" && !_skipAP)
                             LoadAPBASTR(PStr);
-                        if (_str[0] == "APLBOSTR")
+                        if (_str[0] == "APLBOSTR" && !_skipAP)
                             LoadAPLBOSTR(PStr);
                         break;
                 }
 
             }
-            RR.Close();
+            }
+            catch
+            {
+                btnLoad.Enabled = true;
+                btnOpen.Enabled = true;
+                btnClose.Enabled = true;
+                throw;
+            }
+            finally
+            {
+                RR.Close();
+            }
             Pb.Value = 0;
 
             switch (_Rash)
@@ -188,9 +204,11 @@ namespace RR
             if (R01LookRu.GRRINFO._Code_return == -1)
             {
                 MessageBox.Show("В базе данных отсутствуют необходимые лицевые счета! Загрузка невозможна!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                _skipAP = true;
             }
             else
             {
+                _skipAP = false;
 
                 R01LookRu.GRRINFO._NAME_SPEC_DIRECTIVE = _strar[11];
                 R01LookRu.GRRINFO._CODE_SPEC_DIRECTIVE = _strar[12];
@@ -206,6 +224,7 @@ namespace RR
                 if (_strar[14].Trim().Length != 0)
                 {
                     _strar[14] = _strar[14].Replace(".", FStart.GCultureInfo.NumberFormat.NumberDecimalSeparator);
+                    _strar[14] = _strar[14].Replace(",", FStart.GCultureInfo.NumberFormat.NumberDecimalSeparator);
                     R01LookRu.GRRINFO._BA_ITOGO_YEAR1 = Convert.ToDecimal(_strar[14]);
                 }
                 else R01LookRu.GRRINFO._BA_ITOGO_YEAR1 = 0;
@@ -435,7 +454,7 @@ namespace RR
             string ccc = ""; /*01010AP17003.txt */
             DirectoryInfo dirSpr = new DirectoryInfo(Lname);
             FileInfo LFile = new FileInfo(Lname);
-            String rr = LFile.Extension.ToString().Substring(1, 2).ToUpper();
+            String rr = LFile.Extension.Length >= 3 ? LFile.Extension.ToString().Substring(1, 2).ToUpper() : "";
 
             switch (rr)
             {
@@ -470,6 +489,7 @@ namespace RR
                     while (_myOleDbDataReader.Read())
                     {
                         R01LookRu.GRRINFO._ID_BP = Convert.ToInt32(_myOleDbDataReader["Id_bp"]);
+                        R01LookRu.GRRINFO._Code_return = 0;
                         R01LookRu.GRRINFO._ID_TOFK = Convert.ToInt32(_myOleDbDataReader["ID_Tofk"]);
                         R01LookRu.GRRINFO._ID_ACCOUNT = Convert.ToInt32(_myOleDbDataReader["ID_ACCOUNT"]);
                     }
