@@ -394,6 +394,7 @@ namespace RR
                 btnOuttext.Enabled=true;
                 btnAnulir.Enabled=true;
                 btnPodtver.Enabled=true;
+                btnUnloadRRR.Enabled = true;
                 btnOtozv.Enabled = true;
                 ListViewItem lv;
                 foreach (ListViewItem lv1 in lvRRR.SelectedItems)
@@ -608,7 +609,10 @@ namespace RR
                     FileInfo f = new FileInfo(openD.FileName);
                     /*Старт процедуры записи заголовка файла*/
                     GOutText._PUTHFILE = f.Directory + "\\" + GOutText._FILE_NAME;
-                    StreamWriter wrs = new StreamWriter((GOutText._PUTHFILE), true, System.Text.Encoding.Default);
+                    String _ID_RR = "";
+                    Int32 Cnt_RR = 0;
+                    using (StreamWriter wrs = new StreamWriter((GOutText._PUTHFILE), false, System.Text.Encoding.Default))
+                    {
                     GOutText._FK = "FK|TXAP090925|ГРС_РР|" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Trim() + "||";
                     wrs.WriteLine(GOutText._FK);
                     GOutText._FROM = "FROM|||1|00" + FStart.GGlava._Code_Glava.Trim() + "|" +
@@ -617,8 +621,6 @@ namespace RR
                     GOutText._TO = "TO|" + FStart.GGlava._Code_TOFK.Trim() + "|" +
                                    FStart.GGlava._SName_TOFK.Trim() + "|1|||";
                     wrs.WriteLine(GOutText._TO);
-                    String _ID_RR = "";
-                    Int32 Cnt_RR = 0;
                     DataRow[] Rows = tbl_ForOut.Select("Id_RR >0", "NUM_RRR_s,NUM_RR ASC");
                     foreach (DataRow r1 in Rows)
                     {
@@ -654,6 +656,7 @@ namespace RR
 
                     /*Закрытие файла*/
                     wrs.Close();
+                    }
                     foreach (DataRow r1 in tbl_Secr.Rows)
                     {
                         row = r1;
@@ -675,12 +678,13 @@ namespace RR
                         Query += "RR.BA_ITOGO_YEAR1, RR.BA_ITOGO_YEAR2, RR.BA_ITOGO_YEAR3, RR.LBO_ITOGO_YEAR1, RR.LBO_ITOGO_YEAR2, RR.LBO_ITOGO_YEAR3 ";
                         Query += "FROM RR_INFO AS RR, SPR_BP AS BP, SPR_TOFK AS TOFK  ";
                         Query += "WHERE RR.ID_BP = BP.ID_BP AND RR.ID_TOFK = TOFK.ID_TOFK ";
-                        Query += "AND RR.ID_RR IN (" + _ID_RR + ") ";
+                        Query += "AND RR.ID_RR IN (" + (_ID_RR == "" ? "0" : _ID_RR) + ") ";
                         Query += "ORDER BY RR.NUM_RR";
                         report1.Dictionary.Connections[0].Tables[0].SelectCommand = Query;
                         report1.SetParameterValue("POST",FStart.GUser._Dolg);
                         report1.SetParameterValue("FIO",FStart.GUser._Fio);
                         report1.Show();
+                        report1.Dispose();
                     }
                     FStart.Gds.FillRRR_INFO1(lvRRR);
                     if (lvRRR.Items.Count > 0)
@@ -748,6 +752,7 @@ namespace RR
                     report1.Print();
                 }
             }
+            report1.Dispose();
             BtnPrint.Enabled = true;
         }
 
