@@ -356,6 +356,7 @@ namespace RR
 			// Show opens the report preview, which runs the query built above against the
 			// overridden connection.
 			rep.Show();
+			rep.Dispose();
 
 
 			
@@ -771,7 +772,7 @@ namespace RR
 			using (OleDbDataAdapter Adapter= new OleDbDataAdapter(S,FStart.Gds._OleCon2007))
 			{
 				Adapter.Fill(Tab);
-				if (Tab.Rows.Count == 0)
+				if (Tab.Rows.Count <= 1)
 				{
 					MessageBox.Show("В базе данных не обнаружено ни одного расходного расписания!","Внимание!",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 					this.Close();
