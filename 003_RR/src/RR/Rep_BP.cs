@@ -546,6 +546,7 @@ namespace RR
             }
             // Show prepares the report from both queries and opens it in the preview window.
             Rp.Show();
+            Rp.Dispose();
         }
 
         private void Rep_BP_Load(object sender, System.EventArgs e)
