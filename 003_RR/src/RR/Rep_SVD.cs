@@ -742,7 +742,7 @@ namespace RR
             sSQL = sSQL + "FROM RR_ROW_LBO as RR_LBO, RR_INFO ";
             sSQL = sSQL + "WHERE RR_LBO.ID_RR = RR_INFO.ID_RR AND RR_INFO.CODE_TYPE_RR = '01' AND RR_INFO.ID_STATUS IN (" + SV_Status + ") AND ";
             sSQL = sSQL + "((DATE_ACTIV_RR >= #" + sDateKINACH + "# AND DATE_ACTIV_RR <= #" + sDateKOKON + "#) OR ";
-            sSQL = sSQL + "(DATE_ACTIV_LBO >= #" + sDateKINACH + "# AND DATE_ACTIV_LBO <= #" + sDateKOKON + "#)) ) ";
+            sSQL = sSQL + "(DATE_ACTIV_BA >= #" + sDateKINACH + "# AND DATE_ACTIV_BA <= #" + sDateKOKON + "#)) ) ";
           }
 
           sSQL = sSQL + "GROUP BY  S.CODE_RAZDEL, S.CODE_STATIA, S.CODE_VID, S.CODE_KOSGU ";
@@ -857,7 +857,7 @@ namespace RR
             sSQL = sSQL + "FROM RR_ROW_LBO as RR_LBO, RR_INFO ";
             sSQL = sSQL + "WHERE RR_LBO.ID_RR = RR_INFO.ID_RR AND RR_INFO.CODE_TYPE_RR = '01' AND RR_INFO.ID_STATUS IN (" + SV_Status + ") AND ";
             sSQL = sSQL + "((DATE_ACTIV_RR >= #" + sDateKINACH + "# AND DATE_ACTIV_RR <= #" + sDateKOKON + "#) OR ";
-            sSQL = sSQL + "(DATE_ACTIV_LBO >= #" + sDateKINACH + "# AND DATE_ACTIV_LBO <= #" + sDateKOKON + "#)) ) ";
+            sSQL = sSQL + "(DATE_ACTIV_BA >= #" + sDateKINACH + "# AND DATE_ACTIV_BA <= #" + sDateKOKON + "#)) ) ";
           }
 
           sSQL = sSQL + "   GROUP BY  S.CODE_RAZDEL, S.CODE_STATIA, S.CODE_VID, S.CODE_KOSGU  ";
@@ -895,6 +895,7 @@ namespace RR
 
         // Отображаем ОТЧЕТ
         report.Show();
+        report.Dispose();
     }
 
     #region Загрузка формы
