@@ -253,14 +253,14 @@ namespace RR
         public  void TestField()
         {
             string SsSql;
-            Int16 N3 = 0;
+            Int32 N3 = 0;
             // Определяем есть ли поле
             SsSql = "Select Count(*)   From SPR_BP_TMP  Where PRIZN = '1'";
             using (OleDbCommand cmd = new OleDbCommand(SsSql, FStart.Gds._OleCon2007))
             {
                 try
                 {
-                    N3 = Convert.ToInt16(cmd.ExecuteScalar());
+                    N3 = Convert.ToInt32(cmd.ExecuteScalar());
                     GSprav._ERROR = 0;
                 }
                 catch
