@@ -530,7 +530,8 @@ namespace RR
             {
                 foreach (String p in WhereParams)
                     cmd.Parameters.AddWithValue("?", p);
-                OleDbDataReader dr = cmd.ExecuteReader();
+                using (OleDbDataReader dr = cmd.ExecuteReader())
+                {
                 String[] row = new String[12];
                 if (dr.HasRows)
                 {
@@ -557,6 +558,7 @@ namespace RR
                     }
                 }
                 dr.Close();
+                }
             }
             LvBudget.Select();
             if (Lpr == 0)
@@ -657,7 +659,7 @@ namespace RR
                     if (Lpr == 1)
                     {
                         R01LookRu.GRRINFO._S_NAME_TOFK = lvi.SubItems[5].Text.Trim();
-                        R01LookRu.GRRINFO._F_NAME_BP = lvi.SubItems[2].Text.Trim();
+                        R01LookRu.GRRINFO._F_NAME_BP = lvi.SubItems[3].Text.Trim();
                         R01LookRu.GRRINFO._SIGN_DELETE = lvi.SubItems[9].Text;
                         R01LookRu.GRRINFO._ID_ACCOUNT = Convert.ToInt32(lvi.SubItems[10].Text);
                         R01LookRu.GRRINFO._CODE_BP = lvi.SubItems[1].Text.Trim();
@@ -684,7 +686,7 @@ namespace RR
             tbFname.ResetText();
             tbTofk.ResetText();
             tbSnameTofk.ResetText(); 
-            StrDelete = " and (A.SIGN_DELETE = 'W' )";
+            StrDelete = Chbox.Checked ? " and (A.SIGN_DELETE = 'W' or A.SIGN_DELETE = 'D') " : " and (A.SIGN_DELETE = 'W' )";
             StrWhere = "  ";
             WhereParams.Clear();
             LoadBudget();
@@ -771,17 +773,17 @@ namespace RR
             
                         break ; 
                 case 2:
-                        if (StrOrderBy == " Order by  B.F_NAME_BP ")
-                            StrOrderBy = " Order by  B.F_NAME_BP DESC";
-                        else
-                            StrOrderBy = " Order by  B.F_NAME_BP ";
-
-                    break;
-                case 3:
                         if (StrOrderBy == " Order by  B.S_NAME_BP ")
                             StrOrderBy = " Order by  B.S_NAME_BP DESC";
                         else
                             StrOrderBy = " Order by  B.S_NAME_BP ";
+
+                    break;
+                case 3:
+                        if (StrOrderBy == " Order by  B.F_NAME_BP ")
+                            StrOrderBy = " Order by  B.F_NAME_BP DESC";
+                        else
+                            StrOrderBy = " Order by  B.F_NAME_BP ";
                          
                     break; 
                 case 4:
@@ -816,10 +818,12 @@ namespace RR
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            Report rp = new Report();
+            using (Report rp = new Report())
+            {
             rp.Load(Application.StartupPath + "\\Rep\\LIST_LS.frx");
             rp.Dictionary.Connections[0].ConnectionString = FStart.Gds._ConnectStr; 
             rp.Show();
+            }
         }
 
         private void btn03_Click(object sender, EventArgs e)
