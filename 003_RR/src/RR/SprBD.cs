@@ -149,7 +149,7 @@ namespace RR
             {
                 try
                 {
-                    Int16 count_ = Convert.ToInt16(myCommand.ExecuteScalar());
+                    Int32 count_ = Convert.ToInt32(myCommand.ExecuteScalar());
                     return true;
                 }
                 catch
@@ -282,7 +282,7 @@ namespace RR
             {
                 try
                 {
-                    Int16 count_ = Convert.ToInt16(myCommand.ExecuteScalar());
+                    Int32 count_ = Convert.ToInt32(myCommand.ExecuteScalar());
                     return true;
                 }
                 catch
