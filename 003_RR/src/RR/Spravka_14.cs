@@ -58,7 +58,8 @@ namespace RR {
            using (Com = new OleDbCommand(Sql, FStart.Gds._OleCon2007))
            {
                dr = Com.ExecuteReader();
-
+               try
+               {
                if (dr.HasRows)
                {
                    CS = new Class_Spravka_14();
@@ -104,7 +105,11 @@ namespace RR {
                        CS.IST_ITOGO_YEAR3 = Convert.ToDecimal(dr["IST_ITOGO_YEAR3"]);
                    }
                }
-               dr.Close();
+               }
+               finally
+               {
+                   dr.Close();
+               }
            }
 
            if (CS == null) return null;
@@ -182,7 +187,8 @@ namespace RR {
 
            OleDbDataReader dr = Com.ExecuteReader();
 
-
+           try
+           {
            while (dr.Read()) {
                Class_Spravka_14 _Class = new Class_Spravka_14();		
                     _Class.ID_SPRAVKA = (int)dr["ID_SPRAVKA"];	
@@ -209,7 +215,12 @@ namespace RR {
                    
                ListSpr.Add(_Class);
            }
-           dr.Close();
+           }
+           finally
+           {
+               dr.Close();
+               Com.Dispose();
+           }
 
        }
 
@@ -245,7 +256,7 @@ namespace RR {
                        NameFile += _CODE_DEP;
                        NameFile += DateTime.Now.Year.ToString().Substring(2, 2);
                        NameFile += DateTime.Now.Month.ToString("00");
-                       string Sql = "SELECT MAX(NUMBER_UNLOAD) AS NUM FROM T_UNLOAD_SPRAVKA WHERE SIGN_SPRAVKA = '14' AND DATE_UNLOAD = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                       string Sql = "SELECT MAX(NUMBER_UNLOAD) AS NUM FROM T_UNLOAD_SPRAVKA WHERE SIGN_SPRAVKA = '14' AND DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                        OleDbCommand Com = new OleDbCommand(Sql, FStart.Gds._OleCon2007);
                        OleDbDataReader dr = Com.ExecuteReader();
                        int day = 0;
@@ -253,7 +264,7 @@ namespace RR {
                            if (dr["NUM"].ToString() != "")
                            {
                                day = Convert.ToInt16(dr["NUM"]) + 1;
-                               Sql = "UPDATE T_UNLOAD_SPRAVKA SET NUMBER_UNLOAD =  " + day + ", FIO_UNLOAD = ?" + " WHERE SIGN_SPRAVKA = '14' AND DATE_UNLOAD = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                               Sql = "UPDATE T_UNLOAD_SPRAVKA SET NUMBER_UNLOAD =  " + day + ", FIO_UNLOAD = ?" + " WHERE SIGN_SPRAVKA = '14' AND DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                                Com = new OleDbCommand(Sql, FStart.Gds._OleCon2007);
                                Com.Parameters.AddWithValue("@FIO_UNLOAD", FStart.GUser._Fio ?? "");
                                Com.ExecuteNonQuery();
@@ -262,7 +273,7 @@ namespace RR {
                            else
                            {
                                day = 0;
-                               Sql = "INSERT INTO T_UNLOAD_SPRAVKA(SIGN_SPRAVKA,DATE_UNLOAD,NUMBER_UNLOAD,FIO_UNLOAD) VALUES('14',#" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "#, " + day + ", ?)";
+                               Sql = "INSERT INTO T_UNLOAD_SPRAVKA(SIGN_SPRAVKA,DATE_UNLOAD,NUMBER_UNLOAD,FIO_UNLOAD) VALUES('14',#" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#, " + day + ", ?)";
                                Com = new OleDbCommand(Sql, FStart.Gds._OleCon2007);
                                Com.Parameters.AddWithValue("@FIO_UNLOAD", FStart.GUser._Fio ?? "");
                                Com.ExecuteNonQuery();
@@ -309,19 +320,19 @@ namespace RR {
                                    if (CS != null)
                                    {
                                        f.WriteLine("<STATEMENT>");
-                                       f.WriteLine("<CODE_SBP CodeName=\"" + InfCode.infSBP(CS.CODE_SBP.ToString()) + "\">" + CS.CODE_SBP.ToString() + "</CODE_SBP>");
-                                       f.WriteLine("<CODE_GRBS CodeName=\"" + InfCode.infGRBS(CS.CODE_GLAVA.ToString()) + "\">" + CS.CODE_GLAVA.ToString() + "</CODE_GRBS>");
+                                       f.WriteLine("<CODE_SBP CodeName=\"" + ReplaceToXML(InfCode.infSBP(CS.CODE_SBP.ToString())) + "\">" + CS.CODE_SBP.ToString() + "</CODE_SBP>");
+                                       f.WriteLine("<CODE_GRBS CodeName=\"" + ReplaceToXML(InfCode.infGRBS(CS.CODE_GLAVA.ToString())) + "\">" + CS.CODE_GLAVA.ToString() + "</CODE_GRBS>");
                                        f.WriteLine("<DATE_FORM>" + CS.DATE_FORPRINT.ToString("yyyy-MM-dd") + "</DATE_FORM>");
                                        f.WriteLine("<FIN_YEAR>" + CS.CURRENT_YEAR.ToString() + "</FIN_YEAR>");
-                                       f.WriteLine("<CODE_DEP CodeName=\"" + InfCode.infDep(CS.CODE_DEP.ToString()) + "\">" + CS.CODE_DEP.ToString() + "</CODE_DEP>");
-                                       f.WriteLine("<CODE_IZM CodeName=\"" + InfCode.infVIzm(CS.CODE_VIDIZM.ToString()) + "\">" + CS.CODE_VIDIZM.ToString() + "</CODE_IZM>");
-                                       f.WriteLine("<CODE_GP CodeName=\"" + InfCode.infGPRG(CS.CODE_GPRG.ToString()) + "\">" + CS.CODE_GPRG + "</CODE_GP>");
+                                       f.WriteLine("<CODE_DEP CodeName=\"" + ReplaceToXML(InfCode.infDep(CS.CODE_DEP.ToString())) + "\">" + CS.CODE_DEP.ToString() + "</CODE_DEP>");
+                                       f.WriteLine("<CODE_IZM CodeName=\"" + ReplaceToXML(InfCode.infVIzm(CS.CODE_VIDIZM.ToString())) + "\">" + CS.CODE_VIDIZM.ToString() + "</CODE_IZM>");
+                                       f.WriteLine("<CODE_GP CodeName=\"" + ReplaceToXML(InfCode.infGPRG(CS.CODE_GPRG.ToString())) + "\">" + CS.CODE_GPRG + "</CODE_GP>");
                                        if (CS.ListDataPart_I.Count > 0)
                                        {
-                                           f.WriteLine("<CODE_RD CodeName=\"" + InfCode.infRD(CS.ListDataPart_I[0].CODE_RAZDEL.Substring(0, 2) + "00") + "\">" + CS.ListDataPart_I[0].CODE_RAZDEL.Substring(0, 2) + "</CODE_RD>");
-                                           f.WriteLine("<CODE_PRD CodeName=\"" + InfCode.infRD(CS.ListDataPart_I[0].CODE_RAZDEL) + "\">" + CS.ListDataPart_I[0].CODE_RAZDEL.Substring(2, 2) + "</CODE_PRD>");
-                                           f.WriteLine("<CODE_CS CodeName=\"" + InfCode.infStatia(CS.ListDataPart_I[0].CODE_STATIA) + "\">" + CS.ListDataPart_I[0].CODE_STATIA + "</CODE_CS>");
-                                           f.WriteLine("<CODE_VR CodeName=\"" + InfCode.infVR(CS.ListDataPart_I[0].CODE_VID) + "\">" + CS.ListDataPart_I[0].CODE_VID + "</CODE_VR>");
+                                           f.WriteLine("<CODE_RD CodeName=\"" + ReplaceToXML(InfCode.infRD(CS.ListDataPart_I[0].CODE_RAZDEL.Substring(0, 2) + "00")) + "\">" + CS.ListDataPart_I[0].CODE_RAZDEL.Substring(0, 2) + "</CODE_RD>");
+                                           f.WriteLine("<CODE_PRD CodeName=\"" + ReplaceToXML(InfCode.infRD(CS.ListDataPart_I[0].CODE_RAZDEL)) + "\">" + CS.ListDataPart_I[0].CODE_RAZDEL.Substring(2, 2) + "</CODE_PRD>");
+                                           f.WriteLine("<CODE_CS CodeName=\"" + ReplaceToXML(InfCode.infStatia(CS.ListDataPart_I[0].CODE_STATIA)) + "\">" + CS.ListDataPart_I[0].CODE_STATIA + "</CODE_CS>");
+                                           f.WriteLine("<CODE_VR CodeName=\"" + ReplaceToXML(InfCode.infVR(CS.ListDataPart_I[0].CODE_VID)) + "\">" + CS.ListDataPart_I[0].CODE_VID + "</CODE_VR>");
                                        }
                                        else
                                        {
@@ -330,7 +341,7 @@ namespace RR {
                                            f.WriteLine("<CODE_CS CodeName=\"\">" + "</CODE_CS>");
                                            f.WriteLine("<CODE_VR CodeName=\"\">" + "</CODE_VR>");
                                        }
-                                       f.WriteLine("<CODE_NP CodeName=\"" + InfCode.infQuestion(CS.CODE_QUESTION.ToString()) + "\">" + CS.CODE_QUESTION.Replace("20", "") + "</CODE_NP>");
+                                       f.WriteLine("<CODE_NP CodeName=\"" + ReplaceToXML(InfCode.infQuestion(CS.CODE_QUESTION.ToString())) + "\">" + CS.CODE_QUESTION.Replace("20", "") + "</CODE_NP>");
                                        //Добавлено в соответствии с новой XML 
                                        f.WriteLine("<OSNOV_IZM>" + ReplaceToXML(CS.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
                                        if (CS.DATE_OSNOVANIE != null)
@@ -348,7 +359,7 @@ namespace RR {
                                            {
                                                f.WriteLine("<STR IDSTR=\"" + (i + 1) + "\">");
                                                Class_Spravka_Data_R _Class = CS.ListDataPart_I[i];
-                                               f.WriteLine("<CODE_KOSGU CodeName=\"" + InfCode.infKOSGU(_Class.CODE_KOSGU.ToString()) + "\">" + _Class.CODE_KOSGU + "</CODE_KOSGU>");
+                                               f.WriteLine("<CODE_KOSGU CodeName=\"" + ReplaceToXML(InfCode.infKOSGU(_Class.CODE_KOSGU.ToString())) + "\">" + _Class.CODE_KOSGU + "</CODE_KOSGU>");
                                                f.WriteLine("<SUM_GOD>" + (_Class.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                                f.WriteLine("<SUM_GOD1>" + (_Class.SUM_YEAR2*10).ToString("##0") + "</SUM_GOD1>");
                                                f.WriteLine("<SUM_GOD2>" + (_Class.SUM_YEAR3*10).ToString("##0") + "</SUM_GOD2>");
@@ -365,7 +376,7 @@ namespace RR {
                                            {
                                                f.WriteLine("<STR IDSTR=\"" + (i + 1) + "\">");
                                                Class_Spravka_Data_IST _Class = CS.ListDataPart_II[i];
-                                               f.WriteLine("<CODE_IST CodeName=\"" + InfCode.infIst(_Class.CODE_IST.ToString()) + "\">" + _Class.CODE_IST + "</CODE_IST>");
+                                               f.WriteLine("<CODE_IST CodeName=\"" + ReplaceToXML(InfCode.infIst(_Class.CODE_IST.ToString())) + "\">" + _Class.CODE_IST + "</CODE_IST>");
                                                f.WriteLine("<SUM_GOD>" + (_Class.SUM_YEAR1*10).ToString("##0") + "</SUM_GOD>");
                                                f.WriteLine("<SUM_GOD1>" + (_Class.SUM_YEAR2*10).ToString("##0") + "</SUM_GOD1>");
                                                f.WriteLine("<SUM_GOD2>" + (_Class.SUM_YEAR3*10).ToString("##0") + "</SUM_GOD2>");
@@ -379,9 +390,9 @@ namespace RR {
                                    }
                                }
                                f.WriteLine("<EXECUTOR>");
-                               f.WriteLine("<POST>" + FStart.GUser._Dolg.Trim() + "</POST>");
-                               f.WriteLine("<FIO>" + FStart.GUser._Fio.Trim() + "</FIO>");
-                               f.WriteLine("<PHONE>" + FStart.GUser._Num_Phone.Trim() + "</PHONE>");
+                               f.WriteLine("<POST>" + ReplaceToXML(FStart.GUser._Dolg.Trim()) + "</POST>");
+                               f.WriteLine("<FIO>" + ReplaceToXML(FStart.GUser._Fio.Trim()) + "</FIO>");
+                               f.WriteLine("<PHONE>" + ReplaceToXML(FStart.GUser._Num_Phone.Trim()) + "</PHONE>");
                                f.WriteLine("</EXECUTOR>");
                                f.WriteLine("</PACKET_ED>");
                                f.Close();
@@ -392,6 +403,7 @@ namespace RR {
                    }
                    catch
                    {
+                       flgOk = false;
                        MessageBox.Show("Произошла ошибка!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                    }
                    return flgOk;
