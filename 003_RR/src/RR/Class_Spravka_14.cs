@@ -1235,7 +1235,7 @@ namespace RR
             if (_lock == 1)
             {
                 s += " Set ID_USER_LOCK = " + FStart.GUser._Id_user + " , ";
-                s += " Date_Lock = #" + DateTime.Now.ToString("d", CultureInfo.CreateSpecificCulture("fr-FR")) + "# ";
+                s += " Date_Lock = #" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# ";
             }
 
             s += "  Where ID_SPRAVKA = " + ID_SPRAVKA;

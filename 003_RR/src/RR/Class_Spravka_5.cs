@@ -1322,7 +1322,7 @@ namespace RR
             if (_lock == 1)
             {
                 strSql = strSql + " Set ID_USER_LOCK = " + FStart.GUser._Id_user + " , ";
-                strSql = strSql + " Date_Lock = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "# ";
+                strSql = strSql + " Date_Lock = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# ";
             }
             strSql = strSql + "  Where ID_SPRAVKA = " + ID_SPRAVKA;
 

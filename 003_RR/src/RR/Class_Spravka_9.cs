@@ -1161,7 +1161,7 @@ namespace RR
             if (_lock == 1)
             {
                 vSql = vSql + " Set ID_USER_LOCK = " + FStart.GUser._Id_user + " , ";
-                vSql = vSql + " Date_Lock = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "# ";
+                vSql = vSql + " Date_Lock = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "# ";
             }
 
             vSql = vSql + "  " + "Where ID_SPRAVKA = " + ID_SPRAVKA;

@@ -209,8 +209,9 @@ namespace RR
             ListSpr.Clear();
 
             String CL = "SELECT Head_Spr.ID_SPRAVKA,Head_Spr.NUM_SPRAVKA,Head_Spr.DATE_FORPRINT,Head_Spr.DATE_CHANGE_STATUS,Head_Spr.CODE_DEP,Head_Spr.FIO_EXECUTOR_CHANGE,Head_Spr.CODE_VIDIZM,Head_Spr.BA_ITOGO_YEAR1,Head_Spr.BA_ITOGO_YEAR2,Head_Spr.BA_ITOGO_YEAR3,Head_Spr.LBO_ITOGO_YEAR1,Head_Spr.LBO_ITOGO_YEAR2,Head_Spr.LBO_ITOGO_YEAR3,Head_Spr.IST_ITOGO_YEAR1,Head_Spr.IST_ITOGO_YEAR2,Head_Spr.IST_ITOGO_YEAR3, Head_Spr.SERVER, Head_Spr.CODE_DOP_INFO,Head_Spr.CODE_QUESTION,SPR_STATUS_SPRAVKA.ID_STATUS,SPR_STATUS_SPRAVKA.NAME_STATUS FROM SPRAVKA_5_INFO as Head_Spr LEFT JOIN SPR_STATUS_SPRAVKA on SPR_STATUS_SPRAVKA.ID_STATUS = Head_Spr.ID_STATUS ";
-            OleDbCommand cmd = new OleDbCommand(CL, FStart.Gds._OleCon2007);
-            OleDbDataReader rdr = cmd.ExecuteReader();
+            using (OleDbCommand cmd = new OleDbCommand(CL, FStart.Gds._OleCon2007))
+            using (OleDbDataReader rdr = cmd.ExecuteReader())
+            {
             while (rdr.Read())
             {
                 Class_Spravka_5 TMP_Spravka = new Class_Spravka_5();
@@ -245,6 +246,7 @@ namespace RR
 
             }
             rdr.Close();
+            }
 
         }
         #endregion
@@ -281,7 +283,7 @@ namespace RR
                 Name_Fail += DateTime.Now.Month.ToString("00");
 
                 string cls;
-                cls = "SELECT MAX(NUMBER_UNLOAD) AS NUM FROM T_UNLOAD_SPRAVKA WHERE SIGN_SPRAVKA = '5' AND DATE_UNLOAD = #" + DateTime.Now.ToString("d", CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                cls = "SELECT MAX(NUMBER_UNLOAD) AS NUM FROM T_UNLOAD_SPRAVKA WHERE SIGN_SPRAVKA = '5' AND DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#";
                 OleDbCommand cmd = new OleDbCommand(cls, FStart.Gds._OleCon2007);
                 OleDbDataReader rdr = cmd.ExecuteReader();
                 int num = 0;
@@ -290,7 +292,7 @@ namespace RR
                     if (rdr["NUM"].ToString() != "")
                     {
                         num = (Convert.ToInt16(rdr["NUM"]) + 1);
-                        cls = "UPDATE T_UNLOAD_SPRAVKA SET NUMBER_UNLOAD =  " + num + ", FIO_UNLOAD = ? WHERE SIGN_SPRAVKA = '5' AND DATE_UNLOAD = #" + DateTime.Now.ToString("d", CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                        cls = "UPDATE T_UNLOAD_SPRAVKA SET NUMBER_UNLOAD =  " + num + ", FIO_UNLOAD = ? WHERE SIGN_SPRAVKA = '5' AND DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#";
                         cmd = new OleDbCommand(cls, FStart.Gds._OleCon2007);
                         cmd.Parameters.AddWithValue("?", RR.FStart.GUser._Fio ?? "");
                         cmd.ExecuteNonQuery();
@@ -298,7 +300,7 @@ namespace RR
                     else
                     {
                         num = 0;
-                        cls = "INSERT INTO T_UNLOAD_SPRAVKA(SIGN_SPRAVKA,DATE_UNLOAD,NUMBER_UNLOAD,FIO_UNLOAD) VALUES('5',#" + DateTime.Now.ToString("d", CultureInfo.CreateSpecificCulture("fr-FR")) + "#, " + num + ", ?)";
+                        cls = "INSERT INTO T_UNLOAD_SPRAVKA(SIGN_SPRAVKA,DATE_UNLOAD,NUMBER_UNLOAD,FIO_UNLOAD) VALUES('5',#" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#, " + num + ", ?)";
                         cmd = new OleDbCommand(cls, FStart.Gds._OleCon2007);
                         cmd.Parameters.AddWithValue("?", RR.FStart.GUser._Fio ?? "");
                         cmd.ExecuteNonQuery();
@@ -346,15 +348,15 @@ namespace RR
                             if (TMP_Spravka != null)
                             {
                                 sw.WriteLine("<SPR>");
-                                sw.WriteLine("<CODE_GRBS CodeName=\"" + InfCode.infGRBS(TMP_Spravka.CODE_GLAVA.ToString()) + "\">" + TMP_Spravka.CODE_GLAVA.ToString() + "</CODE_GRBS>");
+                                sw.WriteLine("<CODE_GRBS CodeName=\"" + ReplaceToXML(InfCode.infGRBS(TMP_Spravka.CODE_GLAVA.ToString())) + "\">" + TMP_Spravka.CODE_GLAVA.ToString() + "</CODE_GRBS>");
                                 sw.WriteLine("<DATE_FORM>" + TMP_Spravka.DATE_FORPRINT.ToString("yyyy-MM-dd") + "</DATE_FORM>");
                                 sw.WriteLine("<FIN_YEAR>" + TMP_Spravka.CURRENT_YEAR.ToString() + "</FIN_YEAR>");
                                 sw.WriteLine("<NUM_SPR>" + TMP_Spravka.NUM_SPRAVKA.ToString() + "</NUM_SPR>");
-                                sw.WriteLine("<CODE_DEP CodeName=\"" + InfCode.infDep(TMP_Spravka.CODE_DEP.ToString()) + "\">" + TMP_Spravka.CODE_DEP.ToString() + "</CODE_DEP>");
-                                sw.WriteLine("<CODE_IZM CodeName=\"" + InfCode.infVIzm(TMP_Spravka.CODE_VIDIZM.ToString()) + "\">" + TMP_Spravka.CODE_VIDIZM.ToString() + "</CODE_IZM>");
+                                sw.WriteLine("<CODE_DEP CodeName=\"" + ReplaceToXML(InfCode.infDep(TMP_Spravka.CODE_DEP.ToString())) + "\">" + TMP_Spravka.CODE_DEP.ToString() + "</CODE_DEP>");
+                                sw.WriteLine("<CODE_IZM CodeName=\"" + ReplaceToXML(InfCode.infVIzm(TMP_Spravka.CODE_VIDIZM.ToString())) + "\">" + TMP_Spravka.CODE_VIDIZM.ToString() + "</CODE_IZM>");
                                 sw.WriteLine("<OSNOV_IZM>" + ReplaceToXML(TMP_Spravka.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
-                                sw.WriteLine("<CODE_QUESTION CodeName=\"" + InfCode.infQuestion(TMP_Spravka.CODE_QUESTION.ToString()) + "\">" + TMP_Spravka.CODE_QUESTION.ToString() + "</CODE_QUESTION>");
-                                sw.WriteLine("<CODE_DOP_INF CodeName=\"" + InfCode.infDopInf(TMP_Spravka.CODE_DOP_INFO.ToString()) + "\">" + TMP_Spravka.CODE_DOP_INFO.ToString() + "</CODE_DOP_INF>");
+                                sw.WriteLine("<CODE_QUESTION CodeName=\"" + ReplaceToXML(InfCode.infQuestion(TMP_Spravka.CODE_QUESTION.ToString())) + "\">" + TMP_Spravka.CODE_QUESTION.ToString() + "</CODE_QUESTION>");
+                                sw.WriteLine("<CODE_DOP_INF CodeName=\"" + ReplaceToXML(InfCode.infDopInf(TMP_Spravka.CODE_DOP_INFO.ToString())) + "\">" + TMP_Spravka.CODE_DOP_INFO.ToString() + "</CODE_DOP_INF>");
                                 sw.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(TMP_Spravka.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
 
                                 if (TMP_Spravka.ListDataBA != null && TMP_Spravka.ListDataBA.Count > 0)
@@ -367,7 +369,7 @@ namespace RR
                                         sw.WriteLine("<CODE_RD>" + TMP_spr_BA.CODE_RAZDEL.Substring(0, 2) + "</CODE_RD>");
                                         sw.WriteLine("<CODE_PRD>" + TMP_spr_BA.CODE_RAZDEL.Substring(2, 2) + "</CODE_PRD>");
                                         sw.WriteLine("<CODE_CS>" + TMP_spr_BA.CODE_STATIA + "</CODE_CS>");
-                                        sw.WriteLine("<CODE_VR CodeName=\"" + InfCode.infVR(TMP_spr_BA.CODE_VID) + "\">" + TMP_spr_BA.CODE_VID + "</CODE_VR>");
+                                        sw.WriteLine("<CODE_VR CodeName=\"" + ReplaceToXML(InfCode.infVR(TMP_spr_BA.CODE_VID)) + "\">" + TMP_spr_BA.CODE_VID + "</CODE_VR>");
                                         sw.WriteLine("<SUM_GOD>" + (TMP_spr_BA.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                         sw.WriteLine("<SUM_GOD1>" + (TMP_spr_BA.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
                                         sw.WriteLine("<SUM_GOD2>" + (TMP_spr_BA.SUM_YEAR3 * 10).ToString("##0") + "</SUM_GOD2>");
@@ -386,7 +388,7 @@ namespace RR
                                         sw.WriteLine("<CODE_PRD>" + TMP_spr_LBO.CODE_RAZDEL.Substring(2, 2) + "</CODE_PRD>");
                                         sw.WriteLine("<CODE_CS>" + TMP_spr_LBO.CODE_STATIA + "</CODE_CS>");
                                         sw.WriteLine("<CODE_VR>" + TMP_spr_LBO.CODE_VID + "</CODE_VR>");
-                                        sw.WriteLine("<CODE_KOSGU CodeName=\"" + InfCode.infKOSGU(TMP_spr_LBO.CODE_KOSGU) + "\">" + TMP_spr_LBO.CODE_KOSGU + "</CODE_KOSGU>");
+                                        sw.WriteLine("<CODE_KOSGU CodeName=\"" + ReplaceToXML(InfCode.infKOSGU(TMP_spr_LBO.CODE_KOSGU)) + "\">" + TMP_spr_LBO.CODE_KOSGU + "</CODE_KOSGU>");
                                         sw.WriteLine("<SUM_GOD>" + (TMP_spr_LBO.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                         sw.WriteLine("<SUM_GOD1>" + (TMP_spr_LBO.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
                                         sw.WriteLine("<SUM_GOD2>" + (TMP_spr_LBO.SUM_YEAR3 * 10).ToString("##0") + "</SUM_GOD2>");
@@ -401,7 +403,7 @@ namespace RR
                                     {
                                         sw.WriteLine("<STR IDSTR=\"" + (i + 1) + "\">");
                                         Class_Spravka_Data_IST TMP_spr_IST = TMP_Spravka.ListDataIST[i];
-                                        sw.WriteLine("<CODE_IST CodeName=\"" + InfCode.infIst(TMP_spr_IST.CODE_IST) + "\">" + TMP_spr_IST.CODE_IST + "</CODE_IST>");
+                                        sw.WriteLine("<CODE_IST CodeName=\"" + ReplaceToXML(InfCode.infIst(TMP_spr_IST.CODE_IST)) + "\">" + TMP_spr_IST.CODE_IST + "</CODE_IST>");
                                         sw.WriteLine("<SUM_GOD>" + (TMP_spr_IST.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                         sw.WriteLine("<SUM_GOD1>" + (TMP_spr_IST.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
                                         sw.WriteLine("<SUM_GOD2>" + (TMP_spr_IST.SUM_YEAR3 * 10).ToString("##0") + "</SUM_GOD2>");
@@ -416,9 +418,9 @@ namespace RR
                         }
 
                         sw.WriteLine("<EXECUTOR>");
-                        sw.WriteLine("<POST>" + RR.FStart.GUser._Dolg.Trim() + "</POST>");
-                        sw.WriteLine("<FIO>" + RR.FStart.GUser._Fio.Trim() + "</FIO>");
-                        sw.WriteLine("<PHONE>" + RR.FStart.GUser._Num_Phone.Trim() + "</PHONE>");
+                        sw.WriteLine("<POST>" + ReplaceToXML(RR.FStart.GUser._Dolg.Trim()) + "</POST>");
+                        sw.WriteLine("<FIO>" + ReplaceToXML(RR.FStart.GUser._Fio.Trim()) + "</FIO>");
+                        sw.WriteLine("<PHONE>" + ReplaceToXML(RR.FStart.GUser._Num_Phone.Trim()) + "</PHONE>");
                         sw.WriteLine("</EXECUTOR>");
 
                         sw.WriteLine("</PACKET_ED>");
@@ -437,6 +439,7 @@ namespace RR
             }
             catch
             {
+                flgWrite = false;
                 MessageBox.Show("Произошла ошибка!", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
