@@ -294,7 +294,7 @@ namespace RR
                 //Определяем номер выгрузки
                 string Query;
                 Query = "SELECT MAX(NUMBER_UNLOAD) AS NUM FROM T_UNLOAD_SPRAVKA WHERE SIGN_SPRAVKA = '9' " +
-                        " AND DATE_UNLOAD = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                        " AND DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                 OleDbCommand dCmd = new OleDbCommand(Query, FStart.Gds._OleCon2007);
                 OleDbDataReader dReader = dCmd.ExecuteReader();
 
@@ -307,7 +307,7 @@ namespace RR
                         Query = "UPDATE T_UNLOAD_SPRAVKA SET NUMBER_UNLOAD =  " + number_unload.ToString() +
                                 ", FIO_UNLOAD = ?" +
                                 " WHERE SIGN_SPRAVKA = '9' AND " +
-                                "DATE_UNLOAD = #" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) + "#";
+                                "DATE_UNLOAD = #" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
                         dCmd = new OleDbCommand(Query, FStart.Gds._OleCon2007);
                         dCmd.Parameters.AddWithValue("@FIO_UNLOAD", FStart.GUser._Fio ?? "");
                         dCmd.ExecuteNonQuery();
@@ -318,7 +318,7 @@ namespace RR
                         number_unload = 0;
                         Query = "INSERT INTO T_UNLOAD_SPRAVKA(SIGN_SPRAVKA,DATE_UNLOAD," +
                                         "NUMBER_UNLOAD,FIO_UNLOAD) " +
-                                        "VALUES('9',#" + DateTime.Now.ToString("d", System.Globalization.CultureInfo.CreateSpecificCulture("fr-FR")) +
+                                        "VALUES('9',#" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) +
                                         "#, " + number_unload.ToString() + ", ?)";
                         dCmd = new OleDbCommand(Query, FStart.Gds._OleCon2007);
                         dCmd.Parameters.AddWithValue("@FIO_UNLOAD", FStart.GUser._Fio ?? "");
@@ -366,12 +366,12 @@ namespace RR
                         if (spr != null)
                         { 
                             sw.WriteLine("<UVDM>");
-                            sw.WriteLine("<CODE_GRBS CodeName=\"" + InfCode.infGRBS(spr.CODE_GLAVA.ToString()) + "\">" + spr.CODE_GLAVA.ToString() + "</CODE_GRBS>");
+                            sw.WriteLine("<CODE_GRBS CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infGRBS(spr.CODE_GLAVA.ToString())) + "\">" + spr.CODE_GLAVA.ToString() + "</CODE_GRBS>");
                             sw.WriteLine("<DATE_FORM>" + spr.DATE_FORPRINT.ToString("yyyy-MM-dd") + "</DATE_FORM>");
                             sw.WriteLine("<FIN_YEAR>" + spr.CURRENT_YEAR.ToString() + "</FIN_YEAR>");
                             sw.WriteLine("<NUM_UVDM>" + spr.NUM_SPRAVKA.ToString() + "</NUM_UVDM>");
-                            sw.WriteLine("<CODE_DEP CodeName=\"" + InfCode.infDep(spr.CODE_DEP.ToString()) + "\">" + spr.CODE_DEP.ToString() + "</CODE_DEP>");
-                            sw.WriteLine("<CODE_IZM CodeName=\"" + InfCode.infVIzm(spr.CODE_VIDIZM.ToString()) + "\">" + spr.CODE_VIDIZM.ToString() + "</CODE_IZM>");
+                            sw.WriteLine("<CODE_DEP CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infDep(spr.CODE_DEP.ToString())) + "\">" + spr.CODE_DEP.ToString() + "</CODE_DEP>");
+                            sw.WriteLine("<CODE_IZM CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infVIzm(spr.CODE_VIDIZM.ToString())) + "\">" + spr.CODE_VIDIZM.ToString() + "</CODE_IZM>");
                             sw.WriteLine("<OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
                             if (spr.DATE_OSNOVANIE != null)
                                 sw.WriteLine("<DATE_OSNOV_IZM>" + spr.DATE_OSNOVANIE.Value.ToString("yyyy-MM-dd") + "</DATE_OSNOV_IZM>");
@@ -392,7 +392,7 @@ namespace RR
                                     sw.WriteLine("<CODE_RD>" + sdr.CODE_RAZDEL.Substring(0, 2) + "</CODE_RD>");
                                     sw.WriteLine("<CODE_PRD>" + sdr.CODE_RAZDEL.Substring(2, 2) + "</CODE_PRD>");
                                     sw.WriteLine("<CODE_CS>" + sdr.CODE_STATIA + "</CODE_CS>");
-                                    sw.WriteLine("<CODE_VR CodeName=\"" + InfCode.infVR(sdr.CODE_VID) + "\">" + sdr.CODE_VID + "</CODE_VR>");
+                                    sw.WriteLine("<CODE_VR CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infVR(sdr.CODE_VID)) + "\">" + sdr.CODE_VID + "</CODE_VR>");
 
                                     sw.WriteLine("<SUM_GOD>" + (sdr.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                     sw.WriteLine("<SUM_GOD1>" + (sdr.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
@@ -415,7 +415,7 @@ namespace RR
                                     sw.WriteLine("<CODE_CS>" + sdr.CODE_STATIA + "</CODE_CS>");
                                     sw.WriteLine("<CODE_VR>" + sdr.CODE_VID + "</CODE_VR>");
 
-                                    sw.WriteLine("<CODE_KOSGU CodeName=\"" + InfCode.infKOSGU(sdr.CODE_KOSGU) + "\">" + sdr.CODE_KOSGU + "</CODE_KOSGU>");
+                                    sw.WriteLine("<CODE_KOSGU CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infKOSGU(sdr.CODE_KOSGU)) + "\">" + sdr.CODE_KOSGU + "</CODE_KOSGU>");
 
                                     sw.WriteLine("<SUM_GOD>" + (sdr.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                     sw.WriteLine("<SUM_GOD1>" + (sdr.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
@@ -434,7 +434,7 @@ namespace RR
                                     sw.WriteLine("<STR IDSTR=\"" + (i + 1).ToString() + "\">");
                                     Class_Spravka_Data_IST sdr = spr.ListDataIST[i];
 
-                                    sw.WriteLine("<CODE_IST CodeName=\"" + InfCode.infIst(sdr.CODE_IST) + "\">" + sdr.CODE_IST + "</CODE_IST>");
+                                    sw.WriteLine("<CODE_IST CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infIst(sdr.CODE_IST)) + "\">" + sdr.CODE_IST + "</CODE_IST>");
                                     sw.WriteLine("<SUM_GOD>" + (sdr.SUM_YEAR1 * 10).ToString("##0") + "</SUM_GOD>");
                                     sw.WriteLine("<SUM_GOD1>" + (sdr.SUM_YEAR2 * 10).ToString("##0") + "</SUM_GOD1>");
                                     sw.WriteLine("<SUM_GOD2>" + (sdr.SUM_YEAR3 * 10).ToString("##0") + "</SUM_GOD2>");
@@ -450,9 +450,9 @@ namespace RR
                         }
                     }
                     sw.WriteLine("<EXECUTOR>");
-                    sw.WriteLine("<POST>" + FStart.GUser._Dolg.Trim() + "</POST>");
-                    sw.WriteLine("<FIO>" + FStart.GUser._Fio.Trim() + "</FIO>");
-                    sw.WriteLine("<PHONE>" + FStart.GUser._Num_Phone.Trim() + "</PHONE>");
+                    sw.WriteLine("<POST>" + Spravka_5.ReplaceToXML(FStart.GUser._Dolg.Trim()).ToString() + "</POST>");
+                    sw.WriteLine("<FIO>" + Spravka_5.ReplaceToXML(FStart.GUser._Fio.Trim()).ToString() + "</FIO>");
+                    sw.WriteLine("<PHONE>" + Spravka_5.ReplaceToXML(FStart.GUser._Num_Phone.Trim()).ToString() + "</PHONE>");
                     sw.WriteLine("</EXECUTOR>");
                     sw.WriteLine("</PACKET_ED>");
                     sw.Close();
@@ -464,6 +464,7 @@ namespace RR
             }
             catch
             {
+                fll = false;
                 MessageBox.Show("Произошла ошибка!", "Внимание!", MessageBoxButtons.OK,
                                     MessageBoxIcon.Error);
             }
