@@ -179,6 +179,7 @@ namespace Tests
             Assert.Equal("225", lv.Items[0].SubItems[3].Text);
 
             lv.Items[0].Selected = true;
+            Ui.Get<ComboBox>(f, "cB_VR").Text = "111";                  // an edited field does not change the row deleted
             Ui.Press(f, "btn_Delete");
             Assert.Equal(0L, Db.Scalar(file, "SELECT COUNT(*) FROM KLK_DOP_BK"));
             Assert.Empty(lv.Items);

@@ -69,13 +69,14 @@ namespace Tests
             var f = new RR.RRR01LookRu(new ToolStripStatusLabel());
             f.Show();                                           // its Load lists the registry and selects it
             string dir = Path.GetDirectoryName(NewFile("x"));
+            const string chars = "123456789ABCDEFGHIJKLMNOPQRSTUV";
+            string path = Path.Combine(dir, "00091" + chars[DateTime.Now.Day - 1] + "00.AP" + chars[DateTime.Now.Month - 1]);
+            File.WriteAllText(path, "FK|прежняя выгрузка за этот день|\r\n");           // the export replaces it
             Ui.FileDialog(Path.Combine(dir, "out"));
             Ui.Answer = DialogResult.No;                        // no inventory printout
             Ui.Press(f, "btnOuttext");
             f.Close();
             Assert.Equal("Текстовый файл сформирован!\nПечатать опись расходных расписаний?", Ui.Messages.Last());
-            const string chars = "123456789ABCDEFGHIJKLMNOPQRSTUV";
-            string path = Path.Combine(dir, "00091" + chars[DateTime.Now.Day - 1] + "00.AP" + chars[DateTime.Now.Month - 1]);
             Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
             Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RRR_INFO"));
             string[] l = File.ReadAllLines(path, Encoding.Default).Skip(3).ToArray();   // after FK, FROM, TO
@@ -182,6 +183,14 @@ namespace Tests
             Assert.Equal(new DateTime(2014, 3, 1), Db.Scalar(file, "SELECT DATE_RR FROM RR_INFO"));
             Assert.Equal(10.0, Db.Scalar(file, "SELECT BA_YEAR1 FROM RR_ROW_BA WHERE CODE_RAZDEL = '0104' AND CODE_STATIA = '1234567' AND CODE_KOSGU = '226' AND CODE_PUPOSE = 'KBK'"));
             Assert.Equal(20.0, Db.Scalar(file, "SELECT LBO_YEAR1 FROM RR_ROW_LBO WHERE ID_RR = 1"));
+
+            // a schedule of an unknown account is refused with its rows; the next one still loads
+            f = LoadAP(NewFile("0009101.AP1", new[] { "FK|TXAP090925|x||", "FROM|||1|00091|Глава|",
+                "APRC|12345|78|01.03.2014|02.03.2014|0|||09999999999|||доп|01,05||10.00|0|0|20.00|0|0|", body[1] }.Concat(body).ToArray()));
+            f.Close();
+            Assert.Contains("В базе данных отсутствуют необходимые лицевые счета! Загрузка невозможна!", Ui.Messages);
+            Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM RR_INFO"));
+            Assert.Equal(2L, Db.Scalar(file, "SELECT COUNT(*) FROM RR_ROW_BA"));
         }
 
         static string[] LoadSED(RR.Spr01LoadSprCED1 f, string name, params string[] lines)
