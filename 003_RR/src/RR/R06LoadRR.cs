@@ -98,14 +98,14 @@ namespace RR
             //читаем файл по рассписаниям
             //*************************************************************
             string PStr;
-            StreamReader RR = new StreamReader(GSprav._PUTH, Encoding.Default);
+            StreamReader SRead = new StreamReader(GSprav._PUTH, Encoding.Default);
             try
             {
-            while (!RR.EndOfStream)
+            while (!SRead.EndOfStream)
             {
                 if (Pb.Value < Pb.Maximum) Pb.Value += 1;
                 Pb.Refresh();
-                PStr = RR.ReadLine();
+                PStr = SRead.ReadLine();
                 String[] _str = PStr.Split('|');
 
                 if (_str[0] == "FROM")
@@ -149,7 +149,7 @@ namespace RR
             }
             finally
             {
-                RR.Close();
+                SRead.Close();
             }
             Pb.Value = 0;
 
@@ -301,7 +301,7 @@ namespace RR
             String PKOSGU = _strar[1].Substring(17, 3);
 
             String KBK = _strar[2];
-            String PPPPP = _strar[6];
+            String PComment = _strar[6];
 
             decimal PZ;
             if (_strar[3].Trim().Length != 0)
@@ -359,8 +359,8 @@ namespace RR
                 OleCom.Parameters["?r"].Value = PY2.ToString().Replace(".", FStart.GCultureInfo.NumberFormat.NumberDecimalSeparator);
                 if (KBK.Trim().Length == 0) OleCom.Parameters["?l"].Value = " ";
                 else OleCom.Parameters["?l"].Value = KBK;
-                if (PPPPP.Trim().Length == 0) OleCom.Parameters["?m"].Value = " ";
-                else OleCom.Parameters["?m"].Value = PPPPP;
+                if (PComment.Trim().Length == 0) OleCom.Parameters["?m"].Value = " ";
+                else OleCom.Parameters["?m"].Value = PComment;
 
                 OleCom.ExecuteNonQuery();
             }
@@ -382,7 +382,7 @@ namespace RR
             String PKOSGU = _strar[1].Substring(17, 3);
 
             String KBK = _strar[2];
-            String PPPPP = _strar[6];
+            String PComment = _strar[6];
 
             decimal PZ;
             if (_strar[3].Trim().Length != 0)
@@ -440,8 +440,8 @@ namespace RR
                 OleCom.Parameters["?r"].Value = PY2.ToString().Replace(".", FStart.GCultureInfo.NumberFormat.NumberDecimalSeparator);
                 if (KBK.Trim().Length == 0) OleCom.Parameters["?l"].Value = " ";
                 else OleCom.Parameters["?l"].Value = KBK;
-                if (PPPPP.Trim().Length == 0) OleCom.Parameters["?m"].Value = " ";
-                else OleCom.Parameters["?m"].Value = PPPPP;
+                if (PComment.Trim().Length == 0) OleCom.Parameters["?m"].Value = " ";
+                else OleCom.Parameters["?m"].Value = PComment;
 
                 OleCom.ExecuteNonQuery();
             }
@@ -451,7 +451,7 @@ namespace RR
         {
             GSprav._ERROR = 0; /*_ERROR = -1; при ошибке*/
 
-            string ccc = ""; /*01010AP17003.txt */
+            string FName = ""; /*01010AP17003.txt */
             DirectoryInfo dirSpr = new DirectoryInfo(Lname);
             FileInfo LFile = new FileInfo(Lname);
             String rr = LFile.Extension.Length >= 3 ? LFile.Extension.ToString().Substring(1, 2).ToUpper() : "";
@@ -469,8 +469,8 @@ namespace RR
                     return;
             }
 
-            ccc = dirSpr.Name;
-            if (ccc.Substring(0, 5) != "00" + FStart.GGlava._Code_Glava.Trim())
+            FName = dirSpr.Name;
+            if (FName.Substring(0, 5) != "00" + FStart.GGlava._Code_Glava.Trim())
                 GSprav._ERROR = -1;
 
 
