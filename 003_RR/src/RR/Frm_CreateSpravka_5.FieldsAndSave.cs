@@ -298,11 +298,11 @@ namespace RR
                     {
                         if ((len > 0) && (str.Substring(0, 1) == "-") && (index + 1 == sep) && (index == 1))//es nul x.x-da
                         {
-                            _TextBox.Text = _TextBox.Text.Substring(2, len - 2).ToString();
+                            _TextBox.Text = _TextBox.Text.Substring(2, len - 2);
                         }
                         if ((index == 0) && (index + 1 == sep) && (sep > -1))//es nul .x
                         {
-                            _TextBox.Text = _TextBox.Text.Substring(1, len - 1).ToString();
+                            _TextBox.Text = _TextBox.Text.Substring(1, len - 1);
                         }
                         break;
                     }
@@ -331,9 +331,9 @@ namespace RR
                 case "\b":
                     {
                         if (index == 1 && index < len && index == sep)//esli -x.x s odnim -a x.x
-                        { _TextBox.Text = _TextBox.Text.Substring(2, len - 2).ToString(); }
+                        { _TextBox.Text = _TextBox.Text.Substring(2, len - 2); }
                         if (index == 2 && str.Substring(0, 1) == "-" && index < len && index == sep) //esli -xx.x s odnim -a x.x
-                        { _TextBox.Text = _TextBox.Text.Substring(3, len - 3).ToString(); }
+                        { _TextBox.Text = _TextBox.Text.Substring(3, len - 3); }
                         break;
                     }
                 case "1":

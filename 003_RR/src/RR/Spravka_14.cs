@@ -15,11 +15,11 @@ namespace RR {
        //Замена символов при выгрузке в XML
        public static string ReplaceToXML(string buf)
        {
-           buf = buf.Replace("&", "&amp;").ToString();
-           buf = buf.Replace(">", "&gt;").ToString();
+           buf = buf.Replace("&", "&amp;");
+           buf = buf.Replace(">", "&gt;");
            buf = buf.Replace("<", "&lt;");
-           buf = buf.Replace("\"", "&quot;").ToString();
-           buf = buf.Replace("'", "&apos;").ToString();
+           buf = buf.Replace("\"", "&quot;");
+           buf = buf.Replace("'", "&apos;");
            return buf;
        }
 
@@ -343,12 +343,12 @@ namespace RR {
                                        }
                                        f.WriteLine("<CODE_NP CodeName=\"" + ReplaceToXML(InfCode.infQuestion(CS.CODE_QUESTION.ToString())) + "\">" + CS.CODE_QUESTION.Replace("20", "") + "</CODE_NP>");
                                        //Добавлено в соответствии с новой XML 
-                                       f.WriteLine("<OSNOV_IZM>" + ReplaceToXML(CS.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
+                                       f.WriteLine("<OSNOV_IZM>" + ReplaceToXML(CS.OSNOVANIE.ToString()) + "</OSNOV_IZM>");
                                        if (CS.DATE_OSNOVANIE != null)
                                            f.WriteLine("<DATE_OSNOV_IZM>" + CS.DATE_OSNOVANIE.Value.ToString("yyyy-MM-dd") + "</DATE_OSNOV_IZM>");
                                        else
                                            f.WriteLine("<DATE_OSNOV_IZM>" + "</DATE_OSNOV_IZM>");
-                                       f.WriteLine("<NUM_OSNOV_IZM>" + ReplaceToXML(CS.NUM_OSNOVANIE.ToString()).ToString() + "</NUM_OSNOV_IZM>");
+                                       f.WriteLine("<NUM_OSNOV_IZM>" + ReplaceToXML(CS.NUM_OSNOVANIE.ToString()) + "</NUM_OSNOV_IZM>");
                                        f.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(CS.MakeKsSpravka().ToString()) + "</KONTR_SUM>");
 
                                        //Первый раздел

@@ -25,11 +25,11 @@ namespace RR
         #region ReplaceToXML(string buf)
         public static string ReplaceToXML(string buf)
         {
-            buf = buf.Replace("&", "&amp;").ToString();
-            buf = buf.Replace(">", "&gt;").ToString();
+            buf = buf.Replace("&", "&amp;");
+            buf = buf.Replace(">", "&gt;");
             buf = buf.Replace("<", "&lt;");
-            buf = buf.Replace("\"", "&quot;").ToString();
-            buf = buf.Replace("'", "&apos;").ToString();
+            buf = buf.Replace("\"", "&quot;");
+            buf = buf.Replace("'", "&apos;");
             return buf;
         }
         #endregion
@@ -354,7 +354,7 @@ namespace RR
                                 sw.WriteLine("<NUM_SPR>" + TMP_Spravka.NUM_SPRAVKA.ToString() + "</NUM_SPR>");
                                 sw.WriteLine("<CODE_DEP CodeName=\"" + ReplaceToXML(InfCode.infDep(TMP_Spravka.CODE_DEP.ToString())) + "\">" + TMP_Spravka.CODE_DEP.ToString() + "</CODE_DEP>");
                                 sw.WriteLine("<CODE_IZM CodeName=\"" + ReplaceToXML(InfCode.infVIzm(TMP_Spravka.CODE_VIDIZM.ToString())) + "\">" + TMP_Spravka.CODE_VIDIZM.ToString() + "</CODE_IZM>");
-                                sw.WriteLine("<OSNOV_IZM>" + ReplaceToXML(TMP_Spravka.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
+                                sw.WriteLine("<OSNOV_IZM>" + ReplaceToXML(TMP_Spravka.OSNOVANIE.ToString()) + "</OSNOV_IZM>");
                                 sw.WriteLine("<CODE_QUESTION CodeName=\"" + ReplaceToXML(InfCode.infQuestion(TMP_Spravka.CODE_QUESTION.ToString())) + "\">" + TMP_Spravka.CODE_QUESTION.ToString() + "</CODE_QUESTION>");
                                 sw.WriteLine("<CODE_DOP_INF CodeName=\"" + ReplaceToXML(InfCode.infDopInf(TMP_Spravka.CODE_DOP_INFO.ToString())) + "\">" + TMP_Spravka.CODE_DOP_INFO.ToString() + "</CODE_DOP_INF>");
                                 sw.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(TMP_Spravka.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");

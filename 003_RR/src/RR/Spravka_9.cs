@@ -372,12 +372,12 @@ namespace RR
                             sw.WriteLine("<NUM_UVDM>" + spr.NUM_SPRAVKA.ToString() + "</NUM_UVDM>");
                             sw.WriteLine("<CODE_DEP CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infDep(spr.CODE_DEP.ToString())) + "\">" + spr.CODE_DEP.ToString() + "</CODE_DEP>");
                             sw.WriteLine("<CODE_IZM CodeName=\"" + Spravka_5.ReplaceToXML(InfCode.infVIzm(spr.CODE_VIDIZM.ToString())) + "\">" + spr.CODE_VIDIZM.ToString() + "</CODE_IZM>");
-                            sw.WriteLine("<OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.OSNOVANIE.ToString()).ToString() + "</OSNOV_IZM>");
+                            sw.WriteLine("<OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.OSNOVANIE.ToString()) + "</OSNOV_IZM>");
                             if (spr.DATE_OSNOVANIE != null)
                                 sw.WriteLine("<DATE_OSNOV_IZM>" + spr.DATE_OSNOVANIE.Value.ToString("yyyy-MM-dd") + "</DATE_OSNOV_IZM>");
                             else
                                 sw.WriteLine("<DATE_OSNOV_IZM></DATE_OSNOV_IZM>");
-                            sw.WriteLine("<NUM_OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.NUM_OSNOVANIE.ToString()).ToString() + "</NUM_OSNOV_IZM>");
+                            sw.WriteLine("<NUM_OSNOV_IZM>" + Spravka_5.ReplaceToXML(spr.NUM_OSNOVANIE.ToString()) + "</NUM_OSNOV_IZM>");
                             sw.WriteLine("<KONTR_SUM>" + ElPacketAnswer.Cls_CRC16.CalcCRC16(spr.MakeKsSpravka().ToString()).ToString() + "</KONTR_SUM>");
 
 
@@ -450,9 +450,9 @@ namespace RR
                         }
                     }
                     sw.WriteLine("<EXECUTOR>");
-                    sw.WriteLine("<POST>" + Spravka_5.ReplaceToXML(FStart.GUser._Dolg.Trim()).ToString() + "</POST>");
-                    sw.WriteLine("<FIO>" + Spravka_5.ReplaceToXML(FStart.GUser._Fio.Trim()).ToString() + "</FIO>");
-                    sw.WriteLine("<PHONE>" + Spravka_5.ReplaceToXML(FStart.GUser._Num_Phone.Trim()).ToString() + "</PHONE>");
+                    sw.WriteLine("<POST>" + Spravka_5.ReplaceToXML(FStart.GUser._Dolg.Trim()) + "</POST>");
+                    sw.WriteLine("<FIO>" + Spravka_5.ReplaceToXML(FStart.GUser._Fio.Trim()) + "</FIO>");
+                    sw.WriteLine("<PHONE>" + Spravka_5.ReplaceToXML(FStart.GUser._Num_Phone.Trim()) + "</PHONE>");
                     sw.WriteLine("</EXECUTOR>");
                     sw.WriteLine("</PACKET_ED>");
                     sw.Close();
