@@ -306,10 +306,9 @@ namespace ElPacket
                 // first row of the list.
                 foreach (DataPrint item in RecordsIst1)
                 {
-                    DataPrint NewItemDrop = item;
                     string sCommand = "SELECT SPR_IST.CODE_IST FROM SPR_IST WHERE SPR_IST.CODE_IST = ?";
                     System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(sCommand, Cls_Access.OleDbConnect);
-                    cmd.Parameters.AddWithValue("@CODE", NewItemDrop.CODE_RAZDEL ?? "");
+                    cmd.Parameters.AddWithValue("@CODE", item.CODE_RAZDEL ?? "");
                     System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
                     // Only the presence of a matching row matters; the reader is closed before the
                     // next query on the shared connection.
@@ -319,9 +318,9 @@ namespace ElPacket
                     {
                         // Example: two such rows with 5.0 and 3.0 in year 1 add 8.0 to row 0 for
                         // year 1.
-                        RecordsIst1[0].SUM_YEAR1 += NewItemDrop.SUM_YEAR1;
-                        RecordsIst1[0].SUM_YEAR2 += NewItemDrop.SUM_YEAR2;
-                        RecordsIst1[0].SUM_YEAR3 += NewItemDrop.SUM_YEAR3;
+                        RecordsIst1[0].SUM_YEAR1 += item.SUM_YEAR1;
+                        RecordsIst1[0].SUM_YEAR2 += item.SUM_YEAR2;
+                        RecordsIst1[0].SUM_YEAR3 += item.SUM_YEAR3;
                     }
 
                 }
@@ -330,15 +329,14 @@ namespace ElPacket
                 // children.
                 foreach (DataPrint item in RecordsIst1)
                 {
-                    DataPrint NewItemDrop = item;
                     DataRow row11 = datatable2.NewRow();
                     object[] arrayobj11 = new object[5];
                     
-                    arrayobj11[0] = NewItemDrop.NAME;
-                    arrayobj11[1] = NewItemDrop.CODE_RAZDEL;
-                    arrayobj11[2] = NewItemDrop.SUM_YEAR1.ToString("#,##0.0");
-                    arrayobj11[3] = NewItemDrop.SUM_YEAR2.ToString("#,##0.0");
-                    arrayobj11[4] = NewItemDrop.SUM_YEAR3.ToString("#,##0.0");
+                    arrayobj11[0] = item.NAME;
+                    arrayobj11[1] = item.CODE_RAZDEL;
+                    arrayobj11[2] = item.SUM_YEAR1.ToString("#,##0.0");
+                    arrayobj11[3] = item.SUM_YEAR2.ToString("#,##0.0");
+                    arrayobj11[4] = item.SUM_YEAR3.ToString("#,##0.0");
                     row11.ItemArray = arrayobj11;
                     datatable2.Rows.Add(row11);
                 }
@@ -649,11 +647,10 @@ namespace ElPacket
                     {
                         foreach (XElement item in xSPR)
                         {
-                            XElement itemx = item;
                             // Example: two SPR elements numbered 12 and 15 give "12,15"; an SPR
                             // without NUM_SPR throws and goes to the fallback.
-                            if (number == "") number = itemx.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_SPR").First().Value.ToString();
-                            else number = number + "," + itemx.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_SPR").First().Value.ToString();
+                            if (number == "") number = item.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_SPR").First().Value.ToString();
+                            else number = number + "," + item.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_SPR").First().Value.ToString();
                         }
                     }
                     return number;
@@ -676,9 +673,8 @@ namespace ElPacket
                     {
                         foreach (XElement item in xSPR)
                         {
-                            XElement itemx = item;
-                            if (number == "") number = itemx.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_UVDM").First().Value.ToString();
-                            else number = number + "," + itemx.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_UVDM").First().Value.ToString();
+                            if (number == "") number = item.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_UVDM").First().Value.ToString();
+                            else number = number + "," + item.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "NUM_UVDM").First().Value.ToString();
                         }
                     }
                     return number;

@@ -277,21 +277,20 @@ namespace ElPacket
 
                 foreach (DataPrint _dp in _DataAllPrint)
                 {
-                    DataPrint _row = _dp;
 
                     _newRow = _tBA.NewRow();
 
                     // Values are given in the column order of _tBA. Sums use "#,##0.0": one
                     // decimal and group separators from the current culture, so 1234567.89 prints
                     // as 1,234,567.9 with a comma separator.
-                    _newRow.ItemArray = new object[] { _row.NAME,
-                                                       _row.CODE_RAZDEL,
-                                                       _row.CODE_PODRAZDEL,
-                                                       _row.CODE_STATIA,
-                                                       _row.CODE_VID,
-                                                       _row.SUM_YEAR1.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR2.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR3.ToString("#,##0.0")
+                    _newRow.ItemArray = new object[] { _dp.NAME,
+                                                       _dp.CODE_RAZDEL,
+                                                       _dp.CODE_PODRAZDEL,
+                                                       _dp.CODE_STATIA,
+                                                       _dp.CODE_VID,
+                                                       _dp.SUM_YEAR1.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR2.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR3.ToString("#,##0.0")
                     };
 
                     _tBA.Rows.Add(_newRow);
@@ -619,21 +618,20 @@ namespace ElPacket
 
                 foreach (DataPrint _dp in _DataAllPrint)
                 {
-                    DataPrint _row = _dp;
 
                     _newRow = _tLBO.NewRow();
 
                     // Values follow the column order of _tLBO, including CODE_KOSGU, and use the
                     // same "#,##0.0" formatting.
-                    _newRow.ItemArray = new object[] { _row.NAME,
-                                                       _row.CODE_RAZDEL,
-                                                       _row.CODE_PODRAZDEL,
-                                                       _row.CODE_STATIA,
-                                                       _row.CODE_VID,
-                                                       _row.CODE_KOSGU,
-                                                       _row.SUM_YEAR1.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR2.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR3.ToString("#,##0.0")
+                    _newRow.ItemArray = new object[] { _dp.NAME,
+                                                       _dp.CODE_RAZDEL,
+                                                       _dp.CODE_PODRAZDEL,
+                                                       _dp.CODE_STATIA,
+                                                       _dp.CODE_VID,
+                                                       _dp.CODE_KOSGU,
+                                                       _dp.SUM_YEAR1.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR2.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR3.ToString("#,##0.0")
                     };
 
                     _tLBO.Rows.Add(_newRow);
@@ -774,17 +772,16 @@ namespace ElPacket
 
                 foreach (DataPrint _dp in _DataAllPrintIST)
                 {
-                    DataPrint _row = _dp;
 
                     _newRow = _tIST.NewRow();
 
                     // Values follow the column order of _tIST, with sums formatted as in the other
                     // tables.
-                    _newRow.ItemArray = new object[] { _row.NAME,
-                                                       _row.CODE_RAZDEL,
-                                                       _row.SUM_YEAR1.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR2.ToString("#,##0.0"),
-                                                       _row.SUM_YEAR3.ToString("#,##0.0")
+                    _newRow.ItemArray = new object[] { _dp.NAME,
+                                                       _dp.CODE_RAZDEL,
+                                                       _dp.SUM_YEAR1.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR2.ToString("#,##0.0"),
+                                                       _dp.SUM_YEAR3.ToString("#,##0.0")
                     };
 
                     _tIST.Rows.Add(_newRow);

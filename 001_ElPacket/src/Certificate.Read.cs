@@ -71,24 +71,23 @@ namespace ElPacket
 
                     foreach (XElement zm in XElementData1)
                     {
-                        XElement XE = zm;
                         Data Dt = new Data();
 
                         Dt.GRBSCode = GRBSCode;
-                        Dt.RAZDELCode = XE.Nodes().Cast<XElement>()
+                        Dt.RAZDELCode = zm.Nodes().Cast<XElement>()
                         .Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                        XE.Nodes().Cast<XElement>()
+                        zm.Nodes().Cast<XElement>()
                         .Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
 
-                        Dt.STATIACode = XE.Nodes().Cast<XElement>()
+                        Dt.STATIACode = zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Dt.VIDCode = XE.Nodes().Cast<XElement>()
+                        Dt.VIDCode = zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "CODE_VR").First().Value;
-                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart1.Add(Dt);
@@ -104,26 +103,25 @@ namespace ElPacket
 
                     foreach (XElement zm in XElementData2)
                     {
-                        XElement XE = zm;
                         Data Dt = new Data();
 
                         Dt.GRBSCode = GRBSCode;
-                        Dt.RAZDELCode = XE.Nodes().Cast<XElement>()
+                        Dt.RAZDELCode = zm.Nodes().Cast<XElement>()
                         .Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                        XE.Nodes().Cast<XElement>()
+                        zm.Nodes().Cast<XElement>()
                         .Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
 
-                        Dt.STATIACode = XE.Nodes().Cast<XElement>()
+                        Dt.STATIACode = zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Dt.VIDCode = XE.Nodes().Cast<XElement>()
+                        Dt.VIDCode = zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "CODE_VR").First().Value;
-                        Dt.KOSGUCode = XE.Nodes().Cast<XElement>()
+                        Dt.KOSGUCode = zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
-                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
                         DataPart2.Add(Dt);
                     }
@@ -138,17 +136,16 @@ namespace ElPacket
 
                     foreach (XElement zm in XElementData3)
                     {
-                        XElement XE = zm;
                         Data Dt = new Data();
 
                         Dt.GRBSCode = GRBSCode;
-                        Dt.RAZDELCode = XE.Nodes().Cast<XElement>()
+                        Dt.RAZDELCode = zm.Nodes().Cast<XElement>()
                         .Where(t => t.Name.LocalName == "CODE_IST").First().Value;
-                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(XE.Nodes().Cast<XElement>()
+                        Dt.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(zm.Nodes().Cast<XElement>()
                             .Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
                         DataPart3.Add(Dt);
                     }

@@ -46,15 +46,14 @@ namespace ElPacket
 					r = element.Elements().Where(t => t.Name.LocalName.Equals("STR"));
 					foreach (XElement nodes in r)
 					{
-						var e = nodes;
 						d = new Data();
 						d.GRBSCode = GRBSCode;
-						d.RAZDELCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_RD")).First().Value + e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_PRD")).First().Value;
-						d.STATIACode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_CS")).First().Value;
-						d.VIDCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_VR")).First().Value;
-						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
-						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
-						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
+						d.RAZDELCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_RD")).First().Value + nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_PRD")).First().Value;
+						d.STATIACode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_CS")).First().Value;
+						d.VIDCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_VR")).First().Value;
+						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
+						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
+						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
 						DataPart1.Add(d);
 					}
 				}
@@ -66,16 +65,15 @@ namespace ElPacket
 					r = element.Elements().Where(t => t.Name.LocalName.Equals("STR"));
 					foreach (XElement nodes in r)
 					{
-						var e = nodes;
 						d = new Data();
 						d.GRBSCode = GRBSCode;
-						d.RAZDELCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_RD")).First().Value + e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_PRD")).First().Value;
-						d.STATIACode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_CS")).First().Value;
-						d.VIDCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_VR")).First().Value;
-						d.KOSGUCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_KOSGU")).First().Value;
-						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
-						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
-						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
+						d.RAZDELCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_RD")).First().Value + nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_PRD")).First().Value;
+						d.STATIACode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_CS")).First().Value;
+						d.VIDCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_VR")).First().Value;
+						d.KOSGUCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_KOSGU")).First().Value;
+						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
+						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
+						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
 						DataPart2.Add(d);
 					}
 				}
@@ -87,13 +85,12 @@ namespace ElPacket
 					r = element.Elements().Where(t => t.Name.LocalName.Equals("STR"));
 					foreach (XElement nodes in r)
 					{
-						var e = nodes;
 						d = new Data();
 						d.GRBSCode = GRBSCode;
-						d.RAZDELCode = e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_IST")).First().Value;
-						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
-						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
-						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(e.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
+						d.RAZDELCode = nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("CODE_IST")).First().Value;
+						d.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD")).First().Value)) / 10;
+						d.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD1")).First().Value)) / 10;
+						d.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(nodes.Nodes().Cast<XElement>().Where(t => t.Name.LocalName.Equals("SUM_GOD2")).First().Value)) / 10;
 						DataPart3.Add(d);
 					}
 				}

@@ -69,7 +69,6 @@ namespace ElPacket
                     string _nm = "";
                     foreach (XElement q in qu)
                     {
-                        XElement aa = q;
                         // Keeps the form responsive while a long list is filled.
                         Application.DoEvents();
                         i++;
@@ -77,7 +76,7 @@ namespace ElPacket
                         GridView.Rows.Add(i + ".", _nm);
                         // The grid starts empty and allows no user-added rows, so row i - 1 is the
                         // one just added.
-                        GridView.Rows[i - 1].Tag = aa;
+                        GridView.Rows[i - 1].Tag = q;
                     }
 
                     XElement po = (from t in lDoc.Root.Elements() where t.Name.LocalName == "EXECUTOR" select t).First();
@@ -92,13 +91,12 @@ namespace ElPacket
                     string _nm = "";
                     foreach (XElement q in qu)
                     {
-                        XElement aa = q;
                         Application.DoEvents();
                         i++;
                         // _nm is never set in this branch, so the number column stays blank and
                         // rows show only their position.
                         GridView.Rows.Add(i + ".", _nm);
-                        GridView.Rows[i - 1].Tag = aa;
+                        GridView.Rows[i - 1].Tag = q;
                     }
                     XElement po = (from t in lDoc.Root.Elements() where t.Name.LocalName == "EXECUTOR" select t).First();
                     lbl_Executor.Text = (from t in po.Nodes().Cast<XElement>() where t.Name.LocalName == "FIO" select t).First().Value;
