@@ -180,22 +180,21 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data(); 
 
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                            element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
-                        Item.STATIACode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Item.VIDCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
+                            f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
+                        Item.STATIACode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
+                        Item.VIDCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
 
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Attributes("CodeName");
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.VIDName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart1.Add(Item);
 
@@ -211,23 +210,22 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
 
                         Data Item = new Data();
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                            element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
-                        Item.STATIACode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Item.VIDCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
-                        Item.KOSGUCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
+                            f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
+                        Item.STATIACode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
+                        Item.VIDCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
+                        Item.KOSGUCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
 
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Attributes("CodeName");
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.KOSGUName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart2.Add(Item);
 
@@ -244,19 +242,18 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
 
                         Data Item = new Data();
 
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Attributes("CodeName");
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.RAZDELName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart3.Add(Item);
 
@@ -357,22 +354,21 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data();
 
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                            element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
-                        Item.STATIACode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Item.VIDCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
+                            f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
+                        Item.STATIACode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
+                        Item.VIDCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
 
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Attributes("CodeName");
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.VIDName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart1.Add(Item);
 
@@ -388,23 +384,22 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data();
 
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
-                            element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
-                        Item.STATIACode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
-                        Item.VIDCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
-                        Item.KOSGUCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_RD").First().Value +
+                            f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_PRD").First().Value;
+                        Item.STATIACode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_CS").First().Value;
+                        Item.VIDCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_VR").First().Value;
+                        Item.KOSGUCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
 
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Attributes("CodeName");
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.KOSGUName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart2.Add(Item);
 
@@ -421,18 +416,17 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data();
 
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
-                        IEnumerable<XAttribute> attlist4 = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Attributes("CodeName");
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
+                        IEnumerable<XAttribute> attlist4 = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Attributes("CodeName");
                         if (attlist4.Count() > 0)
                             Item.RAZDELName = attlist4.First().Value;
 
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
 
                         DataPart3.Add(Item);
 
@@ -511,12 +505,11 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data();
-                        Item.KOSGUCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.KOSGUCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_KOSGU").First().Value;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
                         DataPart1.Add(Item);
                     }
                 }
@@ -529,13 +522,12 @@ namespace ElPacketAnswer
 
                     foreach (XElement f in Elem)
                     {
-                        XElement element = f;
                         Data Item = new Data();
                         Item.GRBSCode = GRBSCode;
-                        Item.RAZDELCode = element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
-                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
-                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
-                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(element.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
+                        Item.RAZDELCode = f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "CODE_IST").First().Value;
+                        Item.SUM_YEAR1 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD").First().Value)) / 10;
+                        Item.SUM_YEAR2 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD1").First().Value)) / 10;
+                        Item.SUM_YEAR3 = decimal.Parse(Cls_Fun.RpSep(f.Nodes().Cast<XElement>().Where(t => t.Name.LocalName == "SUM_GOD2").First().Value)) / 10;
                         DataPart2.Add(Item);
                     }
                 }
