@@ -1090,35 +1090,33 @@ namespace RR
                 _d_ist.Rows.Clear();
                 foreach (dataIst_Print r1 in _lIst)
                 {
-                    dataIst_Print r = r1;
 
                     OleDbDataReader reader;
                     s = "SELECT SPR_IST.CODE_IST FROM SPR_IST WHERE SPR_IST.CODE_IST = ?";
                     cmd = new OleDbCommand(s, FStart.Gds._OleCon2007);
-                    cmd.Parameters.AddWithValue("?", r.CODE_IST ?? "");
+                    cmd.Parameters.AddWithValue("?", r1.CODE_IST ?? "");
                     reader = cmd.ExecuteReader();
                     _flgIsset = reader.HasRows;
                     reader.Close();
                     if (!_flgIsset)
                     {
-                        _lIst[0].SUM_YEAR1 += r.SUM_YEAR1;
-                        _lIst[0].SUM_YEAR2 += r.SUM_YEAR2;
-                        _lIst[0].SUM_YEAR3 += r.SUM_YEAR3;
+                        _lIst[0].SUM_YEAR1 += r1.SUM_YEAR1;
+                        _lIst[0].SUM_YEAR2 += r1.SUM_YEAR2;
+                        _lIst[0].SUM_YEAR3 += r1.SUM_YEAR3;
                     }
 
                 }
 
                 foreach (dataIst_Print r1 in _lIst)
                 {
-                    dataIst_Print r = r1;
 
                     _newr = _d_ist.NewRow();
                     _newr.ItemArray = new object[] { 
-                        r.NAME_IST, 
-                        r.CODE_IST, 
-                        r.SUM_YEAR1.ToString("#,##0.0"), 
-                        r.SUM_YEAR2.ToString("#,##0.0"), 
-                        r.SUM_YEAR3.ToString("#,##0.0") };
+                        r1.NAME_IST, 
+                        r1.CODE_IST, 
+                        r1.SUM_YEAR1.ToString("#,##0.0"), 
+                        r1.SUM_YEAR2.ToString("#,##0.0"), 
+                        r1.SUM_YEAR3.ToString("#,##0.0") };
                     _d_ist.Rows.Add(_newr);
 
                 }

@@ -478,21 +478,20 @@ namespace RR
                 {
                     foreach (Class_Spravka_Data_R _Data in ListDataBA)
                     {
-                        Class_Spravka_Data_R vData = _Data;
 
                         vSQL = "INSERT INTO SPRAVKA_9_ROW_BA (ID_SPRAVKA, CODE_GLAVA, CODE_RAZDEL, CODE_PODRAZDEL, CODE_STATIA, CODE_VID, CODE_KOSGU, SUM_YEAR1, SUM_YEAR2, SUM_YEAR3, COMMENT) " +
                                 "VALUES (" + ID_SPRAVKA
                                    + ",?,?,?,?,?,"
                                    + "'',"
-                                   + vData.SUM_YEAR1.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR2.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
+                                   + _Data.SUM_YEAR1.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR2.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
 
                         oleDbCommand2 = new OleDbCommand(vSQL, FStart.Gds._OleCon2007);
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", vData.CODE_GLAVA ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_RAZDEL", vData.CODE_RAZDEL.Substring(0, 2));
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_PODRAZDEL", vData.CODE_RAZDEL.Substring(2, 2));
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_STATIA", vData.CODE_STATIA ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_VID", vData.CODE_VID ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", vData.COMMENT ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", _Data.CODE_GLAVA ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_RAZDEL", _Data.CODE_RAZDEL.Substring(0, 2));
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_PODRAZDEL", _Data.CODE_RAZDEL.Substring(2, 2));
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_STATIA", _Data.CODE_STATIA ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_VID", _Data.CODE_VID ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", _Data.COMMENT ?? "");
                         oleDbCommand2.ExecuteNonQuery();
                     }
                 }
@@ -508,22 +507,21 @@ namespace RR
                 {
                     foreach (Class_Spravka_Data_R _Data in ListDataLBO)
                     {
-                        Class_Spravka_Data_R vData = _Data;
 
                         vSQL = "INSERT INTO SPRAVKA_9_ROW_LBO (ID_SPRAVKA, CODE_GLAVA, CODE_RAZDEL, CODE_PODRAZDEL, CODE_STATIA, CODE_VID, CODE_KOSGU, SUM_YEAR1, SUM_YEAR2, SUM_YEAR3, COMMENT) " +
                                 "VALUES (" + ID_SPRAVKA
                                    + ",?,?,?,?,?,"
                                    + "?,"
-                                   + vData.SUM_YEAR1.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR2.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
+                                   + _Data.SUM_YEAR1.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR2.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
 
                         oleDbCommand2 = new OleDbCommand(vSQL, FStart.Gds._OleCon2007);
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", vData.CODE_GLAVA ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_RAZDEL", vData.CODE_RAZDEL.Substring(0, 2));
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_PODRAZDEL", vData.CODE_RAZDEL.Substring(2, 2));
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_STATIA", vData.CODE_STATIA ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_VID", vData.CODE_VID ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_KOSGU", vData.CODE_KOSGU ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", vData.COMMENT ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", _Data.CODE_GLAVA ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_RAZDEL", _Data.CODE_RAZDEL.Substring(0, 2));
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_PODRAZDEL", _Data.CODE_RAZDEL.Substring(2, 2));
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_STATIA", _Data.CODE_STATIA ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_VID", _Data.CODE_VID ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_KOSGU", _Data.CODE_KOSGU ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", _Data.COMMENT ?? "");
                         oleDbCommand2.ExecuteNonQuery();
                     }
                 }
@@ -539,17 +537,16 @@ namespace RR
                 {
                     foreach (Class_Spravka_Data_IST _Data in ListDataIST)
                     {
-                        Class_Spravka_Data_IST vData = _Data;
 
                         vSQL = "INSERT INTO SPRAVKA_9_ROW_IST (ID_SPRAVKA, CODE_GLAVA, CODE_IST, SUM_YEAR1, SUM_YEAR2, SUM_YEAR3, COMMENT) " +
                         "VALUES (" + ID_SPRAVKA
                            + ",?,?,"
-                           + vData.SUM_YEAR1.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR2.ToString().Replace(",", ".") + ", " + vData.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
+                           + _Data.SUM_YEAR1.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR2.ToString().Replace(",", ".") + ", " + _Data.SUM_YEAR3.ToString().Replace(",", ".") + ",?)";
 
                         oleDbCommand2 = new OleDbCommand(vSQL, FStart.Gds._OleCon2007);
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", vData.CODE_GLAVA ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@CODE_IST", vData.CODE_IST ?? "");
-                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", vData.COMMENT ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_GLAVA", _Data.CODE_GLAVA ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@CODE_IST", _Data.CODE_IST ?? "");
+                        oleDbCommand2.Parameters.AddWithValue("@COMMENT", _Data.COMMENT ?? "");
                         oleDbCommand2.ExecuteNonQuery();
                     }
                 }
@@ -776,11 +773,10 @@ namespace RR
                 dtBA.Rows.Clear();
                 foreach (dataR_Print _zap in _list1)
                 {
-                    dataR_Print _data = _zap;
                     DataRow _row = dtBA.NewRow();
 
-                    _row.ItemArray = new object[] { _data.NAME, _data.CODE_RAZDEL, _data.CODE_PODRAZDEL, _data.CODE_STATIA, _data.CODE_VID,
-                        _data.SUM_YEAR1.ToString("#,##0.0"), _data.SUM_YEAR2.ToString("#,##0.0"), _data.SUM_YEAR3.ToString("#,##0.0")};
+                    _row.ItemArray = new object[] { _zap.NAME, _zap.CODE_RAZDEL, _zap.CODE_PODRAZDEL, _zap.CODE_STATIA, _zap.CODE_VID,
+                        _zap.SUM_YEAR1.ToString("#,##0.0"), _zap.SUM_YEAR2.ToString("#,##0.0"), _zap.SUM_YEAR3.ToString("#,##0.0")};
                     dtBA.Rows.Add(_row);
                 }
             }
@@ -955,11 +951,10 @@ namespace RR
                 dtLBO.Rows.Clear();
                 foreach (dataR_Print _zap in _list2)
                 {
-                    dataR_Print _data = _zap;
                     DataRow _row = dtLBO.NewRow();
 
-                    _row.ItemArray = new object[] { _data.NAME, _data.CODE_RAZDEL, _data.CODE_PODRAZDEL, _data.CODE_STATIA, _data.CODE_VID, _data.CODE_KOSGU, 
-                                                    _data.SUM_YEAR1.ToString("#,##0.0"), _data.SUM_YEAR2.ToString("#,##0.0"), _data.SUM_YEAR3.ToString("#,##0.0")};
+                    _row.ItemArray = new object[] { _zap.NAME, _zap.CODE_RAZDEL, _zap.CODE_PODRAZDEL, _zap.CODE_STATIA, _zap.CODE_VID, _zap.CODE_KOSGU, 
+                                                    _zap.SUM_YEAR1.ToString("#,##0.0"), _zap.SUM_YEAR2.ToString("#,##0.0"), _zap.SUM_YEAR3.ToString("#,##0.0")};
                     dtLBO.Rows.Add(_row);
                 }
             }
@@ -1040,11 +1035,10 @@ namespace RR
                 dtIST.Rows.Clear();
                 foreach (dataIst_Print _zap in list)
                 {
-                    dataIst_Print _data = _zap;
                     DataRow _row = dtIST.NewRow();
 
-                    _row.ItemArray = new object[] { _data.NAME_IST, _data.CODE_IST,
-                                                    _data.SUM_YEAR1.ToString("#,##0.0"), _data.SUM_YEAR2.ToString("#,##0.0"), _data.SUM_YEAR3.ToString("#,##0.0")};
+                    _row.ItemArray = new object[] { _zap.NAME_IST, _zap.CODE_IST,
+                                                    _zap.SUM_YEAR1.ToString("#,##0.0"), _zap.SUM_YEAR2.ToString("#,##0.0"), _zap.SUM_YEAR3.ToString("#,##0.0")};
                     dtIST.Rows.Add(_row);
                 }
             }

@@ -500,20 +500,19 @@ namespace RR
                 _tmpListBA = new List<Class_Spravka_Data_R>();
                 foreach (Class_Spravka_Data_R tmp in Spravka_5.CurrentSpravka.ListDataBA)
                 {
-                    Class_Spravka_Data_R el = tmp;
                     Class_Spravka_Data_R tmpData = new Class_Spravka_Data_R();
 
-                    tmpData.ID_ROW = el.ID_ROW;
-                    tmpData.ID_SPRAVKA = el.ID_SPRAVKA;
-                    tmpData.CODE_GLAVA = el.CODE_GLAVA;
-                    tmpData.CODE_KOSGU = el.CODE_KOSGU;
-                    tmpData.CODE_RAZDEL = el.CODE_RAZDEL;
-                    tmpData.CODE_STATIA = el.CODE_STATIA;
-                    tmpData.CODE_VID = el.CODE_VID;
-                    tmpData.COMMENT = el.COMMENT;
-                    tmpData.SUM_YEAR1 = el.SUM_YEAR1;
-                    tmpData.SUM_YEAR2 = el.SUM_YEAR2;
-                    tmpData.SUM_YEAR3 = el.SUM_YEAR3;
+                    tmpData.ID_ROW = tmp.ID_ROW;
+                    tmpData.ID_SPRAVKA = tmp.ID_SPRAVKA;
+                    tmpData.CODE_GLAVA = tmp.CODE_GLAVA;
+                    tmpData.CODE_KOSGU = tmp.CODE_KOSGU;
+                    tmpData.CODE_RAZDEL = tmp.CODE_RAZDEL;
+                    tmpData.CODE_STATIA = tmp.CODE_STATIA;
+                    tmpData.CODE_VID = tmp.CODE_VID;
+                    tmpData.COMMENT = tmp.COMMENT;
+                    tmpData.SUM_YEAR1 = tmp.SUM_YEAR1;
+                    tmpData.SUM_YEAR2 = tmp.SUM_YEAR2;
+                    tmpData.SUM_YEAR3 = tmp.SUM_YEAR3;
 
                     _tmpListBA.Add(tmpData);
                 }
@@ -523,20 +522,19 @@ namespace RR
                 tabControl.SelectedIndex = 0;
                 foreach (Class_Spravka_Data_R el in _tmpListBA)
                 {
-                    Class_Spravka_Data_R dr = el;
                     ListViewItem tmp = new ListViewItem();
-                    tmp.Tag = dr;
+                    tmp.Tag = el;
 
-                    tmp.SubItems[0].Text = dr.CODE_RAZDEL;
-                    tmp.SubItems.Add(dr.CODE_STATIA);
-                    tmp.SubItems.Add(dr.CODE_VID);
-                    tmp.SubItems.Add(dr.CODE_KOSGU);
-                    if (dr.CODE_KOSGU == "LBO") tmp.BackColor = SystemColors.GrayText;
+                    tmp.SubItems[0].Text = el.CODE_RAZDEL;
+                    tmp.SubItems.Add(el.CODE_STATIA);
+                    tmp.SubItems.Add(el.CODE_VID);
+                    tmp.SubItems.Add(el.CODE_KOSGU);
+                    if (el.CODE_KOSGU == "LBO") tmp.BackColor = SystemColors.GrayText;
                     else   tmp.BackColor = Color.White;
 
-                    tmp.SubItems.Add(dr.SUM_YEAR1.ToString("#,##0.0"));
-                    tmp.SubItems.Add(dr.SUM_YEAR2.ToString("#,##0.0"));
-                    tmp.SubItems.Add(dr.SUM_YEAR3.ToString("#,##0.0"));
+                    tmp.SubItems.Add(el.SUM_YEAR1.ToString("#,##0.0"));
+                    tmp.SubItems.Add(el.SUM_YEAR2.ToString("#,##0.0"));
+                    tmp.SubItems.Add(el.SUM_YEAR3.ToString("#,##0.0"));
 
                     listViewBA.Items.Add(tmp);
                 }
@@ -548,20 +546,19 @@ namespace RR
                 _tmpListLBO = new List<Class_Spravka_Data_R>();
                 foreach (Class_Spravka_Data_R tmp in Spravka_5.CurrentSpravka.ListDataLBO)
                 {
-                    Class_Spravka_Data_R el = tmp;
                     Class_Spravka_Data_R tmpData = new Class_Spravka_Data_R();
 
-                    tmpData.ID_ROW = el.ID_ROW;
-                    tmpData.ID_SPRAVKA = el.ID_SPRAVKA;
-                    tmpData.CODE_GLAVA = el.CODE_GLAVA;
-                    tmpData.CODE_KOSGU = el.CODE_KOSGU;
-                    tmpData.CODE_RAZDEL = el.CODE_RAZDEL;
-                    tmpData.CODE_STATIA = el.CODE_STATIA;
-                    tmpData.CODE_VID = el.CODE_VID;
-                    tmpData.COMMENT = el.COMMENT;
-                    tmpData.SUM_YEAR1 = el.SUM_YEAR1;
-                    tmpData.SUM_YEAR2 = el.SUM_YEAR2;
-                    tmpData.SUM_YEAR3 = el.SUM_YEAR3;
+                    tmpData.ID_ROW = tmp.ID_ROW;
+                    tmpData.ID_SPRAVKA = tmp.ID_SPRAVKA;
+                    tmpData.CODE_GLAVA = tmp.CODE_GLAVA;
+                    tmpData.CODE_KOSGU = tmp.CODE_KOSGU;
+                    tmpData.CODE_RAZDEL = tmp.CODE_RAZDEL;
+                    tmpData.CODE_STATIA = tmp.CODE_STATIA;
+                    tmpData.CODE_VID = tmp.CODE_VID;
+                    tmpData.COMMENT = tmp.COMMENT;
+                    tmpData.SUM_YEAR1 = tmp.SUM_YEAR1;
+                    tmpData.SUM_YEAR2 = tmp.SUM_YEAR2;
+                    tmpData.SUM_YEAR3 = tmp.SUM_YEAR3;
 
                     _tmpListLBO.Add(tmpData);
                 }
@@ -571,17 +568,16 @@ namespace RR
                 tabControl.SelectedIndex = 1;
                 foreach (Class_Spravka_Data_R el in _tmpListLBO)
                 {
-                    Class_Spravka_Data_R dr = el;
                     ListViewItem tmp = new ListViewItem();
-                    tmp.Tag = dr;
+                    tmp.Tag = el;
 
-                    tmp.SubItems[0].Text = dr.CODE_RAZDEL;
-                    tmp.SubItems.Add(dr.CODE_STATIA);
-                    tmp.SubItems.Add(dr.CODE_VID);
-                    tmp.SubItems.Add(dr.CODE_KOSGU);
-                    tmp.SubItems.Add(dr.SUM_YEAR1.ToString("#,##0.0"));
-                    tmp.SubItems.Add(dr.SUM_YEAR2.ToString("#,##0.0"));
-                    tmp.SubItems.Add(dr.SUM_YEAR3.ToString("#,##0.0"));
+                    tmp.SubItems[0].Text = el.CODE_RAZDEL;
+                    tmp.SubItems.Add(el.CODE_STATIA);
+                    tmp.SubItems.Add(el.CODE_VID);
+                    tmp.SubItems.Add(el.CODE_KOSGU);
+                    tmp.SubItems.Add(el.SUM_YEAR1.ToString("#,##0.0"));
+                    tmp.SubItems.Add(el.SUM_YEAR2.ToString("#,##0.0"));
+                    tmp.SubItems.Add(el.SUM_YEAR3.ToString("#,##0.0"));
 
                     listViewLBO.Items.Add(tmp);
                 }

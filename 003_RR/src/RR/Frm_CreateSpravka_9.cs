@@ -140,19 +140,18 @@ namespace RR
                     _tmpListBA = new List<Class_Spravka_Data_R>();
                     foreach (Class_Spravka_Data_R Obj in Spravka_9.CurrentSpravka.ListDataBA)
                     {
-                        Class_Spravka_Data_R temp = Obj;
                         Class_Spravka_Data_R _data = new Class_Spravka_Data_R();
-                        _data.ID_ROW = temp.ID_ROW;
-                        _data.ID_SPRAVKA = temp.ID_SPRAVKA;
-                        _data.CODE_GLAVA = temp.CODE_GLAVA;
-                        _data.CODE_KOSGU = temp.CODE_KOSGU;
-                        _data.CODE_RAZDEL = temp.CODE_RAZDEL;
-                        _data.CODE_STATIA = temp.CODE_STATIA;
-                        _data.CODE_VID = temp.CODE_VID;
-                        _data.COMMENT = temp.COMMENT;
-                        _data.SUM_YEAR1 = temp.SUM_YEAR1;
-                        _data.SUM_YEAR2 = temp.SUM_YEAR2;
-                        _data.SUM_YEAR3 = temp.SUM_YEAR3;
+                        _data.ID_ROW = Obj.ID_ROW;
+                        _data.ID_SPRAVKA = Obj.ID_SPRAVKA;
+                        _data.CODE_GLAVA = Obj.CODE_GLAVA;
+                        _data.CODE_KOSGU = Obj.CODE_KOSGU;
+                        _data.CODE_RAZDEL = Obj.CODE_RAZDEL;
+                        _data.CODE_STATIA = Obj.CODE_STATIA;
+                        _data.CODE_VID = Obj.CODE_VID;
+                        _data.COMMENT = Obj.COMMENT;
+                        _data.SUM_YEAR1 = Obj.SUM_YEAR1;
+                        _data.SUM_YEAR2 = Obj.SUM_YEAR2;
+                        _data.SUM_YEAR3 = Obj.SUM_YEAR3;
                         _tmpListBA.Add(_data);
                     }
                 }
@@ -161,16 +160,15 @@ namespace RR
                 {
                     foreach (Class_Spravka_Data_R Obj in _tmpListBA)
                     {
-                        Class_Spravka_Data_R temp = Obj;
                         ListViewItem item = new ListViewItem();
-                        item.Tag = temp;
-                        item.SubItems[0].Text = temp.CODE_RAZDEL;
-                        item.SubItems.Add(temp.CODE_STATIA);
-                        item.SubItems.Add(temp.CODE_VID);
-                        item.SubItems.Add(temp.CODE_KOSGU);
-                        item.SubItems.Add(temp.SUM_YEAR1.ToString("#,##0.0"));
-                        item.SubItems.Add(temp.SUM_YEAR2.ToString("#,##0.0"));
-                        item.SubItems.Add(temp.SUM_YEAR3.ToString("#,##0.0"));
+                        item.Tag = Obj;
+                        item.SubItems[0].Text = Obj.CODE_RAZDEL;
+                        item.SubItems.Add(Obj.CODE_STATIA);
+                        item.SubItems.Add(Obj.CODE_VID);
+                        item.SubItems.Add(Obj.CODE_KOSGU);
+                        item.SubItems.Add(Obj.SUM_YEAR1.ToString("#,##0.0"));
+                        item.SubItems.Add(Obj.SUM_YEAR2.ToString("#,##0.0"));
+                        item.SubItems.Add(Obj.SUM_YEAR3.ToString("#,##0.0"));
                         listViewBA.Items.Add(item);
                     }
                     listViewBA.Items[0].Selected = true;
@@ -181,19 +179,18 @@ namespace RR
                     _tmpListLBO = new List<Class_Spravka_Data_R>();
                     foreach (Class_Spravka_Data_R Obj in Spravka_9.CurrentSpravka.ListDataLBO)
                     {
-                        Class_Spravka_Data_R temp = Obj;
                         Class_Spravka_Data_R _data = new Class_Spravka_Data_R();
-                        _data.ID_ROW = temp.ID_ROW;
-                        _data.ID_SPRAVKA = temp.ID_SPRAVKA;
-                        _data.CODE_GLAVA = temp.CODE_GLAVA;
-                        _data.CODE_KOSGU = temp.CODE_KOSGU;
-                        _data.CODE_RAZDEL = temp.CODE_RAZDEL;
-                        _data.CODE_STATIA = temp.CODE_STATIA;
-                        _data.CODE_VID = temp.CODE_VID;
-                        _data.COMMENT = temp.COMMENT;
-                        _data.SUM_YEAR1 = temp.SUM_YEAR1;
-                        _data.SUM_YEAR2 = temp.SUM_YEAR2;
-                        _data.SUM_YEAR3 = temp.SUM_YEAR3;
+                        _data.ID_ROW = Obj.ID_ROW;
+                        _data.ID_SPRAVKA = Obj.ID_SPRAVKA;
+                        _data.CODE_GLAVA = Obj.CODE_GLAVA;
+                        _data.CODE_KOSGU = Obj.CODE_KOSGU;
+                        _data.CODE_RAZDEL = Obj.CODE_RAZDEL;
+                        _data.CODE_STATIA = Obj.CODE_STATIA;
+                        _data.CODE_VID = Obj.CODE_VID;
+                        _data.COMMENT = Obj.COMMENT;
+                        _data.SUM_YEAR1 = Obj.SUM_YEAR1;
+                        _data.SUM_YEAR2 = Obj.SUM_YEAR2;
+                        _data.SUM_YEAR3 = Obj.SUM_YEAR3;
                         _tmpListLBO.Add(_data);
                     }
                 }
@@ -202,16 +199,15 @@ namespace RR
                 {
                     foreach (Class_Spravka_Data_R Obj in _tmpListLBO)
                     {
-                        Class_Spravka_Data_R temp = Obj;
                         ListViewItem item = new ListViewItem();
-                        item.Tag = temp;
-                        item.SubItems[0].Text = temp.CODE_RAZDEL;
-                        item.SubItems.Add(temp.CODE_STATIA);
-                        item.SubItems.Add(temp.CODE_VID);
-                        item.SubItems.Add(temp.CODE_KOSGU);
-                        item.SubItems.Add(temp.SUM_YEAR1.ToString("#,##0.0"));
-                        item.SubItems.Add(temp.SUM_YEAR2.ToString("#,##0.0"));
-                        item.SubItems.Add(temp.SUM_YEAR3.ToString("#,##0.0"));
+                        item.Tag = Obj;
+                        item.SubItems[0].Text = Obj.CODE_RAZDEL;
+                        item.SubItems.Add(Obj.CODE_STATIA);
+                        item.SubItems.Add(Obj.CODE_VID);
+                        item.SubItems.Add(Obj.CODE_KOSGU);
+                        item.SubItems.Add(Obj.SUM_YEAR1.ToString("#,##0.0"));
+                        item.SubItems.Add(Obj.SUM_YEAR2.ToString("#,##0.0"));
+                        item.SubItems.Add(Obj.SUM_YEAR3.ToString("#,##0.0"));
                         listViewLBO.Items.Add(item);
                     }
                     listViewLBO.Items[0].Selected = true;

@@ -767,8 +767,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -779,8 +778,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
@@ -794,8 +792,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -806,8 +803,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
@@ -821,8 +817,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -833,8 +828,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
@@ -848,8 +842,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -860,8 +853,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
@@ -875,8 +867,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -887,8 +878,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
@@ -902,8 +892,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = true;
                 }
@@ -914,8 +903,7 @@ namespace RR
                     lvRRR.Items.Clear();
                     foreach (ListViewItem item in items)
                     {
-                        ListViewItem newitem = item;
-                        lvRRR.Items.Add(newitem);
+                        lvRRR.Items.Add(item);
                     }
                     C0 = false;
                 }
