@@ -181,6 +181,15 @@ namespace Tests
             Assert.Contains(sh::ElPacket.Cls_Fun.GetPEDs("SPRAVKA_5_INFO"), s => s[0] == p.Guid);
             var row = Ui.Get<DataGridView>(List(), "GridView").Rows[0];
             Assert.Equal(new object[] { "01", "Открытая", "Справки на изменение росписи" }, new[] { row.Cells["cDep"].Value, row.Cells["cServer"].Value, row.Cells["cType"].Value });
+
+            // a packet whose «Изменения 101» comes before «Департамент»
+            int h = ClassLibDockPack.DocPackCreate(Cls_Settings.Type1, "");
+            ClassLibDockPack.DocPackPropertySet(h, -1, "Изменения 101", "0");
+            ClassLibDockPack.DocPackPropertySet(h, -1, "Департамент", "07");
+            ClassLibDockPack.DocPackSaveToFile(h, Path.Combine(Cls_Settings.PathPacket, "other.xml"));
+            ClassLibDockPack.DocPackFree(h);
+            cltData.Packets.Load(Cls_Settings.PathPacket);
+            Assert.Equal("07", cltData.Packets.Single(k => k.FileName == "other.xml").Department);
         }
 
         [Theory]

@@ -26,11 +26,11 @@ namespace ElPacket
                 c.CODE_RAZDEL == _lbo.RAZDELCode.Substring(0, 2);
 
             /// <summary>
-            /// Joins razdel and podrazdel before comparing, so "01" and "02" match a STATIACode of
+            /// Joins razdel and podrazdel before comparing, so "01" and "02" match a RAZDELCode of
             /// "0102".
             /// </summary>
             public bool MatchesStatiaCode(DataPrint c) =>
-                c.CODE_RAZDEL + c.CODE_PODRAZDEL == _lbo.STATIACode;
+                c.CODE_RAZDEL + c.CODE_PODRAZDEL == _lbo.RAZDELCode;
 
             public bool MatchesRazdelStatia(DataPrint c) =>
                 c.CODE_RAZDEL + c.CODE_PODRAZDEL == _lbo.RAZDELCode &&

@@ -17,7 +17,8 @@ namespace ElPacket
     public static class Cls_Fun
     {
         /// <summary>
-        /// Selects which reference table GetNameItem queries; RD and PR both read KLK_RAZDEL.
+        /// Selects which reference table GetNameItem queries; RD and PR both read KLK_RAZDEL, VID and VR
+        /// both read KLK_VID.
         /// </summary>
         public enum Codes { GRBS, DEP, VID, IZM, QUEST, INF, SBP, GPRG, RD, PR, CS, VR }
 
@@ -51,7 +52,7 @@ namespace ElPacket
             else if (_type == Codes.GPRG) strSql = @"Select F_NAME_GPRG From KLK_GPRG Where CODE_GPRG = ? AND SIGN_DELETE = 'W'";
             else if (_type == Codes.RD || _type == Codes.PR) strSql = @"Select F_NAME_Razdel From KLK_RAZDEL Where CODE_RAZDEL = ? AND SIGN_DELETE = 'W'";
             else if (_type == Codes.CS) strSql = @"Select F_NAME_STATIA From KLK_STATIA Where CODE_STATIA = ? AND SIGN_DELETE = 'W'";
-            else if (_type == Codes.VR) strSql = @"Select F_NAME_VID From KLK_VID Where CODE_VID = ? AND SIGN_DELETE = 'W'";
+            else if (_type == Codes.VID || _type == Codes.VR) strSql = @"Select F_NAME_VID From KLK_VID Where CODE_VID = ? AND SIGN_DELETE = 'W'";
             OleDbCommand lCommand = new OleDbCommand(strSql, Cls_Access.OleDbConnect);
             // OleDb binds parameters by position, so the "?" name is only a label; a null Code is
             // sent as an empty string.

@@ -63,10 +63,8 @@ namespace ElPacket
                                 else if (strProperterName == "Изменения 101")
                                 {
                                     // Any value other than "0", including an empty one, sets the
-                                    // flag, and the break ends the scan, so a "Департамент"
-                                    // property listed after this one is not read.
+                                    // flag.
                                     p.bNeedStateChange101 = (strProperterValue == "0" ? false : true);
-                                    break;
                                 }
                             }
                         }

@@ -210,7 +210,6 @@ namespace ElPacket
                     File.Delete(tmp);
                     if (!ok) throw new Exception(ClassLibDockPack.LibraryGetLastError());
                 }
-                // «Департамент» - до «Изменения 101»: CollectionPackets прекращает чтение на нем.
                 ClassLibDockPack.DocPackPropertySet(iDocPack, -1, "Департамент", docs[0].Info.sDepartment);
                 ClassLibDockPack.DocPackPropertySet(iDocPack, -1, "Изменения 101", docs.Any(d => d.Info.bStateChange101) ? "1" : "0");
                 if (!ClassLibDockPack.DocPackSaveToFile(iDocPack, Cls_Settings.PathPacket + "\\" + guid + ".xml"))
