@@ -2596,7 +2596,7 @@ namespace ElPacketAnswer
             string sFileName = Path.GetFileName(FilePath);
 
             //Проверка Имени файла
-            if (Path.GetFileNameWithoutExtension(sFileName).Length != 16 && Path.GetExtension(sFileName) != ".xml")
+            if (Path.GetFileNameWithoutExtension(sFileName).Length != 16 || Path.GetExtension(sFileName) != ".xml")
             {
                 _res.sMessage = "Имя файла не соответствует требованиям к форматам и способам передачи в электронном виде данных.";
                 return _res;

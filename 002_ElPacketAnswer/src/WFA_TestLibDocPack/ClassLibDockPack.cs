@@ -2896,16 +2896,16 @@ namespace WFA_TestLibDocPack
          * ===================================================================  */
         [DllImport("LibDocPack.dll", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, SetLastError = true, BestFitMapping = true, EntryPoint = "DLL_MessagesItemGet", ExactSpelling = true)]
         private extern static Int64 DLL_MessagesItemGet(ref Int64 iID, ref System.IntPtr ptrFrom, ref System.IntPtr ptrTo, ref Guid guidType, ref System.IntPtr ptrSubject, ref System.IntPtr ptrTextBody, ref double dtCreate,
-            ref byte[] arrData, ref Int32 iDataLen, ref System.IntPtr ptrArrFileNames, ref Int32 iFileNamesCount, string strOutputDir, ref Int32 iLevel, ref Int32 iStatus, ref double dtStatus, string strParams);
+            ref System.IntPtr ptrData, ref Int32 iDataLen, ref System.IntPtr ptrArrFileNames, ref Int32 iFileNamesCount, string strOutputDir, ref Int32 iLevel, ref Int32 iStatus, ref double dtStatus, string strParams);
         public static Int64 MessagesItemGet(ref Int64 iID, ref string strFrom, ref string strTo, ref Guid guidType, ref string strSubject, ref string strTextBody, ref DateTime dtCreate, ref byte[] arrData, ref string[] arrFileNames, string strOutputDir, ref Int32 iLevel, ref Int32 iStatus, ref DateTime dtStatus, string strParams)
         {
             Int64 iResult = -1;
-            IntPtr ptrTemp1 = IntPtr.Zero, ptrTemp2 = IntPtr.Zero, ptrTemp3 = IntPtr.Zero, ptrTemp4 = IntPtr.Zero, ptrTemp5 = IntPtr.Zero, ptrTemp6 = IntPtr.Zero;
+            IntPtr ptrTemp1 = IntPtr.Zero, ptrTemp2 = IntPtr.Zero, ptrTemp3 = IntPtr.Zero, ptrTemp4 = IntPtr.Zero, ptrTemp5 = IntPtr.Zero, ptrTemp6 = IntPtr.Zero, ptrTemp7 = IntPtr.Zero;
             double dblTemp1 = 0, dblTemp2 = 0;
             Int32 iDataLen = 0, iFilesCnt = 0;
 
 
-            if ((iResult = DLL_MessagesItemGet(ref iID, ref ptrTemp1, ref ptrTemp2, ref guidType, ref ptrTemp3, ref ptrTemp4, ref dblTemp1, ref arrData, ref iDataLen, ref ptrTemp5, ref iFilesCnt, strOutputDir, ref iLevel, ref iStatus, ref dblTemp2, strParams)) > 0)
+            if ((iResult = DLL_MessagesItemGet(ref iID, ref ptrTemp1, ref ptrTemp2, ref guidType, ref ptrTemp3, ref ptrTemp4, ref dblTemp1, ref ptrTemp7, ref iDataLen, ref ptrTemp5, ref iFilesCnt, strOutputDir, ref iLevel, ref iStatus, ref dblTemp2, strParams)) > 0)
             {
 
                 dtCreate = DateTime.FromOADate(dblTemp1);
@@ -2933,6 +2933,17 @@ namespace WFA_TestLibDocPack
                 {
                     strTextBody = Marshal.PtrToStringAuto(ptrTemp4);
                     Marshal.FreeHGlobal(ptrTemp4);
+                }
+
+                if (ptrTemp7 != IntPtr.Zero)
+                {
+                    if (iDataLen > 0)
+                    {
+                        arrData = new byte[iDataLen];
+                        Marshal.Copy(ptrTemp7, arrData, 0, iDataLen);
+                    }
+
+                    Marshal.FreeHGlobal(ptrTemp7);
                 }
 
                 if (ptrTemp5 != IntPtr.Zero)
