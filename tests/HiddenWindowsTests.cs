@@ -128,6 +128,17 @@ namespace Tests
             Assert.Equal("0102", Ui.Get<ListView>(f, "listViewLBO").Items[0].Text);
             Assert.True(Ui.Get<Button>(f, "btnSave").Enabled);
             f.Close();
+
+            // printed while another user edits it: only the locker is named
+            int other = FStart.GUser._Id_user + 1;
+            Exec(file, "INSERT INTO SPR_USER VALUES (" + other + ", 'Петров П.П.', '', 1)", "UPDATE SPRAVKA_9_INFO SET ID_USER_LOCK = " + other);
+            FStart.ReadMenuSpravki = new ToolStripMenuItem();
+            Frm_ListSpravki list = new Frm_ListSpravki();
+            list.LoadForm(9, new ToolStripStatusLabel());
+            foreach (ListViewItem it in Ui.Get<ListView>(list, "lvSpr").Items) it.Selected = true;
+            Ui.Press(list, "btnPrint");
+            list.Close();
+            Assert.Equal("Документ заблокирован пользователем - Петров П.П.", Ui.Messages.Last());
         }
 
         // Schedules and notices of one budget code around the period 01.03.2014-31.03.2014; the

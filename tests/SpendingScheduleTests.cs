@@ -80,7 +80,7 @@ namespace Tests
             Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RR_INFO"));
             Assert.Equal(3, Db.Scalar(file, "SELECT ID_STATUS FROM RRR_INFO"));
             string[] l = File.ReadAllLines(path, Encoding.Default).Skip(3).ToArray();   // after FK, FROM, TO
-            Assert.Equal("AP|1|06.03.2014|", l[0]);                                      // the window writes the activation date
+            Assert.Equal("AP|1|05.03.2014|06.03.2014|", l[0]);
             string[] rc = l[1].Split('|');
             Assert.Equal(new[] { "APRC", "12345", "091/12345/001", "01.03.2014", "02.03.2014", "0" }, rc.Take(6));
             Assert.Equal("01123450000", rc[8]);
@@ -124,6 +124,26 @@ namespace Tests
             Assert.Equal(7.0, Db.Scalar(file, "SELECT BA_ITOGO_YEAR1 FROM RR_INFO"));
             Assert.Equal("Иванов И.И.", Db.Scalar(file, "SELECT FIO_CHIEF FROM RR_INFO"));
             list.Close();
+        }
+
+        [Fact]
+        public void OneCharacterAccountIsListedAndLeftOutByTheAccountFilter()
+        {
+            string file = Open();
+            AddRR(file, 1, 0, "10");
+            Sql(file, "UPDATE RR_INFO SET NUM_ACCOUNT_BP = '1'",
+                "INSERT INTO SPR_ACCOUNT (ID_BP, ID_TOFK, NUM_ACCOUNT, DATE_LOAD, SIGN_DELETE) VALUES (1, 1, '1', '2014-01-01 00:00:00', 'W')");
+            RR.FStart.ReadMenuKU = RR.FStart.ReadMenuRR = RR.FStart.ReadMenuRRR = RR.FStart.ReadPuthBaza = new ToolStripMenuItem();
+            var list = new RR.R01LookRu(new ToolStripStatusLabel());
+            list.Show();
+            Assert.Equal("1", Ui.Get<ListView>(list, "lvRR").Items[0].SubItems[20].Text);
+            list.Close();
+
+            var accounts = new RR.Spr04Budget(0);
+            accounts.Show();
+            Ui.Press(accounts, "btn01");
+            Assert.Equal(new[] { "01123450000" }, Ui.Get<ListView>(accounts, "LvBudget").Items.Cast<ListViewItem>().Select(i => i.Text));
+            accounts.Close();
         }
 
         [Fact]

@@ -459,10 +459,8 @@ namespace CYVANO {
                      "ON S.CODE_IST = K.CODE_IST " +
                      "WHERE S.SIGN_TERM = 'N' " +
                      "ORDER BY S.CODE_IST";
-            using (com = new OleDbCommand(strSQL, FStart.Gds._OleCon2007))
-            {
-                dRow = com.ExecuteReader();
-            }
+            com = new OleDbCommand(strSQL, FStart.Gds._OleCon2007);
+            dRow = com.ExecuteReader();
             if (dRow.HasRows)
             {
                 while (dRow.Read()) // По строчное считывание даных.

@@ -239,7 +239,7 @@ namespace RR
                             itm.BackColor = System.Drawing.Color.LemonChiffon;
                         if (myData["CODE_TYPE_RR"].ToString().Trim() == "05")
                             itm.BackColor = System.Drawing.Color.PeachPuff;
-                        if (myData["NUM_ACCOUNT_BP"].ToString().Trim().Substring(0, 2) == "10")
+                        if (myData["NUM_ACCOUNT_BP"].ToString().Trim().StartsWith("10"))
                             itm.BackColor = System.Drawing.Color.FromArgb(192, 255, 192);
                         PlvRR.Items.Add(itm);
                     }

@@ -9,7 +9,7 @@ namespace RR
     /// <summary>
     /// Выгрузка реестров расходных расписаний в текстовый файл для ФК (RRR01LookRu).
     /// Строки файла разделены "|"; после заголовка FK/FROM/TO по каждому РР:
-    /// AP|№ реестра|дата реестра|
+    /// AP|№ реестра|дата реестра|дата ввода реестра|
     /// APRC|код БП|№ РР|дата РР|дата ввода|секретность|наим. БП|код ТОФК|л/с|дата БА|дата ЛБО|
     ///      доп. спец. указание|коды спец. указаний|спец. указания для печати|БА 1-3|ЛБО 1-3|
     ///      исполнитель|должность|телефон|руководитель|должность|
@@ -18,7 +18,7 @@ namespace RR
     /// </summary>
     public class ClOutTextRRR
     {
-        public string _FILE_NAME = "", _PUTHFILE = "", _FK = "", _FROM = "", _TO = "", _NUM_RRR = "", _DATE_RRR = "", _APREORG = "";
+        public string _FILE_NAME = "", _PUTHFILE = "", _FK = "", _FROM = "", _TO = "", _NUM_RRR = "", _DATE_RRR = "", _DATE_ACTIV_RRR = "", _APREORG = "";
 
         // символы дня (1-31) и месяца (1-12) в имени файла
         private const string Chars = "123456789ABCDEFGHIJKLMNOPQRSTUV";
@@ -72,7 +72,7 @@ namespace RR
         /// </summary>
         public void OutFileAP(StreamWriter PSw)
         {
-            PSw.WriteLine("AP|" + _NUM_RRR + "|" + _DATE_RRR + "|");
+            PSw.WriteLine("AP|" + _NUM_RRR + "|" + _DATE_RRR + "|" + _DATE_ACTIV_RRR + "|");
         }
 
         /// <summary>

@@ -1214,6 +1214,7 @@ namespace RR
                 MessageBox.Show("Документ заблокирован пользователем - " + reader["Fio"].ToString(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _res = true;
             }
+            reader.Close();
             return _res;
         }
         

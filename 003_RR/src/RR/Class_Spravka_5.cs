@@ -1301,8 +1301,10 @@ namespace RR
             if (rdr.Read())
             {
                 MessageBox.Show("Документ заблокирован пользователем - " + rdr["Fio"].ToString(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                rdr.Close();
                 return true;
             }
+            rdr.Close();
             return rc;
         }
 

@@ -1043,6 +1043,7 @@ namespace RR
                 }
             }
 
+            if (type == 0) return;
             switch (type)
             {
                 case 1:  // БЮДЖЕТНЫЕ АССИГНОВАНИЯ
@@ -1141,6 +1142,7 @@ namespace RR
                 MessageBox.Show("Документ заблокирован пользователем - " + oleDbReader["Fio"].ToString(), "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 iRet = true;
             }
+            oleDbReader.Close();
             return iRet;
         }
 

@@ -370,7 +370,7 @@ namespace RR
         }
         public void AddFieldNva_rr_Grs()
         {
-            String c = "ALTER TABLE Nva_rr_Grs ADD COLUMN Fio_ruc CHAR(20) ";
+            String c = "ALTER TABLE Nva_rr_Grs ADD COLUMN Fio_ruc CHAR(255) ";
             OleDbCommand cmd = new OleDbCommand(c, FStart.Gds._OleCon2007);
             using (cmd)
             {

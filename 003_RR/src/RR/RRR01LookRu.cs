@@ -629,7 +629,7 @@ namespace RR
                         GRRINFO.Select_ID_RR_Info();
                         GOutText._NUM_RRR = r["NUM_RRR"].ToString().Trim();
                         GOutText._DATE_RRR = DateTime.Parse(r["DATE_RRR"].ToString()).ToString("dd.MM.yyyy", CultureInfo.CreateSpecificCulture("fr-FR"));
-                        GOutText._DATE_RRR = DateTime.Parse(r["DATE_ACTIV_RRR"].ToString()).ToString("dd.MM.yyyy", CultureInfo.CreateSpecificCulture("fr-FR"));
+                        GOutText._DATE_ACTIV_RRR = DateTime.Parse(r["DATE_ACTIV_RRR"].ToString()).ToString("dd.MM.yyyy", CultureInfo.CreateSpecificCulture("fr-FR"));
                         GOutText.OutFileAP(wrs);
                         GOutText.OutFileAPRC(wrs);
                         if (GRRINFO._REORG_CODE_BP != "")

@@ -536,7 +536,7 @@ namespace RR
                 if (dr.HasRows)
                 {
                     while (dr.Read()) { 
-                        if(Str03_01.Trim().Length != 0 && dr["NUM_ACCOUNT"].ToString().Substring(0, 2) != Str03_01)
+                        if(Str03_01.Trim().Length != 0 && !dr["NUM_ACCOUNT"].ToString().StartsWith(Str03_01))
                         continue ;     
                         row[0] = dr["NUM_ACCOUNT"].ToString();
                         row[1] = dr["CODE_BP"].ToString();
